@@ -1,0 +1,901 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Repl_Ace;
+
+public
+unsafe partial class ReplAceUtility
+{
+    private const Char MARK_CONV = '\uFFFF';
+
+    private enum LCMapFlags : uint
+    {
+        LCMAP_HIRAGANA  = 0x00100000,
+        LCMAP_KATAKANA  = 0x00200000,
+        LCMAP_HALFWIDTH = 0x00400000,
+        LCMAP_FULLWIDTH = 0x00800000
+    }
+
+    [DllImport("user32.dll")]
+    private static extern Boolean BringWindowToTop(IntPtr hWnd);
+
+    public static String CRLFString(Int32 pCRLF)
+    {
+        switch (pCRLF)
+        {
+            case (int)CRLF_PATTERN.NOCHANGE:            return "なし(不明)";
+            case (int)CRLF_PATTERN.CR:                  return "CR(\\r)";
+            case (int)CRLF_PATTERN.LF:                  return "LF(\\n)";
+            case (int)CRLF_PATTERN.CRLF:                return "CR+LF(\\r\\n)";
+            case (int)CRLF_PATTERN.DIRTY_CR_LF_CRLF:    return "混在(CR+LF,CR,LF)";
+            case (int)CRLF_PATTERN.DIRTY_CR_CRLF:       return "混在(CR+LF,CR)";
+            case (int)CRLF_PATTERN.DIRTY_LF_CRLF:       return "混在(CR+LF,LF)";
+            case (int)CRLF_PATTERN.DIRTY_CR_LF:         return "混在(CR,LF)";
+            default:                                    return "なし(不明)";
+        }
+    }
+
+    public static String CompileConvertReplace(String pReplace, ref String pErrMsg)
+    {
+        String          sResult = null;
+
+        String          sMarkCnv = null;
+
+        Int32           lDepth = 0;
+        List<String>    sKakko = null;
+
+        try
+        {
+            sResult = pReplace;
+
+            // Each "${CONV_Name" opener becomes MARK_CONV plus the name; a preceding '$'
+            // ("$${CONV_Upper") keeps it literal. MARK_CONV is U+FFFF, a noncharacter, so it is
+            // not expected to collide with text in the pattern.
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Upper"), MARK_CONV + "Upper");
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Lower"), MARK_CONV + "Lower");
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Narrow"), MARK_CONV + "Narrow");
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Wide"), MARK_CONV + "Wide");
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Hiragana"), MARK_CONV + "Hiragana");
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${CONV_Katakana"), MARK_CONV + "Katakana");
+
+            sMarkCnv = "";
+            sKakko = new List<String>();
+            lDepth = 0;
+
+            // Second pass numbers each opener by nesting depth and pairs braces with a stack, e.g.
+            // "${CONV_Upper($1)}" becomes MARK "Upper0" "($1)" "Upper0" MARK, giving ConvertString
+            // matching open and close tags.
+            for (Int32 i = 0; i < sResult.Length; i++)
+            {
+                if (sResult[i] == MARK_CONV)
+                {
+                    sMarkCnv += sResult[i];
+                    // The Substring calls throw when fewer characters remain than the name length;
+                    // the catch below turns that into an error message.
+                    if (sResult.Substring(i + 1, "Upper".Length) == "Upper")
+                    {
+                        sMarkCnv += "Upper" + lDepth.ToString();
+                        i += "Upper".Length;
+                        sKakko.Add("Upper" + lDepth.ToString());
+                        // lDepth only ever grows, so every opener gets a distinct number even
+                        // after its brace closes, which keeps sibling conversions apart in the
+                        // backreference match.
+                        lDepth++;
+                    }
+                    else if (sResult.Substring(i + 1, "Lower".Length) == "Lower")
+                    {
+                        sMarkCnv += "Lower" + lDepth.ToString();
+                        i += "Lower".Length;
+                        sKakko.Add("Lower" + lDepth.ToString());
+                        lDepth++;
+                    }
+                    else if (sResult.Substring(i + 1, "Narrow".Length) == "Narrow")
+                    {
+                        sMarkCnv += "Narrow" + lDepth.ToString();
+                        i += "Narrow".Length;
+                        sKakko.Add("Narrow" + lDepth.ToString());
+                        lDepth++;
+                    }
+                    else if (sResult.Substring(i + 1, "Wide".Length) == "Wide")
+                    {
+                        sMarkCnv += "Wide" + lDepth.ToString();
+                        i += "Wide".Length;
+                        sKakko.Add("Wide" + lDepth.ToString());
+                        lDepth++;
+                    }
+                    else if (sResult.Substring(i + 1, "Hiragana".Length) == "Hiragana")
+                    {
+                        sMarkCnv += "Hiragana" + lDepth.ToString();
+                        i += "Hiragana".Length;
+                        sKakko.Add("Hiragana" + lDepth.ToString());
+                        lDepth++;
+                    }
+                    else if (sResult.Substring(i + 1, "Katakana".Length) == "Katakana")
+                    {
+                        sMarkCnv += "Katakana" + lDepth.ToString();
+                        i += "Katakana".Length;
+                        sKakko.Add("Katakana" + lDepth.ToString());
+                        lDepth++;
+                    }
+                    // A MARK_CONV not followed by a known name is copied alone and skipped.
+                    continue;
+                }
+                // An escaped brace is copied as two characters and never touches the stack, so
+                // "\{" and "\}" stay literal.
+                if (i < sResult.Length - 1)
+                {
+                    if (sResult.Substring(i, 2) == "\\{" || sResult.Substring(i, 2) == "\\}")
+                    {
+                        sMarkCnv += sResult.Substring(i, 2);
+                        i++;
+                        continue;
+                    }
+                }
+                
+                if (sResult.Substring(i, 1) == "{")
+                {
+                    sMarkCnv += sResult.Substring(i, 1);
+                    // A plain "{" pushes an empty entry so that its "}" closes it unchanged rather
+                    // than closing an enclosing conversion.
+                    sKakko.Add("");
+                }
+                else if (sResult.Substring(i, 1) == "}")
+                {
+                    if (sKakko.Count != 0)
+                    {
+                        if (sKakko[sKakko.Count - 1] == "")
+                        {
+                            sMarkCnv += sResult.Substring(i, 1);
+                        }
+                        else
+                        {
+                            // Closing a conversion emits its tag again plus MARK_CONV, forming the
+                            // end marker that "(?:\1)" in ConvertString must match.
+                            sMarkCnv += sKakko[sKakko.Count - 1] + MARK_CONV;
+                        }
+                        sKakko.RemoveAt(sKakko.Count - 1);
+                    }
+                    else
+                    {
+                        sMarkCnv += sResult.Substring(i, 1);
+                    }
+                }
+                else
+                {
+                    sMarkCnv += sResult.Substring(i, 1);
+                }
+            }
+            sResult = sMarkCnv;
+
+            // Unclosed plain "{" entries are tolerated; only an unclosed conversion fails the
+            // build.
+            if (sKakko.Count != 0)
+            {
+                foreach (String sCheck in sKakko.ToArray())
+                {
+                    if (sCheck != "")
+                    {
+                        pErrMsg = "変換パターン構築に失敗しました。以下の内容を確認してください。\n\n対応する閉じカッコ( } )がありません。";
+                        return null;
+                    }
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = "変換パターン構築に失敗しました。以下の内容を確認してください。\n\n" + ex.Message;
+            return null;
+        }
+
+        return sResult;
+    }
+
+    /// <summary>
+    /// Expands ${EXTEND_...} placeholders from pPath; returns null with pErrMsg set on failure.
+    /// </summary>
+    public static String CompileExtendFileReplace(String pReplace, String pPath, ref String pErrMsg)
+    {
+        String          sResult = null;
+
+        String          sDir = null;
+        String          sParentDir = null;
+
+        try
+        {
+            sResult = pReplace;
+
+            sDir = Path.GetDirectoryName(pPath);
+            // At a root such as "C:\x.txt" the directory is the root itself, so the folder name
+            // falls back to the whole root.
+            if (sDir == Path.GetPathRoot(pPath))
+            {
+                sParentDir = sDir;
+            }
+            else
+            {
+                // Takes the last folder name: for "C:\a\b\f.txt", sDir "C:\a\b" minus "C:\a" and
+                // the separator gives "b".
+                sParentDir = sDir.Substring(Path.GetDirectoryName(sDir).TrimEnd('\\').Length + 1);
+            }
+
+            // The replacement strings are used as .NET substitution text, so a '$' in a file name
+            // or folder is interpreted as a substitution token.
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileOnly}"), Path.GetFileName(pPath));
+            // ${EXTEND_File} and ${EXTEND_FileOnly} both yield the name with extension.
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_File}"), Path.GetFileName(pPath));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileNoExt}"), Path.GetFileNameWithoutExtension(pPath));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFullPath}"), Path.GetFullPath(pPath));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileExt}"), Path.GetExtension(pPath));
+
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileDirectory}"), sDir);
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFolder}"), sParentDir);
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = "ファイル名置換パターン構築に失敗しました。以下の内容を確認してください。\n\n" + ex.Message;
+            return null;
+        }
+
+        return sResult;
+    }
+
+    public static Regex CompileRegex(String pPattern, Boolean pICase, Boolean pRegex, Boolean pMultiLine, Boolean pLFIsChar, ref String pErrMsg)
+    {
+        RegexOptions oOptions;
+
+        Regex           oRegex = null;
+
+        try
+        {
+            // Options start at Compiled only; in the case-insensitive branch below they are
+            // reassigned, not OR-ed, so Compiled is dropped there.
+            oOptions = RegexOptions.Compiled;
+
+            // The ICase flag means case-sensitive, so false selects IgnoreCase.
+            if (!pICase)
+            {
+                // 大小区別なし
+                oOptions = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+            }
+
+            if (pRegex)
+            {
+                // Multiline takes precedence; when both flags are set Singleline is not applied.
+                // Neither option applies to a non-regex pattern.
+                if (pMultiLine)
+                {
+                    // . は改行文字以外の任意の一文字
+                    // ^ と $ は行の初めと行の終わり
+                    oOptions |= RegexOptions.Multiline;
+                }
+                else if (pLFIsChar)
+                {
+                    // . は改行文字を含む任意の一文字
+                    // ^ と $ は文字列の最初から最後まで
+                    oOptions |= RegexOptions.Singleline;
+                }
+
+                // 正規表現の解釈
+                oRegex = new Regex(pPattern, oOptions);
+            }
+            else
+            {
+                // 普通の文字列の扱い
+                oRegex = new Regex(Regex.Escape(pPattern), oOptions);
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = ex.Message;
+            return null;
+        }
+
+        return oRegex;
+    }
+
+    public static String CompileReplace(String pReplace, Boolean pRegex, ref String pErrMsg)
+    {
+        String  sResult = null;
+
+        try
+        {
+            if (pRegex)
+            {
+                sResult = CompileConvertReplace(pReplace, ref pErrMsg);
+                if (sResult != null)
+                {
+                    sResult = Regex.Unescape(sResult);
+                }
+            }
+            else
+            {
+                sResult = Regex.Replace(pReplace, @"\$", "$$$$");
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = ex.Message;
+            return null;
+        }
+
+        return sResult;
+    }
+
+    public static String CompileComment(String pComment, ref String pErrMsg)
+    {
+        return pComment;
+    }
+
+    /// <summary>
+    /// Single-pattern overload: wraps the regex, replacement and comment into one-element arrays
+    /// for the array overload.
+    /// </summary>
+    public static Int32 ExecuteReplace(BackgroundWorker         pBackgroundWorker,
+                                       DoWorkEventArgs          pDoWorkEventArgs,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pNeedsResultAfterCancel,
+                                       String                   pPath,
+                                       String                   pResultFolder,
+                                       String                   pBackupFolder,
+                                       Int32                    pFromCodePage,
+                                       Int32                    pToCodePage,
+                                       Int32                    pFromCRLF,
+                                       Int32                    pToCRLF,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOM,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOMIfExists,
+                                       Regex                    pRegex,
+                                       String                   pReplace,
+                                       String                   pComment,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pForce,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pSimulation,
+                                       out String               pUnsimulatedStr,
+                                       out String               pSimulatedStr,
+                                       out ReplaceResult[]      pResults,
+                                       out String               pErrMsg)
+    {
+        Regex[]  oRegex = null;
+        String[] sReplace = null;
+        String[] sComment = null;
+
+        oRegex = new Regex[1];
+        oRegex[0] = pRegex;
+
+        sReplace = new String[1];
+        sReplace[0] = pReplace;
+
+        sComment = new String[1];
+        sComment[0] = pComment;
+
+        return ExecuteReplace(pBackgroundWorker, pDoWorkEventArgs, pNeedsResultAfterCancel, pPath, pResultFolder, pBackupFolder, pFromCodePage, pToCodePage, pFromCRLF, pToCRLF, pAddBOM, pAddBOMIfExists, oRegex, sReplace, sComment, pForce, pSimulation, out pUnsimulatedStr, out pSimulatedStr, out pResults, out pErrMsg);
+    }
+
+    /// <summary>
+    /// Applies the conversion markers in pReplace to pStr. Inner bodies are processed recursively
+    /// first, then each kind is applied in a fixed order: Upper, Lower, Narrow, Wide, Hiragana,
+    /// Katakana.
+    /// </summary>
+    public static String ConvertString(String pStr, String pReplace)
+    {
+        StringBuilder   sResult = new StringBuilder();
+
+        MatchCollection oMC = null;
+
+        sResult = sResult.Append(pStr);
+
+        // The pattern needs the same numbered tag at both ends, e.g. MARK "Wide3(" ... ")Wide3"
+        // MARK, so nested markers with other numbers are not taken as the end.
+        oMC = Regex.Matches(pReplace, MARK_CONV + @"((?:"
+                                               + "Upper" + "|"
+                                               + "Lower" + "|"
+                                               + "Narrow" + "|"
+                                               + "Wide" + "|"
+                                               + "Hiragana" + "|"
+                                               + "Katakana" + @")\d+?)\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+        foreach (Match oMC2 in oMC)
+        {
+            // Each match's body is passed back through this method with the current text, so
+            // nested conversions are applied before the outer ones.
+            String sInner = ConvertString(sResult.ToString(), oMC2.Result("$2"));
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sInner);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Upper"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Upper" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            // The result is rebuilt by copying the text between matches and substituting each
+            // converted body; lS tracks where the previous match ended.
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                sTmp += oMC[i].Result("$2").ToUpper();
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Lower"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Lower" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                sTmp += oMC[i].Result("$2").ToLower();
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Narrow"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Narrow" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                // Width and kana conversions go through the two-argument overload with an
+                // LCMapFlags value.
+                sTmp += ConvertString(oMC[i].Result("$2"), (UInt32)LCMapFlags.LCMAP_HALFWIDTH);
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Wide"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Wide" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                sTmp += ConvertString(oMC[i].Result("$2"), (UInt32)LCMapFlags.LCMAP_FULLWIDTH);
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Hiragana"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Hiragana" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                sTmp += ConvertString(oMC[i].Result("$2"), (UInt32)LCMapFlags.LCMAP_HIRAGANA);
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        if (pReplace.Contains(MARK_CONV + "Katakana"))
+        {
+            oMC = Regex.Matches(sResult.ToString(), MARK_CONV + @"(" + "Katakana" + @"\d+?)" + @"\((.*?)\)(?:\1)" + MARK_CONV, RegexOptions.Singleline);
+
+            Int32   lS = 0;
+            String  sTmp = "";
+
+            for (Int32 i = 0; i < oMC.Count; i++)
+            {
+                sTmp += sResult.ToString().Substring(lS, oMC[i].Index - lS);
+                sTmp += ConvertString(oMC[i].Result("$2"), (UInt32)LCMapFlags.LCMAP_KATAKANA);
+                lS = oMC[i].Index + oMC[i].Length;
+            }
+            sTmp += sResult.ToString().Substring(lS);
+            sResult = sResult.Clear();
+            sResult = sResult.Append(sTmp);
+        }
+
+        return sResult.ToString();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean CreateBackupFile(String pPath, String pBackupFolder, out String pErrMsg)
+    {
+        String      sDstPath = "";
+        Exception   ex = null;
+
+        pErrMsg = "";
+        // The backup path mirrors the source under the backup folder with the drive root removed:
+        // "C:\d\f.txt" under "E:\bk" gives "E:\bk\d\f.txt". CreateResultFile, RestoreBackupFile
+        // and DeleteBackupFile build paths the same way, so they must stay in step.
+        sDstPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+
+        try
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(sDstPath));
+        }
+        catch (Exception exTemp)
+        {
+            ex = exTemp;
+            pErrMsg = "バックアップ用フォルダを作成できません。\n\n" + Path.GetDirectoryName(sDstPath) + "\n\n" + ex.Message;
+            return false;
+        }
+
+        try
+        {
+            // Overwrites any earlier backup of the same file.
+            File.Copy(pPath, sDstPath, true);
+        }
+        catch (Exception exTemp)
+        {
+            ex = exTemp;
+            pErrMsg = "バックアップを作成できません。\n\n" + sDstPath + "\n\n" + ex.Message;
+            return false;
+        }
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean CreateResultFile(String pPath, String pResultFolder, out String pResultFile, out String pErrMsg)
+    {
+        Exception   ex = null;
+
+        pErrMsg = "";
+        pResultFile = pResultFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+
+        try
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(pResultFile));
+        }
+        catch (Exception exTemp)
+        {
+            ex = exTemp;
+            pErrMsg = "処理済ファイル用フォルダを作成できません。\n\n" + Path.GetDirectoryName(pResultFile) + "\n\n" + ex.Message;
+            return false;
+        }
+
+        try
+        {
+            File.Copy(pPath, pResultFile, true);
+        }
+        catch (Exception exTemp)
+        {
+            ex = exTemp;
+            pErrMsg = "処理済ファイルを作成できません。\n\n" + pResultFile + "\n\n" + ex.Message;
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// On success the backup is deleted after the copy, so a file can be restored only once.
+    /// pMultiple selects a one-line message for lists instead of a dialog text.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean RestoreBackupFile(String pPath, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pMultiple, out String pErrMsg)
+    {
+        String      sBackupPath;
+        Exception   ex = null;
+
+        pErrMsg = "";
+        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+
+        if (File.Exists(sBackupPath))
+        {
+            try
+            {
+                File.Copy(sBackupPath, pPath, true);
+            }
+            catch (Exception exTemp)
+            {
+                ex = exTemp;
+                if (pMultiple)
+                {
+                    pErrMsg = "リストア不能[" + sBackupPath + "] (" + ex.Message + ")";
+                }
+                else
+                {
+                    pErrMsg = "バックアップを戻せません。\n\n" + sBackupPath + "\n\n" + ex.Message;
+                }
+                return false;
+            }
+        }
+        else
+        {
+            if (pMultiple)
+            {
+                pErrMsg = "バックアップなし[" + sBackupPath + "]";
+            }
+            else
+            {
+                pErrMsg = "バックアップがありません。\n\n" + sBackupPath;
+            }
+            return false;
+        }
+
+        return DeleteBackupFile(pPath, pBackupFolder, pMultiple, out pErrMsg);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean DeleteBackupFile(String pPath, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pMultiple, out String pErrMsg)
+    {
+        String      sBackupPath;
+        Exception   ex = null;
+
+        pErrMsg = "";
+        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+
+        // A missing backup is reported as a failure, not ignored.
+        if (File.Exists(sBackupPath))
+        {
+            try
+            {
+                File.Delete(sBackupPath);
+            }
+            catch (Exception exTemp)
+            {
+                ex = exTemp;
+                if (pMultiple)
+                {
+                    pErrMsg = "削除不能[" + sBackupPath + "] (" + ex.Message + ")";
+                }
+                else
+                {
+                    pErrMsg = "バックアップを削除できません。\n\n" + sBackupPath + "\n\n" + ex.Message;
+                }
+                return false;
+            }
+        }
+        else
+        {
+            if (pMultiple)
+            {
+                pErrMsg = "バックアップなし[" + sBackupPath + "]";
+            }
+            else
+            {
+                pErrMsg = "バックアップがありません。\n\n" + sBackupPath;
+            }
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Blocks the worker thread until the UI side sets the flag that pState.ProgressEnd points to,
+    /// polling every 100 ms; there is no timeout.
+    /// </summary>
+    public static void WaitingProgress(BackgroundWorker pBackgroundWorker, ProgressState pState)
+    {
+        pBackgroundWorker.ReportProgress(0, pState);
+        do
+        {
+            Thread.Sleep(100);
+        }
+        while (*((Boolean*)(void*)pState.ProgressEnd) == false);
+    }
+
+    /// <summary>
+    /// Returns true when cancellation is requested; pCanceled is written into Cancel so that the
+    /// caller decides whether the run counts as canceled.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)] 
+    public static Boolean Canceled(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, [MarshalAs(UnmanagedType.U1)] Boolean pCanceled)
+    {
+        if (pBackgroundWorker != null && pDoWorkEventArgs != null)
+        {
+            if (pBackgroundWorker.CancellationPending || pDoWorkEventArgs.Cancel)
+            {
+                pDoWorkEventArgs.Cancel = pCanceled;
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public static void CloseChildWindow(Form pParentForm, Form pChildForm)
+    {
+        if (pChildForm != null)
+        {
+            // Brings the parent window to the front first so that focus returns there once the
+            // dialog closes.
+            BringWindowToTop(pParentForm.Handle);
+
+            if (pChildForm.GetType().Name == "WaitDialog")
+            {
+                ((WaitDialog)pChildForm).ForceClose();
+            }
+            else if	(pChildForm.GetType().Name == "WaitDialogAdvance")
+            {
+                ((WaitDialogAdvance)pChildForm).ForceClose();
+            }
+			if (pChildForm != null)
+			{
+				pChildForm.Dispose();
+			}
+			// This clears only the local parameter; the caller's reference is unchanged.
+			pChildForm = null;
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean SavePlan(String pPath, ListView pPlanList, out String pErrMsg)
+    {
+        String  sTmp;
+        pErrMsg = null;
+
+        String          vExt;
+
+        XmlWriter       vXW = null;
+        XmlDocument     vXD = null;
+
+        XmlNode         vXNode = null;
+        XmlNode         vXPlan = null;
+
+        XmlElement      vXE = null;
+
+        StreamWriter    vSW = null;
+
+        try
+        {
+            vExt = Path.GetExtension(pPath);
+            if (vExt == ".xml")
+            {
+                vXW = XmlWriter.Create(pPath);
+                vXD = new XmlDocument();
+                // The XML element order must match ListView columns 0 to 7; reading them back
+                // depends on the same order.
+                vXD.PreserveWhitespace = true;
+                vXD.AppendChild(vXD.CreateXmlDeclaration("1.0", null, null));
+                vXNode = vXD.CreateElement("plans");
+
+                foreach (ListViewItem vLVI in pPlanList.Items)
+                {
+                    vXPlan = vXD.CreateElement("plan");
+
+                    vXE = vXD.CreateElement("seq");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[0].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("pattern");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[1].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("replace");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[2].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("icase");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[3].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("regex");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[4].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("multiline");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[5].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("singleline");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[6].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("comment");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.SubItems[7].Text));
+                    vXPlan.AppendChild(vXE);
+
+                    vXE = vXD.CreateElement("checked");
+                    vXE.AppendChild(vXD.CreateTextNode(vLVI.Checked.ToString()));
+                    vXPlan.AppendChild(vXE);
+
+                    vXNode.AppendChild(vXPlan);
+                }
+                vXD.AppendChild(vXNode);
+                vXD.Save(vXW);
+                vXW.Close();
+            }
+            else if (vExt == ".pln")
+            {
+                vSW = File.CreateText(pPath);
+
+                foreach (ListViewItem vLVI in pPlanList.Items)
+                {
+                    sTmp = "";
+                    foreach (ListViewItem.ListViewSubItem vLVS in vLVI.SubItems)
+                    {
+                        // In .pln format every subitem is followed by a tab and the last field is
+                        // "[v]" or "[ ]" for the check state. Text that contains tabs or newlines
+                        // would shift the fields.
+                        sTmp += vLVS.Text + "\t";
+                    }
+
+                    if (vLVI.Checked == true)
+                    {
+                        sTmp += "[v]";
+                    }
+                    else
+                    {
+                        sTmp += "[ ]";
+                    }
+
+                    vSW.WriteLine(sTmp);
+                }
+
+                vSW.Flush();
+                vSW.Close();
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = ex.Message;
+            return false;
+        }
+        return true;
+    }
+
+    public static String GetAccKey(Control pCtrl)
+    {
+        // Gets the access key character from a label such as "Open(&O)"; returns empty when there
+        // is none.
+        return Regex.Match(pCtrl.Text, "(?<=\\(&).(?=\\))").Value;
+    }
+
+    public static void SetAccKey(Control pCtrl, String pAccKey)
+    {
+        pCtrl.Text = Regex.Replace(pCtrl.Text, @"\(&.\)", "(&" + pAccKey + ")");
+    }
+
+    public static void InvokeCtrlA(Object sender, KeyPressEventArgs e)
+    {
+        TextBox     oTxt = null;
+        ListView    oLst = null;
+
+        if (sender.GetType().Name == "TextBox")
+        {
+            oTxt = (TextBox)sender;
+
+            // Ctrl+A arrives in KeyPress as character 1; the modifier check excludes other keys
+            // that produce it.
+            if (Control.ModifierKeys == Keys.Control && e.KeyChar == (Char)1)
+            {
+                oTxt.SelectAll();
+            }
+        }
+        else if (sender.GetType().Name == "ListView")
+        {
+            oLst = (ListView)sender;
+
+            if (Control.ModifierKeys == Keys.Control && e.KeyChar == (Char)1)
+            {
+                foreach (ListViewItem i in oLst.Items)
+                {
+                    i.Selected = true;
+                }
+            }
+        }
+    }
+}

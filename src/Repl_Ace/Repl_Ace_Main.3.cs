@@ -1,0 +1,690 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Repl_Ace
+{
+    public partial class Repl_Ace_Main : Form
+    {
+        public string[] Arguments {
+            set { mArgs = value; }
+        }
+        public BasicConfig BasicConf {
+            get { return mBasicConf; }
+            set { mBasicConf = value; }
+        }
+        /// <summary>
+        /// Resets the window to the centre of the screen and its restore size, and replaces every
+        /// dialog config with a new default instance. Layout is suspended around this so the size,
+        /// position and config changes are applied in one pass.
+        /// </summary>
+        public void ForceDefaultWindowProperties()
+        {
+            this.tableLayoutPanel1.SuspendLayout();
+            this.gbStep2.SuspendLayout();
+            this.gbStep1.SuspendLayout();
+            this.mnuFileList.SuspendLayout();
+            this.SuspendLayout();
+
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Size = this.RestoreBounds.Size;
+            this.Location = this.RestoreBounds.Location;
+
+            this.mMDConf = new MultiLineDialogConfig();
+            this.mRDConf = new ResultDialogConfig();
+            this.mSelDConf = new SelectionDialogConfig();
+            this.mSimDConf = new SimulationDialogConfig();
+            this.mSimDAConf = new SimulationDialogAdvanceConfig();
+            this.mZDConf = new ZoomDialogConfig();
+
+            this.tableLayoutPanel1.ResumeLayout();
+            this.gbStep2.ResumeLayout();
+            this.gbStep1.ResumeLayout();
+            this.mnuFileList.ResumeLayout();
+            this.ResumeLayout();
+        }
+        private void PrepareCharsetMenu()
+        {
+            Encoding li_Enc, li_DefaultEnc;
+            Exception li_EMain;
+            StreamReader li_Reader;
+            char[] lc_Arry;
+            string[] lsa_Temp;
+            ToolStripMenuItem li_MItem, li_MItem2, li_MItem3, li_MItem4, li_MItem5, li_MItem6, li_MItem7;
+            int li_U, li_Cnt;
+            string ls_Work;
+
+            li_Reader = null;
+            ls_Work = null;
+            lsa_Temp = null;
+            li_MItem = null;
+            li_MItem7 = null;
+            li_MItem6 = null;
+            li_MItem5 = null;
+            li_MItem4 = null;
+            li_MItem3 = null;
+            li_MItem2 = null;
+            li_EMain = null;
+            li_Cnt = 0;
+            // DefaultCRLF codes: 3 = CRLF, 1 = CR, 2 = LF. Any other value leaves all three
+            // line-ending items unchecked.
+            if (mCharsetConf.DefaultCRLF == 3) {
+                this.mnuFileList_DefaultCRLF_CRLF.Checked = true;
+            }
+            else if (mCharsetConf.DefaultCRLF == 1) {
+                this.mnuFileList_DefaultCRLF_CR.Checked = true;
+            }
+            else if (mCharsetConf.DefaultCRLF == 2) {
+                this.mnuFileList_DefaultCRLF_LF.Checked = true;
+            }
+            try {
+                lc_Arry = new char[1];
+                lc_Arry[0] = '\\';
+                // codepages.cfg is read from the program folder. TrimEnd stops a doubled backslash
+                // when StartupPath already ends in one.
+                li_Reader = File.OpenText(Application.StartupPath.TrimEnd(lc_Arry) + "\\codepages.cfg");
+                li_DefaultEnc = Encoding.GetEncoding(mCharsetConf.DefaultCodePage);
+                while (!li_Reader.EndOfStream) {
+                    ls_Work = li_Reader.ReadLine();
+                    // A line that is exactly "-" puts a separator into all seven charset menus at
+                    // the same place, so the menus stay in parallel.
+                    if (ls_Work == "-") {
+                        mnuFileList_DefaultCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuFileList_Selected_FromCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuFileList_Selected_ToCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuFileList_Selected_FromToCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuCurrentItem_FromCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuCurrentItem_ToCharset.DropDownItems.Add(new ToolStripSeparator());
+                        mnuCurrentItem_FromToCharset.DropDownItems.Add(new ToolStripSeparator());
+                    }
+                    else {
+                        // Empty lines and lines starting with '#' are skipped. Length is tested
+                        // first so Substring is never called on an empty line.
+                        if (ls_Work.Length == 0 || ls_Work.Substring(0, 1) == "#") {
+                            continue;
+                        }
+                        // A line is split on '=' or '\0' and only needs two or more parts. Part 0
+                        // must be a numeric code page (e.g. "65001=..." gives code page 65001),
+                        // and anything after it is ignored because the menu label comes from
+                        // EncodingName.
+                        lsa_Temp = ls_Work.Split(new char[] { '=', '\0' });
+                        if (lsa_Temp.Length > 1) {
+                            // A non-numeric code page or one the runtime does not know throws
+                            // here. The catch below ends the whole load, so entries already added
+                            // stay and the rest of the file is skipped.
+                            li_Enc = Encoding.GetEncoding(Convert.ToInt32(lsa_Temp[0]));
+                            li_MItem = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem.Tag = li_Enc.CodePage;
+                            li_MItem.CheckOnClick = true;
+                            li_MItem.Click += new EventHandler(mnuFileList_DefaultCharset_Child_Click);
+                            // Only the default-charset menu shows a check mark, set on the entry
+                            // whose code page matches the configured default. The other six menus
+                            // are plain commands.
+                            li_MItem.Checked = li_DefaultEnc.CodePage == li_Enc.CodePage;
+                            li_MItem2 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem2.Tag = li_Enc.CodePage;
+                            li_MItem2.CheckOnClick = false;
+                            li_MItem2.Click += new EventHandler(mnuFileList_Selected_FromCharset_Child_Click);
+                            li_MItem3 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem3.Tag = li_Enc.CodePage;
+                            li_MItem3.CheckOnClick = false;
+                            li_MItem3.Click += new EventHandler(mnuFileList_Selected_ToCharset_Child_Click);
+                            li_MItem4 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem4.Tag = li_Enc.CodePage;
+                            li_MItem4.CheckOnClick = false;
+                            li_MItem4.Click += new EventHandler(mnuFileList_Selected_FromToCharset_Child_Click);
+                            li_MItem5 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem5.Tag = li_Enc.CodePage;
+                            li_MItem5.CheckOnClick = false;
+                            li_MItem5.Click += new EventHandler(mnuCurrentItem_FromCharset_Child_Click);
+                            li_MItem6 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem6.Tag = li_Enc.CodePage;
+                            li_MItem6.CheckOnClick = false;
+                            li_MItem6.Click += new EventHandler(mnuCurrentItem_ToCharset_Child_Click);
+                            li_MItem7 = new ToolStripMenuItem(li_Enc.EncodingName);
+                            li_MItem7.Tag = li_Enc.CodePage;
+                            li_MItem7.CheckOnClick = false;
+                            li_MItem7.Click += new EventHandler(mnuCurrentItem_FromToCharset_Child_Click);
+                            mnuFileList_DefaultCharset.DropDownItems.Add(li_MItem);
+                            mnuFileList_Selected_FromCharset.DropDownItems.Add(li_MItem2);
+                            mnuFileList_Selected_ToCharset.DropDownItems.Add(li_MItem3);
+                            mnuFileList_Selected_FromToCharset.DropDownItems.Add(li_MItem4);
+                            mnuCurrentItem_FromCharset.DropDownItems.Add(li_MItem5);
+                            mnuCurrentItem_ToCharset.DropDownItems.Add(li_MItem6);
+                            mnuCurrentItem_FromToCharset.DropDownItems.Add(li_MItem7);
+                            li_Cnt++;
+                            // The code page array is resized to the running count before each
+                            // store, so CodePages[n-1] lines up with the n-th encoding entry.
+                            // Separators and comment lines are not counted.
+                            mCharsetConf.PrepareCodePagesArray(li_Cnt);
+                            mCharsetConf.CodePages[li_Cnt - 1] = li_Enc.CodePage;
+                        }
+                    }
+                }
+                // Close is reached only on success, so after an exception the reader is left open.
+                li_Reader.Close();
+            }
+            catch (Exception li_This) {
+                li_EMain = li_This;
+                MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_EMain.Message, this.Text);
+            }
+        }
+        private void PreparePresetMenu()
+        {
+            ToolStripMenuItem li_MItem;
+            string ls_Plan;
+            string[] lsa_Array, lsa_Files;
+
+            lsa_Array = null;
+            ls_Plan = null;
+            li_MItem = null;
+            // A null result leaves the existing preset menu untouched. Otherwise the menu is
+            // rebuilt, and each item's Tag holds the full path while the label shows the file name
+            // without extension.
+            lsa_Array = ReplAceUtility.GetPresetItems();
+            if (lsa_Array != null) {
+                this.mnuPlanList_Preset.DropDownItems.Clear();
+                lsa_Files = lsa_Array;
+                for (int i = 0; i < lsa_Files.Length; i++) {
+                    ls_Plan = lsa_Files[i];
+                    li_MItem = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(ls_Plan));
+                    li_MItem.Tag = ls_Plan;
+                    li_MItem.CheckOnClick = false;
+                    li_MItem.Click += new System.EventHandler(mnuPlanList_Preset_Child_Click);
+                    this.mnuPlanList_Preset.DropDownItems.Add(li_MItem);
+                }
+            }
+        }
+        private void ShowSelectionDialog(ListViewItem pItem, TextBox pTextBox)
+        {
+            Encoding li_Enc;
+            char[] lc_Array;
+            byte[] lba_Buffer;
+            string ls_Buffer;
+            Exception li_EMain;
+
+            lba_Buffer = null;
+            lc_Array = null;
+            li_EMain = null;
+            try {
+                lba_Buffer = File.ReadAllBytes(pItem.Name);
+                // Subitem 5's Tag holds the file's code page as an int. When it is null, code page
+                // 437 is used so every byte still maps to some character.
+                if (pItem.SubItems[5].Tag != null) {
+                    lc_Array = Encoding.GetEncoding((int)pItem.SubItems[5].Tag).GetChars(lba_Buffer);
+                }
+                else {
+                    lc_Array = Encoding.GetEncoding(437).GetChars(lba_Buffer);
+                }
+                // The byte and char buffers are shrunk to zero right after use so a large file's
+                // contents are not kept twice while the dialog is open.
+                Array.Resize<Byte>(ref lba_Buffer, 0);
+                ls_Buffer = new String(lc_Array, 0, lc_Array.Length);
+                Array.Resize<char>(ref lc_Array, 0);
+            }
+            catch (Exception li_This) {
+                li_EMain = li_This;
+                MessageBox.Show("選択ツールを表示できません。\n\n" +
+                    pItem.Name + "\n\n" + li_EMain.Message, this.Text);
+                return;
+            }
+            this.mSelD = new SelectionDialog();
+            this.mSelD.Config = this.mSelDConf;
+            this.mSelD.Content = ls_Buffer;
+            if (this.mSelD.ShowDialog() == DialogResult.OK) {
+                pTextBox.Text = this.mSelD.SelectionStr;
+                // Text chosen in the selection tool is taken as a regex pattern. Multiline stays
+                // on only if it was already on and the selection has no line break.
+                chkRegex.Checked = true;
+                // The multiline check only narrows the current choice: it can turn multiline off
+                // but never turns it on.
+                chkMultiLine.Checked = chkMultiLine.Checked && !this.mSelD.ExistsCRLF;
+            }
+            // The dialog's config is copied back even on Cancel, so its settings carry over to the
+            // next time it opens.
+            this.mSelDConf = this.mSelD.Config;
+            this.mSelD.Dispose();
+            this.mSelD = null;
+        }
+
+        #region event
+
+        private void Repl_Ace_Main_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // save basic config
+            WriteBasicConfig();
+        }
+        private void Repl_Ace_Main_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control) {
+                if (e.KeyCode == Keys.O) {
+                    mnuPlanList_OpenPlan_Click(this.mnuPlanList_OpenPlan, new EventArgs());
+                }
+                else if (e.KeyCode == Keys.S) {
+                    mnuPlanList_SavePlan_Click(this.mnuPlanList_SavePlan, new EventArgs());
+                }
+            }
+        }
+        /// <summary>
+        /// When command-line arguments are present, they are handled like dropped files: the file
+        /// list is cleared and the dragged-search worker runs behind a modal wait dialog.
+        /// </summary>
+        private void Repl_Ace_Main_Shown(object sender, EventArgs e)
+        {
+            // From Command line ?
+            if (mArgs.Length > 0) {
+                // if App was called from command line
+                this.lstFileList.Items.Clear();
+                this.mWD = new WaitDialog();
+                this.mWD.ProgressBar.Style = ProgressBarStyle.Marquee;
+                this.mWD.BackgroundWorker = bwDraggedSearch;
+                this.mWD.Argument = mArgs;
+                this.mWD.ShowDialog();
+            }
+        }
+        private void txtDir_KeyDown(object sender, KeyEventArgs e)
+        {
+            // ブランク
+        }
+        private void txtDir_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void txtDir_Enter(object sender, EventArgs e)
+        {
+            this.txtDir.SelectAll();
+        }
+        private void txtFilePattern_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void txtFilePattern_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return) {
+                btnSearch_Click(this.btnSearch, new System.EventArgs());
+            }
+        }
+        private void txtFilePattern_Enter(object sender, EventArgs e)
+        {
+            this.txtFilePattern.SelectAll();
+        }
+        private void btnDirHistory_Click(object sender, EventArgs e)
+        {
+            Point lpt;
+
+            lpt = new Point(0, 0);
+            this.mnuDir.Show(this.btnDirHistory, lpt);
+        }
+        private void btnReference_Click(object sender, EventArgs e)
+        {
+            this.txtDir.Focus();
+            this.folderBrowserDialog1.SelectedPath = this.txtDir.Text;
+            if (this.folderBrowserDialog1.ShowDialog() == DialogResult.OK) {
+                this.txtDir.Text = this.folderBrowserDialog1.SelectedPath;
+            }
+        }
+        private void btnSearch_Click(object sender, EventArgs e)
+        {
+            if (!Directory.Exists(this.txtDir.Text)) {
+                MessageBox.Show("指定されたフォルダは存在しません。", this.Text);
+            }
+            else {
+                // Removing the entry and then adding it again moves a repeated folder or pattern
+                // to the newest position in the history. Calling Add on an existing key would
+                // throw.
+                if (this.mDirHistory.ContainsKey(this.txtDir.Text)) {
+                    this.mDirHistory.Remove(this.txtDir.Text);
+                }
+                this.mDirHistory.Add(this.txtDir.Text, "");
+                if (this.mFilePatternHistory.ContainsKey(this.txtFilePattern.Text)) {
+                    this.mFilePatternHistory.Remove(this.txtFilePattern.Text);
+                }
+                this.mFilePatternHistory.Add(this.txtFilePattern.Text, "");
+                this.PrepareHistories();
+                this.lstFileList.Items.Clear();
+                this.mWD = new WaitDialog();
+                this.mWD.ProgressBar.Style = ProgressBarStyle.Marquee;
+                this.mWD.BackgroundWorker = bwSearch;
+                this.mWD.Argument = null;
+                this.mWD.ShowDialog();
+            }
+        }
+        private void lnkFileListCheck_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            foreach (ListViewItem li_Item in this.lstFileList.Items) {
+                li_Item.Checked = true;
+            }
+        }
+        private void lnkFileListUncheck_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            foreach (ListViewItem li_Item in this.lstFileList.Items) {
+                li_Item.Checked = false;
+            }
+        }
+        private void lnkFileListOther_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Point lpt;
+
+            lpt = new Point(0, 0);
+            this.mnuFileList.Show(this.lnkFileListOther, lpt);
+        }
+        private void lstFileList_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            // Clicking the same column again reverses the order; clicking a new column always
+            // starts ascending.
+            if (this.mTempSet.ClickedColumn == e.Column) {
+                this.mTempSet.Ascending = !this.mTempSet.Ascending;
+            }
+            else {
+                this.mTempSet.Ascending = true;
+            }
+            this.mTempSet.ClickedColumn = e.Column;
+            this.lstFileList.ListViewItemSorter = new ListViewItemComparer(e.Column, this.mTempSet.Ascending);
+        }
+        private void lstFileList_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void lstFileList_MouseClick(object sender, MouseEventArgs e)
+        {
+            Point lpt;
+            ListViewItem li_ItemMain, li_ItemTemp;
+
+            li_ItemMain = null;
+            li_ItemTemp = null;
+            if (e.Button == MouseButtons.Right) {
+                lpt = e.Location;
+                // Each right click selects only the row under the cursor before the context menu
+                // opens, so menu commands act on that single row.
+                li_ItemMain = this.lstFileList.GetItemAt(e.Location.X, lpt.Y);
+                if (li_ItemMain != null) {
+                    li_ItemMain.Selected = true;
+                    foreach (ListViewItem item in this.lstFileList.Items) {
+                        if (li_ItemMain != item) {
+                            item.Selected = false;
+                        }
+                    }
+                    lpt = e.Location;
+                    this.mnuCurrentItem.Show(lstFileList, lpt);
+                }
+            }
+        }
+        private void lstFileList_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            Point lpt;
+            ListViewItem li_ItemMain, li_ItemTemp;
+
+            li_ItemMain = null;
+            li_ItemTemp = null;
+            lpt = e.Location;
+            li_ItemMain = this.lstFileList.GetItemAt(e.Location.X, lpt.Y);
+            if (li_ItemMain != null) {
+                li_ItemMain.Selected = true;
+                foreach (ListViewItem item in this.lstFileList.Items) {
+                    if (li_ItemMain != item) {
+                        item.Selected = false;
+                    }
+                }
+                // A double click also toggles the row's check, because the first click of the pair
+                // already toggled it once. The path is quoted so the editor gets a path with
+                // spaces as one argument.
+                li_ItemMain.Checked = !li_ItemMain.Checked;
+                Process.Start(this.mBasicConf.Editor, "\"" + li_ItemMain.Name + "\"");
+            }
+        }
+        private void lstFileList_DragDrop(object sender, DragEventArgs e)
+        {
+            string[] lsa_Array;
+
+            lsa_Array = null;
+            if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+                lsa_Array = (string[])e.Data.GetData(DataFormats.FileDrop);
+                if (lsa_Array.Length > 0) {
+                    this.lstFileList.Items.Clear();
+                    this.mWD = new WaitDialog();
+                    this.mWD.ProgressBar.Style = ProgressBarStyle.Marquee;
+                    this.mWD.BackgroundWorker = bwDraggedSearch;
+                    this.mWD.Argument = lsa_Array;
+                    this.mWD.ShowDialog();
+                }
+            }
+        }
+        private void lstFileList_DragEnter(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+                e.Effect = DragDropEffects.Copy;
+            }
+            else {
+                e.Effect = DragDropEffects.None;
+            }
+        }
+        private void lnkPlanListCheck_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            foreach (ListViewItem li_Item in this.lstPlanList.Items) {
+                li_Item.Checked = true;
+            }
+        }
+        private void lnkPlanListUncheck_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            foreach (ListViewItem li_Item in this.lstPlanList.Items) {
+                li_Item.Checked = false;
+            }
+        }
+        private void lnkPlanListOther_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Point lpt;
+
+            lpt = new Point(0, 0);
+            this.mnuPlanList.Show(this.lnkPlanListOther, lpt);
+        }
+        /// <summary>
+        /// Entering the list refreshes the edit fields from the selected row, the same as a
+        /// selection change.
+        /// </summary>
+        private void lstPlanList_Enter(object sender, EventArgs e)
+        {
+            lstPlanList_SelectedIndexChanged(sender, e);
+        }
+        private void lstPlanList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ListViewItem li_Focused;
+
+            li_Focused = null;
+            if (this.lstPlanList.SelectedItems.Count > 0) {
+                li_Focused = this.lstPlanList.SelectedItems[0];
+                this.txtPattern.Text = li_Focused.SubItems[1].Text;
+                this.txtReplace.Text = li_Focused.SubItems[2].Text;
+                // Plan rows store flags as "○" (on) and "×" (off) in subitems 3 to 6. Multiline
+                // and LF-is-char count as on only when regex is on.
+                this.chkICase.Checked = li_Focused.SubItems[3].Text == "○" ? true : false;
+                this.chkRegex.Checked = li_Focused.SubItems[4].Text == "○" ? true : false;
+                this.chkMultiLine.Checked = (this.chkRegex.Checked && li_Focused.SubItems[5].Text == "○") ? true : false;
+                this.chkLFIsChar.Checked = (this.chkRegex.Checked && li_Focused.SubItems[6].Text == "○") ? true : false;
+                this.txtComment.Text = li_Focused.SubItems[7].Text;
+                li_Focused.EnsureVisible();
+            }
+            else {
+                this.txtPattern.Text = "";
+                this.txtReplace.Text = "";
+                this.txtComment.Text = "";
+            }
+        }
+        private void lstPlanList_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            Point lpt;
+            ListViewItem li_Item;
+            ListViewItem.ListViewSubItem li_SubItemBuck;
+
+            li_Item = null;
+            li_SubItemBuck = null;
+            lpt = e.Location;
+            li_Item = this.lstPlanList.GetItemAt(e.Location.X, lpt.Y);
+            if (li_Item != null) {
+                li_Item.Selected = true;
+                lpt = e.Location;
+                li_SubItemBuck = li_Item.GetSubItemAt(lpt.X, e.Location.Y);
+                if (li_SubItemBuck != null) {
+                    // Double-clicking a cell edits that field. Pattern, replace and comment open
+                    // the zoom dialog with kind 0, 1 or 2; flag cells toggle between "○" and "×".
+                    if (li_SubItemBuck == li_Item.SubItems[1]) {
+                        mZD = new ZoomDialog();
+                        mZD.Config = this.mZDConf;
+                        mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
+                        mZD.Content = li_Item.SubItems[1].Text;
+                        mZD.ZoomKind = 0;
+                        if (mZD.ShowDialog() == DialogResult.OK) {
+                            li_Item.SubItems[1].Text = mZD.ZoomStr;
+                        }
+                        this.mZDConf = this.mZD.Config;
+                        this.mZD.Dispose();
+                        this.mZD = null;
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[2]) {
+                        mZD = new ZoomDialog();
+                        mZD.Config = this.mZDConf;
+                        mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
+                        mZD.Content = li_Item.SubItems[2].Text;
+                        mZD.ZoomKind = 1;
+                        if (mZD.ShowDialog() == DialogResult.OK) {
+                            li_Item.SubItems[2].Text = mZD.ZoomStr;
+                        }
+                        this.mZDConf = this.mZD.Config;
+                        this.mZD.Dispose();
+                        this.mZD = null;
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[3]) {
+                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[4]) {
+                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                        // Turning regex off also clears multiline and LF-is-char, since both
+                        // depend on regex.
+                        if (li_SubItemBuck.Text == "×") {
+                            li_Item.SubItems[5].Text = "×";
+                            li_Item.SubItems[6].Text = "×";
+                        }
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[5]) {
+                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                        // Multiline and LF-is-char exclude each other: turning one on turns the
+                        // other off.
+                        if (li_SubItemBuck.Text == "○") {
+                            li_Item.SubItems[6].Text = "×";
+                        }
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[6]) {
+                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                        if (li_SubItemBuck.Text == "○") {
+                            li_Item.SubItems[5].Text = "×";
+                        }
+                    }
+                    else if (li_SubItemBuck == li_Item.SubItems[7]) {
+                        mZD = new ZoomDialog();
+                        mZD.Config = this.mZDConf;
+                        mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
+                        mZD.Content = li_Item.SubItems[7].Text;
+                        mZD.ZoomKind = 2;
+                        if (mZD.ShowDialog() == DialogResult.OK) {
+                            li_Item.SubItems[7].Text = mZD.ZoomStr;
+                        }
+                        this.mZDConf = this.mZD.Config;
+                        this.mZD.Dispose();
+                        this.mZD = null;
+                    }
+                }
+                // Toggles the check back to offset the toggle caused by the double click itself.
+                li_Item.Checked = !li_Item.Checked;
+            }
+        }
+        private void lstPlanList_DragEnter(object sender, DragEventArgs e)
+        {
+            string[] lsa_Array;
+
+            lsa_Array = null;
+            if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
+                lsa_Array = (string[])e.Data.GetData(DataFormats.FileDrop);
+                // Only a single .xml or .pln file is accepted as a plan drop. The extension test
+                // is case-sensitive.
+                if (lsa_Array.Length == 1) {
+                    if (Path.GetExtension(lsa_Array[0]) == ".xml" ||
+                        Path.GetExtension(lsa_Array[0]) == ".pln") {
+                        e.Effect = DragDropEffects.Copy;
+                    }
+                    else {
+                        e.Effect = DragDropEffects.None;
+                    }
+                }
+                else {
+                    e.Effect = DragDropEffects.None;
+                }
+            }
+            else {
+                // operate with not files
+                e.Effect = DragDropEffects.None;
+            }
+        }
+        private void lstPlanList_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete) {
+                btnPlanDelete_Click(this.btnPlanDelete, new EventArgs());
+            }
+            else if (e.Control) {
+                if (e.KeyCode == Keys.Up) {
+                    btnPlanUp_Click(this.btnPlanUp, new EventArgs());
+                }
+                else if (e.KeyCode == Keys.Down) {
+                    btnPlanDown_Click(this.btnPlanDown, new EventArgs());
+                }
+            }
+        }
+        private void btnPlanUp_Click(object sender, EventArgs e)
+        {
+            ListViewItem li_ItemDef, li_ItemUpper, li_SubItemSlot;
+            int li_ItemIndex;
+            Exception li_EMain;
+
+            li_ItemDef = null;
+            li_ItemUpper = null;
+            li_SubItemSlot = null;
+            li_EMain = null;
+            if (lstPlanList.SelectedItems.Count != 0) {
+                try {
+                    li_ItemUpper = lstPlanList.SelectedItems[0];
+                    li_ItemIndex = li_ItemUpper.Index;
+                    // Swaps only the contents of the selected row with the row above: Checked and
+                    // every subitem text from index 1 on. Subitem 0 and the item Name stay put, so
+                    // each row keeps its own key; a row already at index 0 is left unchanged.
+                    if (li_ItemIndex > 0) {
+                        li_ItemDef = lstPlanList.Items[li_ItemIndex - 1];
+                        // The clone is a snapshot of the selected row's texts and check state,
+                        // taken before they are overwritten with the upper row's values.
+                        li_SubItemSlot = (ListViewItem)li_ItemUpper.Clone();
+                        li_SubItemSlot.Checked = li_ItemUpper.Checked;
+                        li_ItemUpper.Checked = li_ItemDef.Checked;
+                        for (int i = 1; i < li_ItemUpper.SubItems.Count; i++) {
+                            li_ItemUpper.SubItems[i].Text = li_ItemDef.SubItems[i].Text;
+                        }
+                        li_ItemDef.Checked = li_SubItemSlot.Checked;
+                        for (int i = 1; i < li_ItemDef.SubItems.Count; i++) {
+                            li_ItemDef.SubItems[i].Text = li_SubItemSlot.SubItems[i].Text;
+                        }
+                        // Moving the selection to the upper row lets repeated Ctrl+Up keep
+                        // climbing with the same rule until it reaches the top.
+                        li_ItemDef.Selected = true;
+                        lstPlanList.EnsureVisible(li_ItemDef.Index);
+                    }
+                }
+                catch (Exception li_This) {
+                    li_EMain = li_This;
+                    MessageBox.Show("処理順の繰上げに失敗しました。\n\n" + li_EMain.Message, this.Text);
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,867 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace Repl_Ace
+{
+    public partial class Repl_Ace_Main : Form
+    {
+        public BasicConfig BasicConf { get; set; }
+
+        private ListViewItem btnPlanDown_Click_sa = null, btnPlanDown_Click_sb = null, btnPlanDown_Click_sc = null;
+        private int btnPlanDown_Click_i = 0;
+        private Exception btnPlanDown_Click_ex = null;
+
+        private void btnPlanDown_Click(object sender, EventArgs e)
+        {
+            if (lstPlanList.SelectedItems.Count != 0)
+            {
+                try
+                {
+                    // Fields named after a handler hold that handler's working values between
+                    // calls; they carry no state that other code relies on.
+                    btnPlanDown_Click_sa = lstPlanList.SelectedItems[0];
+                    btnPlanDown_Click_i = btnPlanDown_Click_sa.Index;
+                    // The last row has no row below it, so nothing happens for it.
+                    if (btnPlanDown_Click_i < lstPlanList.Items.Count - 1)
+                    {
+                        btnPlanDown_Click_sb = lstPlanList.Items[btnPlanDown_Click_i + 1];
+                        // The clone keeps the selected row's original values, because the row's
+                        // own values are overwritten before they are copied to the next row.
+                        btnPlanDown_Click_sc = (ListViewItem)btnPlanDown_Click_sa.Clone();
+                        btnPlanDown_Click_sc.Checked = btnPlanDown_Click_sa.Checked;
+                        btnPlanDown_Click_sa.Checked = btnPlanDown_Click_sb.Checked;
+                        // Column 0 holds the 1-based order number, so it is left alone and the
+                        // rows keep their numbers while the rest of their contents swap.
+                        for (int ci = 1; ci < btnPlanDown_Click_sa.SubItems.Count; ci++)
+                        {
+                            btnPlanDown_Click_sa.SubItems[ci].Text = btnPlanDown_Click_sb.SubItems[ci].Text;
+                        }
+                        btnPlanDown_Click_sb.Checked = btnPlanDown_Click_sc.Checked;
+                        for (int ci = 1; ci < btnPlanDown_Click_sb.SubItems.Count; ci++)
+                        {
+                            btnPlanDown_Click_sb.SubItems[ci].Text = btnPlanDown_Click_sc.SubItems[ci].Text;
+                        }
+                        // The selection follows the moved contents so that repeated clicks keep
+                        // moving the same rule down.
+                        btnPlanDown_Click_sb.Selected = true;
+                        lstPlanList.EnsureVisible(btnPlanDown_Click_sb.Index);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    btnPlanDown_Click_ex = ex;
+                    MessageBox.Show("処理順の繰下げに失敗しました。\n\n" + btnPlanDown_Click_ex.Message, this.Text);
+                }
+            }
+        }
+
+        private ListViewItem btnPlanDelete_Click_item = null;
+        private int btnPlanDelete_Click_i = 0;
+
+        private void btnPlanDelete_Click(object sender, EventArgs e)
+        {
+            if (lstPlanList.SelectedItems.Count != 0)
+            {
+                btnPlanDelete_Click_item = lstPlanList.SelectedItems[0];
+                btnPlanDelete_Click_i = btnPlanDelete_Click_item.Index;
+                btnPlanDelete_Click_item.Remove();
+                // Column 0 is renumbered from 1 after a removal so the order numbers stay
+                // continuous, for example 1, 2, 4 becomes 1, 2, 3.
+                for (int i = 0; i < lstPlanList.Items.Count; i++)
+                {
+                    lstPlanList.Items[i].Text = (i + 1).ToString();
+                }
+                if (lstPlanList.Items.Count == 0)
+                {
+                    /*何もしない*/
+                }
+                else
+                {
+                    // The row that moved into the removed row's place is selected. If the last row
+                    // was removed, the new last row is selected instead, so a selection remains
+                    // while any rows are left.
+                    if (lstPlanList.Items.Count > btnPlanDelete_Click_i)
+                    {
+                        lstPlanList.Items[btnPlanDelete_Click_i].Selected = true;
+                    }
+                    else if (lstPlanList.Items.Count <= btnPlanDelete_Click_i)
+                    {
+                        lstPlanList.Items[lstPlanList.Items.Count - 1].Selected = true;
+                    }
+                }
+            }
+        }
+
+        private void txtPattern_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void txtPattern_Enter(object sender, EventArgs e)
+        {
+            txtPattern.SelectAll();
+        }
+        private void txtReplace_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void txtReplace_Enter(object sender, EventArgs e)
+        {
+            txtReplace.SelectAll();
+        }
+        private void txtComment_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            ReplAceUtility.InvokeCtrlA(sender, e);
+        }
+        private void txtComment_Enter(object sender, EventArgs e)
+        {
+            txtComment.SelectAll();
+        }
+
+        private void chkRegex_CheckedChanged(object sender, EventArgs e)
+        {
+            // The multi-line and line-feed options only apply to regular expressions, so they are
+            // disabled otherwise. Their checked state is kept.
+            chkMultiLine.Enabled = chkRegex.Checked;
+            chkLFIsChar.Enabled = chkRegex.Checked;
+        }
+
+        private void chkMultiLine_CheckedChanged(object sender, EventArgs e)
+        {
+            // Multi-line and line-feed-as-character are mutually exclusive. Checking one clears
+            // the other. The Enabled test stops the change made here from clearing the option that
+            // was just checked.
+            if (chkMultiLine.Enabled && chkMultiLine.Checked && chkLFIsChar.Checked)
+            {
+                chkLFIsChar.Checked = false;
+            }
+        }
+
+        private void chkLFIsChar_CheckedChanged(object sender, EventArgs e)
+        {
+            if (chkLFIsChar.Enabled && chkLFIsChar.Checked && chkMultiLine.Checked)
+            {
+                chkMultiLine.Checked = false;
+            }
+        }
+
+        private void btnPattern_Click(object sender, EventArgs e)
+        {
+            Point p = new Point();
+            p.X = 0;
+            p.Y = 0;
+            // The menu opens at the button's top-left corner.
+            mnuPattern.Show(btnPattern, p);
+        }
+
+        private void btnReplace_Click(object sender, EventArgs e)
+        {
+            Point p = new Point();
+            p.X = 0;
+            p.Y = 0;
+            mnuReplace.Show(btnReplace, p);
+        }
+
+        private void btnExecute_Click(object sender, EventArgs e)
+        {
+            // A run needs checked files and either checked plan rules or a non-empty pattern in
+            // the text box.
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else if (lstPlanList.CheckedItems.Count == 0 && txtPattern.Text == "")
+            {
+                MessageBox.Show("処理する内容がありません。", this.Text);
+            }
+            else if (MessageBox.Show("処理を開始します。", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+            {
+                mWDA = new WaitDialogAdvance();
+                mWDA.ProgressBar1.Style = ProgressBarStyle.Blocks;
+                mWDA.ProgressBar1.Minimum = 0;
+                // The maximums are kept at least 1. With no checked rules, the pattern in the text
+                // box counts as a single step.
+                if (lstFileList.CheckedItems.Count == 0)
+                {
+                    mWDA.ProgressBar1.Maximum = 1;
+                }
+                else
+                {
+                    mWDA.ProgressBar1.Maximum = lstFileList.CheckedItems.Count;
+                }
+                mWDA.ProgressBar1.Value = 0;
+                mWDA.ProgressBar2.Style = ProgressBarStyle.Blocks;
+                mWDA.ProgressBar2.Minimum = 0;
+                if (lstPlanList.CheckedItems.Count == 0)
+                {
+                    mWDA.ProgressBar2.Maximum = 1;
+                }
+                else
+                {
+                    mWDA.ProgressBar2.Maximum = lstPlanList.CheckedItems.Count;
+                }
+                mWDA.ProgressBar2.Value = 0;
+                mWDA.BackgroundWorker = bwReplace;
+                // The worker receives false as its argument.
+                mWDA.Argument = false;
+                mWDA.ShowDialog();
+            }
+        }
+
+        private void btnConfig_Click(object sender, EventArgs e)
+        {
+            ConfigDialog cd = null;
+            cd = new ConfigDialog();
+            cd.BasicConf = mBasicConf;
+            cd.ForceDefaultWindowProperties = ForceDefaultWindowProperties;
+            // The configuration is replaced only when the dialog is closed with OK, so a cancelled
+            // dialog keeps the current settings.
+            if (cd.ShowDialog() == DialogResult.OK)
+            {
+                mBasicConf = cd.BasicConf;
+            }
+            ((IDisposable)cd).Dispose();
+            if (cd is IDisposable) { ((IDisposable)cd).Dispose(); }
+            cd = null;
+        }
+
+        private void mnuDir_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+
+            mi = (ToolStripMenuItem)sender;
+            txtDir.Text = mi.Text;
+        }
+
+        private void mnuFileList_DefaultCharset_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+            ToolStripItem mi2 = null;
+            System.Collections.IEnumerator ie = null;
+
+            mi = (ToolStripMenuItem)sender;
+            // The item Tag holds the code page number, which becomes the default used for files.
+            mCharsetConf.DefaultCodePage = (int)mi.Tag;
+            ie = mnuFileList_DefaultCharset.DropDownItems.GetEnumerator();
+            try
+            {
+                while (ie.MoveNext())
+                {
+                    mi2 = (ToolStripItem)ie.Current;
+                    // Only menu items get a check mark. Separators and other strip items in the
+                    // drop-down are skipped, so the list acts like a radio group.
+                    if (mi2.GetType().Name == "ToolStripMenuItem")
+                    {
+                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
+                    }
+                }
+            }
+            finally
+            {
+                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
+            }
+        }
+
+        private void mnuFileList_DefaultCRLF_CRLF_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+            ToolStripItem mi2 = null;
+            System.Collections.IEnumerator ie = null;
+
+            mi = (ToolStripMenuItem)sender;
+            // Line-ending codes used here: 1 is CR, 2 is LF, 3 is CRLF.
+            mCharsetConf.DefaultCRLF = 3;
+            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
+            try
+            {
+                while (ie.MoveNext())
+                {
+                    mi2 = (ToolStripItem)ie.Current;
+                    if (mi2.GetType().Name == "ToolStripMenuItem")
+                    {
+                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
+                    }
+                }
+            }
+            finally
+            {
+                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
+            }
+        }
+        private void mnuFileList_DefaultCRLF_CR_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+            ToolStripItem mi2 = null;
+            System.Collections.IEnumerator ie = null;
+
+            mi = (ToolStripMenuItem)sender;
+            mCharsetConf.DefaultCRLF = 1;
+            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
+            try
+            {
+                while (ie.MoveNext())
+                {
+                    mi2 = (ToolStripItem)ie.Current;
+                    if (mi2.GetType().Name == "ToolStripMenuItem")
+                    {
+                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
+                    }
+                }
+            }
+            finally
+            {
+                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
+            }
+        }
+
+        private void mnuFileList_DefaultCRLF_LF_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+            ToolStripItem mi2 = null;
+            System.Collections.IEnumerator ie = null;
+
+            mi = (ToolStripMenuItem)sender;
+            mCharsetConf.DefaultCRLF = 2;
+            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
+            try
+            {
+                while (ie.MoveNext())
+                {
+                    mi2 = (ToolStripItem)ie.Current;
+                    if (mi2.GetType().Name == "ToolStripMenuItem")
+                    {
+                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
+                    }
+                }
+            }
+            finally
+            {
+                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
+            }
+        }
+
+        private void mnuFileList_Selected_Charset_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("判定するファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwCharset;
+                mWD.Argument = null;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_FromCharset_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwFromCharset;
+                mWD.Argument = (int)mi.Tag;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_ToCharset_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwToCharset;
+                mWD.Argument = (int)mi.Tag;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_FromToCharset_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwFromToCharset;
+                mWD.Argument = (int)mi.Tag;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_ToCRLF_Child_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem mi = null;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwToCRLF;
+                // The line-ending menu Tags are strings, unlike the charset Tags, which are ints,
+                // so they are parsed first.
+                mWD.Argument = int.Parse((string)mi.Tag);
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_CnvCharsetNormal_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("変換するファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("文字セットと改行文字の変換を開始します。\n" +
+                                     "文字化けが発生する場合、そのファイルの文字セット変換は中断されます。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwCnvCharset;
+                mWD.Argument = true;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_CnvCharsetForce_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("変換するファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("文字セットと改行文字の変換を開始します。\n" +
+                                     "変換後の文字セットにマップできない文字は、" +
+                                     "全て「?」に変換されます。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwCnvCharset;
+                mWD.Argument = false;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_RestoreBackup_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("バックアップから戻すファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("バックアップから戻します。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwRestoreBackup;
+                mWD.Argument = false;
+                mWD.ShowDialog();
+            }
+        }
+
+        private void mnuFileList_Selected_DeleteBackup_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.CheckedItems.Count == 0)
+            {
+                MessageBox.Show("バックアップを削除するファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("バックアップを削除します。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                mWD.ProgressBar.Maximum = 100;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwDeleteBackup;
+                mWD.Argument = false;
+                mWD.ShowDialog();
+            }
+        }
+
+        private ListViewItem mnuCurrentItem_Editor_Click_item = null;
+        private Exception mnuCurrentItem_Editor_Click_ex = null;
+
+        private void mnuCurrentItem_Editor_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mnuCurrentItem_Editor_Click_item = lstFileList.SelectedItems[0];
+                try
+                {
+                    // The item Name holds the file path. It is quoted so that paths with spaces
+                    // reach the editor as a single argument.
+                    System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mnuCurrentItem_Editor_Click_item.Name + "\"");
+                }
+                catch (Exception ex)
+                {
+                    mnuCurrentItem_Editor_Click_ex = ex;
+                    MessageBox.Show("エディタを起動できません。\n\n" + mnuCurrentItem_Editor_Click_ex.Message, this.Text);
+                }
+            }
+        }
+
+        private ListViewItem mnuCurrentItem_Application_Click_item = null;
+        private Exception mnuCurrentItem_Application_Click_ex = null;
+
+        private void mnuCurrentItem_Application_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mnuCurrentItem_Application_Click_item = lstFileList.SelectedItems[0];
+                try
+                {
+                    // Starting the file path itself opens it with the application the shell
+                    // associates with it.
+                    System.Diagnostics.Process.Start(mnuCurrentItem_Application_Click_item.Name);
+                }
+                catch (Exception ex)
+                {
+                    mnuCurrentItem_Application_Click_ex = ex;
+                    MessageBox.Show("アプリケーションを起動できません。\n\n" + mnuCurrentItem_Application_Click_ex.Message, this.Text);
+                }
+            }
+        }
+
+        private ListViewItem mnuCurrentItem_SelectionToPattern_Click_item = null;
+        private void mnuCurrentItem_SelectionToPattern_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mnuCurrentItem_SelectionToPattern_Click_item = lstFileList.SelectedItems[0];
+                ShowSelectionDialog(mnuCurrentItem_SelectionToPattern_Click_item, txtPattern);
+            }
+        }
+
+        private ListViewItem mnuCurrentItem_SelectionToReplace_Click_item = null;
+        private void mnuCurrentItem_SelectionToReplace_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                mnuCurrentItem_SelectionToReplace_Click_item = lstFileList.SelectedItems[0];
+                ShowSelectionDialog(mnuCurrentItem_SelectionToReplace_Click_item, txtReplace);
+            }
+        }
+
+        private void mnuCurrentItem_FromCharset_Child_Click(object sender, EventArgs e)
+        {
+            ListViewItem item = null;
+            ToolStripMenuItem mi = null;
+            int ci = 0;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                item = lstFileList.SelectedItems[0];
+                ci = (int)mi.Tag;
+                // Column 5 is the source charset and its Tag is the code page. A null Tag means no
+                // charset is set, so it is always overwritten. The same code page is not
+                // rewritten.
+                if (item.SubItems[5].Tag == null ||
+                    ci != (int)item.SubItems[5].Tag)
+                {
+                    // The prefix marks the value as set by the user rather than detected.
+                    item.SubItems[5].Text = "【強制】" + Encoding.GetEncoding(ci).EncodingName;
+                    item.SubItems[5].Tag = ci;
+                }
+            }
+        }
+
+        private void mnuCurrentItem_ToCharset_Child_Click(object sender, EventArgs e)
+        {
+            ListViewItem item = null;
+            ToolStripMenuItem mi = null;
+            int ci = 0;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                item = lstFileList.SelectedItems[0];
+                ci = (int)mi.Tag;
+                // Column 7 is the target charset and follows the same Tag rules as column 5.
+                if (item.SubItems[7].Tag == null ||
+                    ci != (int)item.SubItems[7].Tag)
+                {
+                    item.SubItems[7].Text = "【強制】" + Encoding.GetEncoding(ci).EncodingName;
+                    item.SubItems[7].Tag = ci;
+                }
+            }
+        }
+
+        private void mnuCurrentItem_FromToCharset_Child_Click(object sender, EventArgs e)
+        {
+            ListViewItem item = null;
+            ToolStripMenuItem mi = null;
+            int ci = 0;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                item = lstFileList.SelectedItems[0];
+                ci = (int)mi.Tag;
+                // The forced code page is applied to both the source and the target columns.
+                if (item.SubItems[5].Tag == null ||
+                    ci != (int)item.SubItems[5].Tag)
+                {
+                    item.SubItems[5].Text = "【強制】" + Encoding.GetEncoding(ci).EncodingName;
+                    item.SubItems[5].Tag = ci;
+                }
+                if (item.SubItems[7].Tag == null ||
+                    ci != (int)item.SubItems[7].Tag)
+                {
+                    item.SubItems[7].Text = "【強制】" + Encoding.GetEncoding(ci).EncodingName;
+                    item.SubItems[7].Tag = ci;
+                }
+            }
+        }
+
+        private void mnuCurrentItem_ToCRLF_Child_Click(object sender, EventArgs e)
+        {
+            ListViewItem item = null;
+            ToolStripMenuItem mi = null;
+            int ci = 0;
+
+            mi = (ToolStripMenuItem)sender;
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                item = lstFileList.SelectedItems[0];
+                ci = int.Parse((String)mi.Tag);
+                // Column 8 is the target line ending. The value 100 removes the forced setting by
+                // copying back the text and Tag of column 6.
+                if (ci == 100) //'100'は、強制解除
+                {
+                    item.SubItems[8].Text = item.SubItems[6].Text;
+                    item.SubItems[8].Tag = item.SubItems[6].Tag;
+                }
+                else if (item.SubItems[8].Tag == null ||
+                         ci != (int)item.SubItems[8].Tag)
+                {
+                    item.SubItems[8].Text = "【強制】" + ReplAceUtility.CRLFString(ci);
+                    item.SubItems[8].Tag = ci;
+                }
+            }
+        }
+
+        private void mnuCurrentItem_Simulation_Click(object sender, EventArgs e)
+        {
+            int tsI = 0;
+
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+                return;
+            }
+            else if (lstPlanList.CheckedItems.Count == 0 && txtPattern.Text == "")
+            {
+                MessageBox.Show("処理する内容がありません。", this.Text);
+                return;
+            }
+            else
+            {
+                mWD = new WaitDialog();
+                mWD.ProgressBar.Style = ProgressBarStyle.Blocks;
+                mWD.ProgressBar.Minimum = 0;
+                // With no checked rules, the pattern in the text box counts as one step, so the
+                // maximum is 1.
+                if (lstPlanList.CheckedItems.Count == 0)
+                {
+                    tsI = 1;
+                }
+                else
+                {
+                    tsI = lstPlanList.CheckedItems.Count;
+                }
+                mWD.ProgressBar.Maximum = tsI;
+                mWD.ProgressBar.Value = 0;
+                mWD.BackgroundWorker = bwSimulation;
+                mWD.Argument = false;
+                mWD.ShowDialog();
+            }
+        }
+
+        ListViewItem mnuCurrentItem_SimulationAdvance_Click_item = null;
+        System.Collections.IEnumerator mnuCurrentItem_SimulationAdvance_Click_ie = null;
+        ListViewItem mnuCurrentItem_SimulationAdvance_Click_planItem = null;
+
+        private void mnuCurrentItem_SimulationAdvance_Click(object sender, EventArgs e)
+        {
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+                return;
+            }
+            else
+            {
+                mnuCurrentItem_SimulationAdvance_Click_item = lstFileList.SelectedItems[0];
+                mSimDA = new SimulationDialogAdvance();
+                mSimDA.Config = mSimDAConf;
+                mSimDA.Path = mnuCurrentItem_SimulationAdvance_Click_item.Name;
+                // Code page 437 is the fallback when the item has no source or target charset.
+                if (mnuCurrentItem_SimulationAdvance_Click_item.SubItems[5].Tag != null)
+                {
+                    mSimDA.FromCodePage = (int)mnuCurrentItem_SimulationAdvance_Click_item.SubItems[5].Tag;
+                }
+                else
+                {
+                    mSimDA.FromCodePage = 437;
+                }
+                if (mnuCurrentItem_SimulationAdvance_Click_item.SubItems[7].Tag != null)
+                {
+                    mSimDA.ToCodePage = (int)mnuCurrentItem_SimulationAdvance_Click_item.SubItems[7].Tag;
+                }
+                else
+                {
+                    mSimDA.ToCodePage = 437;
+                }
+                if (lstPlanList.CheckedItems.Count > 0)
+                {
+                    mnuCurrentItem_SimulationAdvance_Click_ie = lstPlanList.CheckedItems.GetEnumerator();
+                    try
+                    {
+                        while (mnuCurrentItem_SimulationAdvance_Click_ie.MoveNext())
+                        {
+                            mnuCurrentItem_SimulationAdvance_Click_planItem = (ListViewItem)mnuCurrentItem_SimulationAdvance_Click_ie.Current;
+                            // Clones are added because a ListViewItem can belong to only one
+                            // ListView. Adding the original item to the dialog's list would throw.
+                            mSimDA.PlanList.Items.Add((ListViewItem)mnuCurrentItem_SimulationAdvance_Click_planItem.Clone());
+                        }
+                    }
+                    finally
+                    {
+                        if (mnuCurrentItem_SimulationAdvance_Click_ie is IDisposable) { ((IDisposable)mnuCurrentItem_SimulationAdvance_Click_ie).Dispose(); }
+                    }
+                }
+                else if (txtPattern.Text != "")
+                {
+                    // The text box contents become a single ad-hoc rule. "-" stands in for the
+                    // order number. The columns follow the plan list: pattern, replace, ignore
+                    // case, regex, multi-line, line feed as character, comment. ○ means on and ×
+                    // means off.
+                    mnuCurrentItem_SimulationAdvance_Click_planItem = new ListViewItem("-");
+                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtPattern.Text);
+                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtReplace.Text);
+                    if (chkICase.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
+                    if (chkRegex.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
+                    // Multi-line and line-feed-as-character count only when regex is on, which
+                    // matches the disabled check boxes.
+                    if (chkRegex.Checked && chkMultiLine.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
+                    if (chkRegex.Checked && chkLFIsChar.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
+                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtComment.Text);
+                    mSimDA.PlanList.Items.Add(mnuCurrentItem_SimulationAdvance_Click_planItem);
+                }
+                else
+                {
+                    MessageBox.Show("処理する内容がありません。", this.Text);
+                    return;
+                }
+                mSimDA.ShowDialog();
+                // The dialog's settings are read back after it closes, so the next simulation
+                // reuses them.
+                mSimDAConf = mSimDA.Config;
+                
+                ((IDisposable)mSimDA).Dispose();
+                if (mSimDA is IDisposable) { ((IDisposable)mSimDA).Dispose(); }
+                mSimDA = null;
+            }
+        }
+
+        private void mnuPlanList_ClearPlan_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("処理プランをすべてクリアします。", this.Text,
+                    MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
+            {
+                // The rules are cleared only after the user confirms with OK.
+                lstPlanList.Items.Clear();
+            }
+        }
+    }
+}
