@@ -232,7 +232,7 @@ public class BasicConfig
 			if(mBackup && mBackupFolderCustom){ sw.WriteLine("BackupFolder=" + mBackupFolder); }
 			if(mResultFolderCustom){ sw.WriteLine("ResultFolder=" + mResultFolder); }
 			if(mEditorCustom){ sw.WriteLine("Editor=" + mEditor); }
-			if(mSimulationFolderCustom){ sw.WriteLine("SimulationFolderCustom=" + mSimulationFolder); }
+			if(mSimulationFolderCustom){ sw.WriteLine("SimulationFolder=" + mSimulationFolder); }
 			sw.Close();
 		}catch(Exception E){
 			// 発生した例外をとっておく

@@ -375,6 +375,31 @@ unsafe partial class ReplAceUtility
         return ExecuteReplace(pBackgroundWorker, pDoWorkEventArgs, pNeedsResultAfterCancel, pPath, pResultFolder, pBackupFolder, pFromCodePage, pToCodePage, pFromCRLF, pToCRLF, pAddBOM, pAddBOMIfExists, oRegex, sReplace, sComment, pForce, pSimulation, out pUnsimulatedStr, out pSimulatedStr, out pResults, out pErrMsg);
     }
 
+    public static Int32 ExecuteReplace(BackgroundWorker         pBackgroundWorker,
+                                       DoWorkEventArgs          pDoWorkEventArgs,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pNeedsResultAfterCancel,
+                                       String                   pPath,
+                                       String                   pResultFolder,
+                                       String                   pBackupFolder,
+                                       Int32                    pFromCodePage,
+                                       Int32                    pToCodePage,
+                                       Int32                    pFromCRLF,
+                                       Int32                    pToCRLF,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOM,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOMIfExists,
+                                       Regex[]                  pRegex,
+                                       String[]                 pReplace,
+                                       String[]                 pComment,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pForce,
+                                       [MarshalAs(UnmanagedType.U1)] Boolean  pSimulation,
+                                       out String               pUnsimulatedStr,
+                                       out String               pSimulatedStr,
+                                       out ReplaceResult[]      pResults,
+                                       out String               pErrMsg)
+    {
+        throw new NotImplementedException();
+    }
+
     /// <summary>
     /// Applies the conversion markers in pReplace to pStr. Inner bodies are processed recursively
     /// first, then each kind is applied in a fixed order: Upper, Lower, Narrow, Wide, Hiragana,
@@ -519,6 +544,11 @@ unsafe partial class ReplAceUtility
         }
 
         return sResult.ToString();
+    }
+
+    public static String ConvertString(String pStr, UInt32 pFlags)
+    {
+        throw new NotImplementedException();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -855,6 +885,34 @@ unsafe partial class ReplAceUtility
             return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// The plan files (.xml and .pln) of the Preset folder beside the program, sorted by name;
+    /// null when there is no such folder or it holds no plan.
+    /// </summary>
+    public static String[] GetPresetItems()
+    {
+        String          sPresetFolder = Application.StartupPath.TrimEnd('\\') + "\\Preset";
+        List<String>    sPlans = new List<String>();
+
+        if (!Directory.Exists(sPresetFolder))
+        {
+            return null;
+        }
+        foreach (String sPlan in Directory.GetFiles(sPresetFolder))
+        {
+            if (Path.GetExtension(sPlan) == ".xml" || Path.GetExtension(sPlan) == ".pln")
+            {
+                sPlans.Add(sPlan);
+            }
+        }
+        if (sPlans.Count == 0)
+        {
+            return null;
+        }
+        sPlans.Sort(StringComparer.Ordinal);
+        return sPlans.ToArray();
     }
 
     public static String GetAccKey(Control pCtrl)

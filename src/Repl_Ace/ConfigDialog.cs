@@ -970,6 +970,17 @@ namespace Repl_Ace
             }
         }
 
+        //エディタ(指定する)の参照ボタンがクリックされたとき
+        private void btnEditorCustomReference_Click(object sender, System.EventArgs e)
+        {
+            txtEditorCustom.Focus();
+            openFileDialog1.FileName = txtEditorCustom.Text;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                txtEditorCustom.Text = openFileDialog1.FileName;
+            }
+        }
+
         //シミュレーション用一時ファイルの作成場所(指定する)の参照ボタンがクリックされたとき
         private void btnSimulationFolderCustomReference_Click(object sender, System.EventArgs e)
         {

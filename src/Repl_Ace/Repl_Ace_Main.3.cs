@@ -48,6 +48,128 @@ namespace Repl_Ace
             this.mnuFileList.ResumeLayout();
             this.ResumeLayout();
         }
+        /// <summary>
+        /// Creates the settings the form uses and reads basic.cfg, charset.cfg and folder.cfg
+        /// beside the program. A missing file or key keeps the default.
+        /// </summary>
+        private void ReadBasicConfig()
+        {
+            Dictionary<string, string> lh_Conf;
+
+            this.mBasicConf = new BasicConfig();
+            this.mCharsetConf = new CharsetConfig();
+            this.mFolderConf = new FolderConfig();
+            this.mTempSet = new TemporarySetting();
+            this.mMDConf = new MultiLineDialogConfig();
+            this.mRDConf = new ResultDialogConfig();
+            this.mSelDConf = new SelectionDialogConfig();
+            this.mSimDConf = new SimulationDialogConfig();
+            this.mSimDAConf = new SimulationDialogAdvanceConfig();
+            this.mZDConf = new ZoomDialogConfig();
+            this.mDirHistory = new Dictionary<string, string>();
+            this.mFilePatternHistory = new Dictionary<string, string>();
+            this.mPatternHistory = new Dictionary<string, string>();
+            this.mReplaceHistory = new Dictionary<string, string>();
+            this.mCommentHistory = new Dictionary<string, string>();
+
+            // 基本設定
+            lh_Conf = ReadConfigFile("basic.cfg");
+            mBasicConf.Backup = ConfigBool(lh_Conf, "Backup", mBasicConf.Backup);
+            mBasicConf.BackupFolderDefault = ConfigBool(lh_Conf, "BackupFolderDefault", mBasicConf.BackupFolderDefault);
+            mBasicConf.BackupFolderCustom = ConfigBool(lh_Conf, "BackupFolderCustom", mBasicConf.BackupFolderCustom);
+            mBasicConf.ResultFolderSamePlace = ConfigBool(lh_Conf, "ResultFolderSamePlace", mBasicConf.ResultFolderSamePlace);
+            mBasicConf.ResultFolderCustom = ConfigBool(lh_Conf, "ResultFolderCustom", mBasicConf.ResultFolderCustom);
+            mBasicConf.MemoryWindow = ConfigBool(lh_Conf, "MemoryWindow", mBasicConf.MemoryWindow);
+            mBasicConf.MemoryStep1 = ConfigBool(lh_Conf, "MemoryStep1", mBasicConf.MemoryStep1);
+            mBasicConf.MemoryStep3 = ConfigBool(lh_Conf, "MemoryStep3", mBasicConf.MemoryStep3);
+            mBasicConf.EditorDefault = ConfigBool(lh_Conf, "EditorDefault", mBasicConf.EditorDefault);
+            mBasicConf.EditorCustom = ConfigBool(lh_Conf, "EditorCustom", mBasicConf.EditorCustom);
+            mBasicConf.SimulationFolderDefault = ConfigBool(lh_Conf, "SimulationFolderDefault", mBasicConf.SimulationFolderDefault);
+            mBasicConf.SimulationFolderCustom = ConfigBool(lh_Conf, "SimulationFolderCustom", mBasicConf.SimulationFolderCustom);
+            mBasicConf.SimulationFolderSamePlace = ConfigBool(lh_Conf, "SimulationFolderSamePlace", mBasicConf.SimulationFolderSamePlace);
+            mBasicConf.AddBOM = ConfigBool(lh_Conf, "AddBOM", mBasicConf.AddBOM);
+            mBasicConf.AddBOMIfExists = ConfigBool(lh_Conf, "AddBOMIfExists", mBasicConf.AddBOMIfExists);
+            mBasicConf.NotAddBOM = ConfigBool(lh_Conf, "NotAddBOM", mBasicConf.NotAddBOM);
+            mBasicConf.BackupFolder = ConfigString(lh_Conf, "BackupFolder", mBasicConf.BackupFolder);
+            mBasicConf.ResultFolder = ConfigString(lh_Conf, "ResultFolder", mBasicConf.ResultFolder);
+            mBasicConf.Editor = ConfigString(lh_Conf, "Editor", mBasicConf.Editor);
+            mBasicConf.SimulationFolder = ConfigString(lh_Conf, "SimulationFolder", mBasicConf.SimulationFolder);
+
+            // 文字セット設定
+            lh_Conf = ReadConfigFile("charset.cfg");
+            mCharsetConf.DefaultCodePage = ConfigInt(lh_Conf, "DefaultCodePage", mCharsetConf.DefaultCodePage);
+            mCharsetConf.DefaultCRLF = ConfigInt(lh_Conf, "DefaultCRLF", mCharsetConf.DefaultCRLF);
+
+            // フォルダ設定
+            lh_Conf = ReadConfigFile("folder.cfg");
+            mFolderConf.ResultTSVFolder = ConfigString(lh_Conf, "ResultTSVFolder", mFolderConf.ResultTSVFolder);
+            mFolderConf.LastPlanFolder = ConfigString(lh_Conf, "LastPlanFolder", mFolderConf.LastPlanFolder);
+
+            PrepareCharsetMenu();
+            PreparePresetMenu();
+        }
+        /// <summary>
+        /// Writes basic.cfg, charset.cfg and folder.cfg, and shows the message of each that
+        /// fails.
+        /// </summary>
+        private void WriteBasicConfig()
+        {
+            string ls_ErrMsg;
+
+            ls_ErrMsg = "";
+            if (!mBasicConf.WriteConfig(ref ls_ErrMsg)) {
+                MessageBox.Show(ls_ErrMsg, this.Text);
+            }
+            if (!mCharsetConf.WriteConfig(ref ls_ErrMsg)) {
+                MessageBox.Show(ls_ErrMsg, this.Text);
+            }
+            if (!mFolderConf.WriteConfig(ref ls_ErrMsg)) {
+                MessageBox.Show(ls_ErrMsg, this.Text);
+            }
+        }
+        /// <summary>
+        /// Reads the Key=Value lines of a settings file beside the program; the value is
+        /// everything after the first '='. A file that does not exist gives no keys.
+        /// </summary>
+        private Dictionary<string, string> ReadConfigFile(string pName)
+        {
+            Dictionary<string, string> lh_Conf;
+            string ls_Path;
+            int li_Pos;
+
+            lh_Conf = new Dictionary<string, string>();
+            ls_Path = Application.StartupPath.TrimEnd(new char[] { '\\' }) + "\\" + pName;
+            try {
+                if (File.Exists(ls_Path)) {
+                    foreach (string ls_Line in File.ReadAllLines(ls_Path)) {
+                        li_Pos = ls_Line.IndexOf('=');
+                        if (li_Pos > 0) {
+                            lh_Conf[ls_Line.Substring(0, li_Pos)] = ls_Line.Substring(li_Pos + 1);
+                        }
+                    }
+                }
+            }
+            catch (Exception li_This) {
+                MessageBox.Show("設定ファイルを読み込めませんでした。\n\n" + ls_Path + "\n\n" + li_This.Message, this.Text);
+            }
+            return lh_Conf;
+        }
+        private static bool ConfigBool(Dictionary<string, string> pConf, string pKey, bool pDefault)
+        {
+            bool lb_Value;
+
+            return pConf.ContainsKey(pKey) && bool.TryParse(pConf[pKey], out lb_Value) ? lb_Value : pDefault;
+        }
+        private static int ConfigInt(Dictionary<string, string> pConf, string pKey, int pDefault)
+        {
+            int li_Value;
+
+            return pConf.ContainsKey(pKey) && int.TryParse(pConf[pKey], out li_Value) ? li_Value : pDefault;
+        }
+        private static string ConfigString(Dictionary<string, string> pConf, string pKey, string pDefault)
+        {
+            return pConf.ContainsKey(pKey) ? pConf[pKey] : pDefault;
+        }
         private void PrepareCharsetMenu()
         {
             Encoding li_Enc, li_DefaultEnc;
@@ -199,6 +321,10 @@ namespace Repl_Ace
                     this.mnuPlanList_Preset.DropDownItems.Add(li_MItem);
                 }
             }
+        }
+        private void PrepareHistories()
+        {
+            throw new NotImplementedException();
         }
         private void ShowSelectionDialog(ListViewItem pItem, TextBox pTextBox)
         {

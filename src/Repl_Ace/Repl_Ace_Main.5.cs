@@ -137,6 +137,10 @@ namespace Repl_Ace
 			Search(this.bwSearch, folder, trgFile, true, e);
 		}
 
+		private void Search(BackgroundWorker pWorker, string pFolder, string pPattern, bool pTop, DoWorkEventArgs e) {
+			throw new NotImplementedException();
+		}
+
 		/// <summary>
 		/// ファイル一覧検索 進捗状況表示 中
 		/// ※ 引数の e によって、途中でループ脱出可能。中止ボタンの影響を受ける。
@@ -272,6 +276,10 @@ namespace Repl_Ace
 		#endregion
 
 		#region 機能イベント D&Dでのファイル一覧検索
+		private void bwDraggedSearch_DoWork(Object sender, DoWorkEventArgs e) {
+			throw new NotImplementedException();
+		}
+
 		/// <summary>
 		/// ファイル一覧検索 進捗状況表示 中
 		/// </summary>
@@ -289,6 +297,10 @@ namespace Repl_Ace
 		#endregion
 
 		#region 機能イベント 文字セット強制 共通 バックグラウンド処理
+		private void bwCharset_DoWork(object sender, DoWorkEventArgs e) {
+			throw new NotImplementedException();
+		}
+
 		private unsafe void bwCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {
 			int i;
 			ProgressState state = null;
@@ -415,6 +427,10 @@ namespace Repl_Ace
 			}
 
 			mTempSet.FileList = null;
+		}
+
+		private void bwCnvCharset_DoWork(object sender, DoWorkEventArgs e) {
+			throw new NotImplementedException();
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Repl_Ace
 {
-    public partial class Repl_Ace_Main : Form
+    public unsafe partial class Repl_Ace_Main : Form
     {
         // 文字セットを変更 進捗時
         private void bwFromToCharset_ProgressChanged(
@@ -80,7 +80,7 @@ namespace Repl_Ace
             // Setting this flag lets the worker, which waits on ReportProgress, carry on. Every
             // branch, including an unknown state, must reach this line or the worker waits
             // forever.
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // 文字セットを変更 完了時
@@ -281,7 +281,7 @@ namespace Repl_Ace
                     break;
             }
             // Releases the worker waiting on this report. Every state must reach this line.
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // 変換後 改行文字を強制 完了時
@@ -353,6 +353,11 @@ namespace Repl_Ace
             mTempSet.FileList = null;
         }
 
+        private void bwRestoreBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
         // バックアップから戻す 進捗時
         private void bwRestoreBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -388,7 +393,7 @@ namespace Repl_Ace
                     MessageBox.Show(g.Message, this.Text);
                     break;
             }
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // バックアップから戻す 完了時
@@ -437,6 +442,11 @@ namespace Repl_Ace
             mTempSet.FileList = null;
         }
 
+        private void bwDeleteBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
         // リストビューからバックアップを削除
         private void bwDeleteBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -472,7 +482,7 @@ namespace Repl_Ace
                     MessageBox.Show(g.Message, this.Text);
                     break;
             }
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // バックアップを削除 完了時
@@ -518,6 +528,11 @@ namespace Repl_Ace
                 mTempSet.FileList.Dispose();
             }
             mTempSet.FileList = null;
+        }
+
+        private void bwSimulation_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            throw new NotImplementedException();
         }
 
         // シミュレーション
@@ -566,7 +581,7 @@ namespace Repl_Ace
                     MessageBox.Show(g.Message, this.Text);
                     break;
             }
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // シミュレーション 完了時
@@ -750,6 +765,11 @@ namespace Repl_Ace
             }
         }
 
+        private void bwReplace_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
         // 置換実行
         private void bwReplace_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -804,7 +824,7 @@ namespace Repl_Ace
                     MessageBox.Show(g.Message, this.Text);
                     break;
             }
-            g.ProgressEnd = 1;
+            *g.ProgressEnd = 1;
         }
 
         // 置換実行

@@ -11,17 +11,17 @@ namespace Repl_Ace
             /// </summary>
             protected override void Dispose(bool disposing)
             {
-                  // Only an explicit Dispose call stops the ROM; finalizer-driven disposal skips
-                  // StopROM and goes straight to the base release.
+                  // Only an explicit Dispose call releases the designer components; finalizer-driven
+                  // disposal skips DisposeComponents and goes straight to the base release.
                   if(disposing)
                   try
                   {
-                        StopROM();                        
+                        DisposeComponents();
                   }
                   finally
                   {
-                        // Sits in finally so the form's resources are released even if StopROM
-                        // throws.
+                        // Sits in finally so the form's resources are released even if
+                        // DisposeComponents throws.
                         base.Dispose( disposing );
                   } 
                   else base.Dispose( disposing );

@@ -10,8 +10,6 @@ namespace Repl_Ace
 {
     public partial class Repl_Ace_Main : Form
     {
-        public BasicConfig BasicConf { get; set; }
-
         private ListViewItem btnPlanDown_Click_sa = null, btnPlanDown_Click_sb = null, btnPlanDown_Click_sc = null;
         private int btnPlanDown_Click_i = 0;
         private Exception btnPlanDown_Click_ex = null;
@@ -852,6 +850,61 @@ namespace Repl_Ace
                 if (mSimDA is IDisposable) { ((IDisposable)mSimDA).Dispose(); }
                 mSimDA = null;
             }
+        }
+
+        private void mnuCurrentItem_Charset_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuCurrentItem_CnvCharsetNormal_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuCurrentItem_CnvCharsetForce_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuCurrentItem_RestoreBackup_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuCurrentItem_DeleteBackup_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void btnPlanAdd_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void btnPlanUpdate_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuPlanList_OpenPlan_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuPlanList_SavePlan_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void mnuPlanList_Preset_Child_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void lstPlanList_DragDrop(object sender, DragEventArgs e)
+        {
+            throw new NotImplementedException();
         }
 
         private void mnuPlanList_ClearPlan_Click(object sender, EventArgs e)

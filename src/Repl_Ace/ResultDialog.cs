@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 
 namespace Repl_Ace {
-    public partial class ResultDialog : Form {
+    public unsafe partial class ResultDialog : Form {
         private BasicConfig  mBasicConf;
         private TemporarySetting  mTempSet;
         private FolderConfig mFolderConf;
@@ -118,6 +118,10 @@ namespace Repl_Ace {
             }
         }
 
+        private void bwRestoreBackup_DoWork(object sender, DoWorkEventArgs e) {
+            throw new NotImplementedException();
+        }
+
         /// <summary>
         /// バックグラウンド処理進捗状況に応じたメッセージ、進捗状況の表示
         /// </summary>
@@ -127,7 +131,7 @@ namespace Repl_Ace {
             mProgressState = (ProgressState)e.UserState;
             switch (mProgressState.State) {
                 //処理開始
-                case ProgressState.Start:
+                case ProgressState.MODE_START_VALUE:
                     mWD.Message = mProgressState.Message;
                     // The list to restore follows the visible tab. Each row is cloned because an
                     // item cannot belong to two ListViews, and Name is copied by hand since it
@@ -154,7 +158,7 @@ namespace Repl_Ace {
                     break;
 
                 //処理
-                case ProgressState.ProcessFile:
+                case ProgressState.MODE_SHOW_VALUE:
                     mTempSet.NextFileNum = mTempSet.FileNum;
                     // Scales the file counter to the 0..100 bar set up before the wait dialog
                     // opens, e.g. 3 of 12 files gives 3 * 100 / 12 = 25. MaxNum must be nonzero by
@@ -163,7 +167,7 @@ namespace Repl_Ace {
                     break;
 
                 //エラー終了
-                case ProgressState.Error:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     MessageBox.Show(mProgressState.Message, this.Text);
                     break;
@@ -172,7 +176,7 @@ namespace Repl_Ace {
             // Marks the report as handled on the UI thread; this is set after every state,
             // including ones the switch does not match, so the worker side can see the handler
             // ran.
-            mProgressState.ProgressEnd = 0x01;
+            *mProgressState.ProgressEnd = 0x01;
         }
 
         /// <summary>

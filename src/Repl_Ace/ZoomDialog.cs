@@ -1216,6 +1216,10 @@ namespace Repl_Ace {
 			this.txtContent.Focus();
 		}
 
+		private void ChangeSelectedString(bool pEscape, bool pVerticalLine, bool pHex, string pHeadEscape, string pBefore, string pAfter, int pSelectLengthAfterInsert) {
+			throw new NotImplementedException();
+		}
+
 		private void ReadConfig() {
 			if(this.mConfig.ExistsConfig) {
 				this.mConfig.LoadDialogConfig(this);
