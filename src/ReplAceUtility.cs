@@ -42,6 +42,46 @@ unsafe partial class ReplAceUtility
         }
     }
 
+    /// <summary>
+    /// The line ending of a text (CRLF_PATTERN): none, one kind, or the mixture found.
+    /// </summary>
+    public static Int32 DetectCRLF(String pStr)
+    {
+        Boolean bCRLF = pStr.Contains("\r\n");
+        Boolean bCR = Regex.IsMatch(pStr, "\r(?!\n)");
+        Boolean bLF = Regex.IsMatch(pStr, "(?<!\r)\n");
+
+        if (bCRLF && bCR && bLF)
+        {
+            return (Int32)CRLF_PATTERN.DIRTY_CR_LF_CRLF;
+        }
+        else if (bCRLF && bCR)
+        {
+            return (Int32)CRLF_PATTERN.DIRTY_CR_CRLF;
+        }
+        else if (bCRLF && bLF)
+        {
+            return (Int32)CRLF_PATTERN.DIRTY_LF_CRLF;
+        }
+        else if (bCR && bLF)
+        {
+            return (Int32)CRLF_PATTERN.DIRTY_CR_LF;
+        }
+        else if (bCRLF)
+        {
+            return (Int32)CRLF_PATTERN.CRLF;
+        }
+        else if (bCR)
+        {
+            return (Int32)CRLF_PATTERN.CR;
+        }
+        else if (bLF)
+        {
+            return (Int32)CRLF_PATTERN.LF;
+        }
+        return (Int32)CRLF_PATTERN.NOCHANGE;
+    }
+
     public static String CompileConvertReplace(String pReplace, ref String pErrMsg)
     {
         String          sResult = null;

@@ -773,6 +773,7 @@ namespace Repl_Ace
             // 
             // gbStep1
             // 
+            this.gbStep1.AllowDrop = true;
             this.gbStep1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
                         | System.Windows.Forms.AnchorStyles.Left) 
                         | System.Windows.Forms.AnchorStyles.Right)));

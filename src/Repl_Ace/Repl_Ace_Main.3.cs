@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -52,7 +53,7 @@ namespace Repl_Ace
         /// Creates the settings the form uses and reads basic.cfg, charset.cfg and folder.cfg
         /// beside the program. A missing file or key keeps the default.
         /// </summary>
-        private void ReadBasicConfig()
+        private unsafe void ReadBasicConfig()
         {
             Dictionary<string, string> lh_Conf;
 
@@ -71,6 +72,8 @@ namespace Repl_Ace
             this.mPatternHistory = new Dictionary<string, string>();
             this.mReplaceHistory = new Dictionary<string, string>();
             this.mCommentHistory = new Dictionary<string, string>();
+            // 文字セット判定(Dispose で解放する)
+            this.mIML2 = (IMultiLanguage2*)Marshal.AllocHGlobal(sizeof(IMultiLanguage2));
 
             // 基本設定
             lh_Conf = ReadConfigFile("basic.cfg");
@@ -322,9 +325,58 @@ namespace Repl_Ace
                 }
             }
         }
+        /// <summary>
+        /// Fills the folder history menu (newest first) and the auto-complete lists of the text
+        /// boxes from the histories.
+        /// </summary>
         private void PrepareHistories()
         {
-            throw new NotImplementedException();
+            ToolStripMenuItem li_MItem;
+
+            // The text boxes hold the entries just added. A Dictionary puts a key that was
+            // removed and added again back into its old slot, so each is moved to the end here
+            // to keep the histories in the order of use.
+            this.mDirHistory = MoveToNewest(this.mDirHistory, this.txtDir.Text);
+            this.mFilePatternHistory = MoveToNewest(this.mFilePatternHistory, this.txtFilePattern.Text);
+            this.mPatternHistory = MoveToNewest(this.mPatternHistory, this.txtPattern.Text);
+            this.mReplaceHistory = MoveToNewest(this.mReplaceHistory, this.txtReplace.Text);
+            this.mCommentHistory = MoveToNewest(this.mCommentHistory, this.txtComment.Text);
+
+            this.mnuDir.Items.Clear();
+            foreach (string ls_Dir in this.mDirHistory.Keys) {
+                li_MItem = new ToolStripMenuItem(ls_Dir);
+                li_MItem.Click += new EventHandler(mnuDir_Child_Click);
+                this.mnuDir.Items.Insert(0, li_MItem);
+            }
+            SetAutoComplete(this.txtFilePattern, this.mFilePatternHistory);
+            SetAutoComplete(this.txtPattern, this.mPatternHistory);
+            SetAutoComplete(this.txtReplace, this.mReplaceHistory);
+            SetAutoComplete(this.txtComment, this.mCommentHistory);
+        }
+        private static Dictionary<string, string> MoveToNewest(Dictionary<string, string> pHistory, string pKey)
+        {
+            Dictionary<string, string> lh_History;
+
+            if (!pHistory.ContainsKey(pKey)) {
+                return pHistory;
+            }
+            lh_History = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> li_Pair in pHistory) {
+                if (li_Pair.Key != pKey) {
+                    lh_History.Add(li_Pair.Key, li_Pair.Value);
+                }
+            }
+            lh_History.Add(pKey, pHistory[pKey]);
+            return lh_History;
+        }
+        private static void SetAutoComplete(TextBox pTextBox, Dictionary<string, string> pHistory)
+        {
+            string[] lsa_Keys;
+
+            lsa_Keys = new string[pHistory.Count];
+            pHistory.Keys.CopyTo(lsa_Keys, 0);
+            pTextBox.AutoCompleteCustomSource.Clear();
+            pTextBox.AutoCompleteCustomSource.AddRange(lsa_Keys);
         }
         private void ShowSelectionDialog(ListViewItem pItem, TextBox pTextBox)
         {

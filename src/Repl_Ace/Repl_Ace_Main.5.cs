@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
@@ -137,8 +138,97 @@ namespace Repl_Ace
 			Search(this.bwSearch, folder, trgFile, true, e);
 		}
 
+		/// <summary>
+		/// ファイル一覧検索 フォルダ内の検索
+		/// pTop は検索を始めたフォルダか。読めないフォルダは、検索を始めたフォルダならメッセージを
+		/// 出して終了し、サブフォルダなら読み飛ばす。
+		/// </summary>
 		private void Search(BackgroundWorker pWorker, string pFolder, string pPattern, bool pTop, DoWorkEventArgs e) {
-			throw new NotImplementedException();
+			string[]	files;
+			string[]	dirs;
+
+			try {
+				files	= Directory.GetFiles(pFolder, pPattern);
+				dirs	= (this.chkSubFolder.Checked ? Directory.GetDirectories(pFolder) : new string[0]);
+			} catch (Exception ex) {
+				if (pTop) {
+					((CompleteState)e.Result).State	= false;
+					ReplAceUtility.WaitingProgress(pWorker, new ProgressState(ProgressState.MODE_END_SHOW_VALUE, "フォルダを検索できません。\n\n" + pFolder + "\n\n" + ex.Message));
+				}
+				return;
+			}
+
+			foreach (string file in files) {
+				if (ReplAceUtility.Canceled(pWorker, e, true)) {
+					return;
+				}
+				AddFileItem(pWorker, pFolder, file);
+			}
+
+			foreach (string dir in dirs) {
+				if (ReplAceUtility.Canceled(pWorker, e, true)) {
+					return;
+				}
+				Search(pWorker, dir, pPattern, false, e);
+			}
+		}
+
+		/// <summary>
+		/// ファイル一覧検索 見つかったファイルを一覧に追加(20件ごとに進捗報告)
+		/// </summary>
+		private void AddFileItem(BackgroundWorker pWorker, string pFolder, string pPath) {
+			FileInfo		info;
+			ListViewItem	item;
+
+			info	= new FileInfo(pPath);
+			item	= new ReplAceListViewItem(new string[] {
+						info.Name,
+						info.Length.ToString("#,##0"),
+						info.Extension.TrimStart('.'),
+						pFolder,
+						info.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"),
+						"", "", "", "" });
+			item.Name	= pFolder.TrimEnd('\\') + @"\" + info.Name;
+
+			if (this.chkCharset.Checked) {
+				try {
+					DetectCharset(item);
+				} catch (Exception) {
+					// 読めないファイルは判定しないまま一覧に載せる
+				}
+			}
+
+			mTempSet.FileList.Items.Add(item);
+			mTempSet.FileNum++;
+
+			if (mTempSet.FileNum % 20 == 0) {
+				ReplAceUtility.WaitingProgress(pWorker, new ProgressState(ProgressState.MODE_SHOW_VALUE, mTempSet.FileNum.ToString("#,##0") + " 個のファイルが見つかりました…\n" + pFolder));
+			}
+		}
+
+		/// <summary>
+		/// 文字セットと改行文字の判定(列5～8に判定結果を設定する)
+		/// 文字セットが判定できなければデフォルトの文字セットとする。
+		/// </summary>
+		private unsafe void DetectCharset(ListViewItem pItem) {
+			byte[]		buffer;
+			int			codePage;
+			Encoding	enc;
+			int			crlf;
+
+			buffer		= File.ReadAllBytes(pItem.Name);
+			codePage	= mIML2->DetectInputCodepage(buffer);
+			enc			= Encoding.GetEncoding(codePage == 0 ? mCharsetConf.DefaultCodePage : codePage);
+			crlf		= ReplAceUtility.DetectCRLF(enc.GetString(buffer));
+
+			pItem.SubItems[5].Text	= enc.EncodingName;
+			pItem.SubItems[5].Tag	= enc.CodePage;
+			pItem.SubItems[6].Text	= ReplAceUtility.CRLFString(crlf);
+			pItem.SubItems[6].Tag	= crlf;
+			pItem.SubItems[7].Text	= enc.EncodingName;
+			pItem.SubItems[7].Tag	= enc.CodePage;
+			pItem.SubItems[8].Text	= ReplAceUtility.CRLFString(crlf);
+			pItem.SubItems[8].Tag	= crlf;
 		}
 
 		/// <summary>
@@ -276,8 +366,38 @@ namespace Repl_Ace
 		#endregion
 
 		#region 機能イベント D&Dでのファイル一覧検索
+		/// <summary>
+		/// ファイル一覧検索 処理中(ドロップされたファイル・フォルダ、コマンドライン引数)
+		/// ファイルはそのまま、フォルダは検索ファイル名で検索する。
+		/// </summary>
 		private void bwDraggedSearch_DoWork(Object sender, DoWorkEventArgs e) {
-			throw new NotImplementedException();
+			string	trgFile;
+			string	path;
+
+			trgFile			= (	this.txtFilePattern.Text == ""
+							?	"*.*"
+							:	this.txtFilePattern.Text);
+
+			e.Result		= new CompleteState();
+
+			mTempSet.FileList		= new ListView();
+			mTempSet.OldDir			= "";
+			mTempSet.FileNum		= 0;
+			mTempSet.NextFileNum	= 0;
+
+			foreach (string arg in (string[])e.Argument) {
+				// 中止、または読めないフォルダを報告して終了した場合
+				if (ReplAceUtility.Canceled(this.bwDraggedSearch, e, true) || !((CompleteState)e.Result).State) {
+					break;
+				}
+
+				path	= Path.GetFullPath(arg);
+				if (Directory.Exists(path)) {
+					Search(this.bwDraggedSearch, path, trgFile, true, e);
+				} else if (File.Exists(path)) {
+					AddFileItem(this.bwDraggedSearch, Path.GetDirectoryName(path), path);
+				}
+			}
 		}
 
 		/// <summary>
@@ -297,8 +417,37 @@ namespace Repl_Ace
 		#endregion
 
 		#region 機能イベント 文字セット強制 共通 バックグラウンド処理
+		/// <summary>
+		/// 文字セット判定 バックグラウンド処理中
+		/// ※ 引数の e によって、途中でループ脱出可能。中止ボタンの影響を受ける。
+		/// </summary>
 		private void bwCharset_DoWork(object sender, DoWorkEventArgs e) {
-			throw new NotImplementedException();
+			e.Result = new CompleteState();
+			mTempSet.FileList = new ListView();
+
+			ReplAceUtility.WaitingProgress(this.bwCharset, new ProgressState(ProgressState.MODE_START_VALUE, "文字セット 判定中..."));
+			mTempSet.FileNum = 0;
+			mTempSet.NextFileNum = 0;
+			mTempSet.MaxNum = mTempSet.FileList.Items.Count;
+
+			foreach (ListViewItem work in mTempSet.FileList.Items) {
+				if (ReplAceUtility.Canceled(this.bwCharset, e, true)) {
+					break;
+				}
+
+				try {
+					DetectCharset(work);
+				} catch (Exception) {
+					// 読めないファイルは判定前のまま
+				}
+
+				mTempSet.FileNum++;
+
+				if (mTempSet.FileNum % 20 == 0) {
+					// 進捗レポート
+					ReplAceUtility.WaitingProgress(this.bwCharset, new ProgressState(ProgressState.MODE_SHOW_VALUE));
+				}
+			}
 		}
 
 		private unsafe void bwCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {

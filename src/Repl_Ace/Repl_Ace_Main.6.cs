@@ -206,9 +206,9 @@ namespace Repl_Ace
                 }
                 else
                 {
-                    // The forced value is written only when it differs from the code in column 7's
+                    // The forced value is written only when it differs from the code in column 8's
                     // tag. Files that already match keep their current column 8.
-                    if (toCRLF != (int)lstitem.SubItems[7].Tag)
+                    if (lstitem.SubItems[8].Tag == null || toCRLF != (int)lstitem.SubItems[8].Tag)
                     {
                         // 変更後(置換後) 改行文字
                         lstitem.SubItems[8].Text = "【強制】"

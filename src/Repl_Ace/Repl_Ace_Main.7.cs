@@ -9,7 +9,7 @@ namespace Repl_Ace
             /// <summary>
             /// Release the resources we use
             /// </summary>
-            protected override void Dispose(bool disposing)
+            protected override unsafe void Dispose(bool disposing)
             {
                   // Only an explicit Dispose call releases the designer components; finalizer-driven
                   // disposal skips DisposeComponents and goes straight to the base release.
@@ -17,6 +17,9 @@ namespace Repl_Ace
                   try
                   {
                         DisposeComponents();
+                        // 文字セット判定を解放
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)mIML2);
+                        mIML2 = null;
                   }
                   finally
                   {

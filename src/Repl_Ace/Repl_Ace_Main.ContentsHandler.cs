@@ -854,7 +854,21 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_Charset_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else
+            {
+                try
+                {
+                    DetectCharset(lstFileList.SelectedItems[0]);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("文字セットを判定できません。\n\n" + lstFileList.SelectedItems[0].Name + "\n\n" + ex.Message, this.Text);
+                }
+            }
         }
 
         private void mnuCurrentItem_CnvCharsetNormal_Click(object sender, EventArgs e)
