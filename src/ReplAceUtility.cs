@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Microsoft.VisualBasic;
 using Repl_Ace;
 
 public
@@ -272,7 +273,7 @@ unsafe partial class ReplAceUtility
             sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_File}"), Path.GetFileName(pPath));
             sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileNoExt}"), Path.GetFileNameWithoutExtension(pPath));
             sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFullPath}"), Path.GetFullPath(pPath));
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileExt}"), Path.GetExtension(pPath));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileExt}"), Path.GetExtension(pPath).TrimStart('.'));
 
             sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileDirectory}"), sDir);
             sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFolder}"), sParentDir);
@@ -437,7 +438,292 @@ unsafe partial class ReplAceUtility
                                        out ReplaceResult[]      pResults,
                                        out String               pErrMsg)
     {
-        throw new NotImplementedException();
+        Byte[]              bSrc = null;
+        Byte[]              bPreamble = null;
+        Byte[]              bBody = null;
+        Byte[]              bDst = null;
+        Boolean             bHadBOM = false;
+        Boolean             bChanged = false;
+        Boolean             bCharsetChanged = false;
+        Boolean             bCharsetRefused = false;
+        Boolean             bCRLFChanged = false;
+        Encoding            oFromEnc = null;
+        Encoding            oToEnc = null;
+        String              sText = null;
+        String              sConverted = null;
+        String              sReplace = null;
+        String              sDstPath = null;
+        Int32               lCount = 0;
+        Int32               lToCRLF = 0;
+        List<ReplaceResult> oResults = new List<ReplaceResult>();
+
+        pUnsimulatedStr = null;
+        pSimulatedStr = null;
+        pResults = null;
+        pErrMsg = "";
+
+        try
+        {
+            bSrc = File.ReadAllBytes(pPath);
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = "ファイルを読み込めません。\n\n" + pPath + "\n\n" + ex.Message;
+            return 1;
+        }
+
+        try
+        {
+            // A byte order mark of the source encoding is noted and kept out of the text.
+            oFromEnc = Encoding.GetEncoding(pFromCodePage);
+            bPreamble = oFromEnc.GetPreamble();
+            bHadBOM = StartsWith(bSrc, bPreamble);
+            sText = oFromEnc.GetString(bSrc, bHadBOM ? bPreamble.Length : 0, bSrc.Length - (bHadBOM ? bPreamble.Length : 0));
+            pUnsimulatedStr = sText;
+
+            for (Int32 i = 0; i < pRegex.Length; i++)
+            {
+                // A file stopped part-way is not written.
+                if (Canceled(pBackgroundWorker, pDoWorkEventArgs, !pNeedsResultAfterCancel))
+                {
+                    return 2;
+                }
+
+                sReplace = CompileExtendFileReplace(pReplace[i], pPath, ref pErrMsg);
+                if (sReplace == null)
+                {
+                    return 1;
+                }
+                sText = ReplaceMatches(pRegex[i], sText, sReplace, out lCount);
+                if (sReplace.IndexOf(MARK_CONV) >= 0)
+                {
+                    sText = ConvertString(sText, sReplace);
+                }
+                oResults.Add(NewResult(pPath, lCount, pComment[i]));
+                bChanged = bChanged || lCount > 0;
+
+                if (pBackgroundWorker != null)
+                {
+                    WaitingProgress(pBackgroundWorker, new ProgressState(pSimulation ? ProgressState.MODE_SHOW_VALUE : 3, "置換パターン " + (i + 1).ToString() + " / " + pRegex.Length.ToString() + " 処理済"));
+                }
+            }
+
+            // 改行文字変換
+            if (pToCRLF >= (Int32)CRLF_PATTERN.CR && pToCRLF <= (Int32)CRLF_PATTERN.CRLF && pToCRLF != pFromCRLF)
+            {
+                sConverted = Regex.Replace(sText, "\r\n|\r|\n", pToCRLF == (Int32)CRLF_PATTERN.CR ? "\r" : pToCRLF == (Int32)CRLF_PATTERN.LF ? "\n" : "\r\n");
+                bCRLFChanged = sConverted != sText;
+                sText = sConverted;
+            }
+            pSimulatedStr = sText;
+
+            // 文字セット変換: a character with no place in the target keeps the file in its own
+            // charset, unless forced, which writes "?" for it.
+            oToEnc = oFromEnc;
+            if (pToCodePage != pFromCodePage)
+            {
+                bBody = EncodeText(sText, pToCodePage, pForce);
+                bCharsetChanged = bBody != null;
+                bCharsetRefused = bBody == null;
+                if (bCharsetChanged)
+                {
+                    oToEnc = Encoding.GetEncoding(pToCodePage);
+                }
+            }
+            if (bBody == null)
+            {
+                bBody = oToEnc.GetBytes(sText);
+            }
+
+            // BOM: always with pAddBOM, as the file had it with pAddBOMIfExists, else none.
+            bPreamble = oToEnc.GetPreamble();
+            if (pAddBOM || (pAddBOMIfExists && bHadBOM))
+            {
+                bDst = new Byte[bPreamble.Length + bBody.Length];
+                bPreamble.CopyTo(bDst, 0);
+                bBody.CopyTo(bDst, bPreamble.Length);
+            }
+            else
+            {
+                bDst = bBody;
+            }
+
+            if (bCharsetChanged)
+            {
+                oResults.Add(NewResult(pPath, 0, "文字セット変換"));
+            }
+            else if (bCharsetRefused)
+            {
+                oResults.Add(NewResult(pPath, 0, "文字セット変換(中断)"));
+            }
+            if (bCRLFChanged)
+            {
+                oResults.Add(NewResult(pPath, 0, "改行文字変換"));
+            }
+            // Every result tells the file as it now is.
+            lToCRLF = DetectCRLF(sText);
+            foreach (ReplaceResult oResult in oResults)
+            {
+                oResult.ToCodepage = oToEnc.CodePage;
+                oResult.ToCharset = oToEnc.EncodingName;
+                oResult.ToCRLF = lToCRLF;
+            }
+            bChanged = bChanged || bCharsetChanged || bCRLFChanged;
+
+            // A backup comes first, and the file is not touched when it fails; the result goes
+            // over the file, or into the result folder when one is given.
+            if (!pSimulation && bChanged)
+            {
+                if (pBackupFolder != "" && !CreateBackupFile(pPath, pBackupFolder, out pErrMsg))
+                {
+                    return 1;
+                }
+                sDstPath = pPath;
+                if (pResultFolder != "" && !CreateResultFile(pPath, pResultFolder, out sDstPath, out pErrMsg))
+                {
+                    return 1;
+                }
+                try
+                {
+                    File.WriteAllBytes(sDstPath, bDst);
+                }
+                catch (Exception ex)
+                {
+                    pErrMsg = "ファイルに書き込めません。\n\n" + sDstPath + "\n\n" + ex.Message;
+                    return 1;
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = "置換処理に失敗しました。\n\n" + pPath + "\n\n" + ex.Message;
+            return 1;
+        }
+
+        pResults = oResults.ToArray();
+        return 0;
+    }
+
+    private static Boolean StartsWith(Byte[] pBytes, Byte[] pHead)
+    {
+        if (pHead.Length == 0 || pBytes.Length < pHead.Length)
+        {
+            return false;
+        }
+        for (Int32 i = 0; i < pHead.Length; i++)
+        {
+            if (pBytes[i] != pHead[i])
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    private static ReplaceResult NewResult(String pPath, Int32 pMatchedCount, String pComment)
+    {
+        ReplaceResult oResult = new ReplaceResult();
+
+        oResult.FileName = Path.GetFileName(pPath);
+        oResult.Place = Path.GetDirectoryName(pPath);
+        oResult.MatchedCount = pMatchedCount;
+        oResult.Comment = pComment;
+        return oResult;
+    }
+
+    /// <summary>
+    /// Applies one rule: each match becomes pReplace, where ${EXTEND_SeqFmt} (or with a number
+    /// format, ${EXTEND_SeqFmt0000}) is the sequence number. ${EXTEND_SeqFrom5}, ${EXTEND_SeqTo20}
+    /// and ${EXTEND_SeqIncrement2} set the first value, the last and the step (1, none and 1 when
+    /// not given; the last one given counts). A match past the last value is left as it was.
+    /// pCount is the number of matches replaced.
+    /// </summary>
+    private static String ReplaceMatches(Regex pRegex, String pText, String pReplace, out Int32 pCount)
+    {
+        const String    SEQ = "(?<!\\$)\\$\\{EXTEND_Seq";
+        Int64           lNext = 1;
+        Int64           lTo = 0;
+        Int64           lIncrement = 1;
+        Boolean         bTo = false;
+        Boolean         bSeq = false;
+        Int32           lCount = 0;
+        String          sReplace = pReplace;
+        String          sResult = null;
+
+        foreach (Match oMatch in Regex.Matches(sReplace, SEQ + "From(-?\\d+)\\}"))
+        {
+            lNext = Int64.Parse(oMatch.Groups[1].Value);
+        }
+        foreach (Match oMatch in Regex.Matches(sReplace, SEQ + "To(-?\\d+)\\}"))
+        {
+            lTo = Int64.Parse(oMatch.Groups[1].Value);
+            bTo = true;
+        }
+        foreach (Match oMatch in Regex.Matches(sReplace, SEQ + "Increment(-?\\d+)\\}"))
+        {
+            lIncrement = Int64.Parse(oMatch.Groups[1].Value);
+        }
+        sReplace = Regex.Replace(sReplace, SEQ + "(?:From|To|Increment)-?\\d+\\}", "");
+        bSeq = Regex.IsMatch(sReplace, SEQ + "Fmt[^}]*\\}");
+
+        sResult = pRegex.Replace(pText, delegate(Match pMatch)
+        {
+            String sMatchReplace = sReplace;
+
+            if (bSeq)
+            {
+                if (bTo && (lIncrement >= 0 ? lNext > lTo : lNext < lTo))
+                {
+                    return pMatch.Value;
+                }
+                Int64 lValue = lNext;
+                lNext += lIncrement;
+                // The number goes into substitution text, so a '$' in its format stays literal.
+                sMatchReplace = Regex.Replace(sReplace, SEQ + "Fmt([^}]*)\\}", pFmt => lValue.ToString(pFmt.Groups[1].Value).Replace("$", "$$"));
+            }
+            lCount++;
+            return pMatch.Result(sMatchReplace);
+        });
+        pCount = lCount;
+        return sResult;
+    }
+
+    /// <summary>
+    /// The text in the code page; null when a character has no place there, unless pForce, which
+    /// puts "?" in its place. A character counts as placed when it comes back unchanged.
+    /// </summary>
+    private static Byte[] EncodeText(String pText, Int32 pCodePage, Boolean pForce)
+    {
+        Encoding        oEnc = Encoding.GetEncoding(pCodePage, EncoderFallback.ExceptionFallback, DecoderFallback.ReplacementFallback);
+        StringBuilder   sPlaced = new StringBuilder();
+        String          sChar = null;
+
+        if (Encodable(oEnc, pText))
+        {
+            return oEnc.GetBytes(pText);
+        }
+        if (!pForce)
+        {
+            return null;
+        }
+        for (Int32 i = 0; i < pText.Length; i += sChar.Length)
+        {
+            sChar = pText.Substring(i, Char.IsSurrogatePair(pText, i) ? 2 : 1);
+            sPlaced.Append(Encodable(oEnc, sChar) ? sChar : "?");
+        }
+        return oEnc.GetBytes(sPlaced.ToString());
+    }
+
+    private static Boolean Encodable(Encoding pEncoding, String pText)
+    {
+        try
+        {
+            return pEncoding.GetString(pEncoding.GetBytes(pText)) == pText;
+        }
+        catch (EncoderFallbackException)
+        {
+            return false;
+        }
     }
 
     /// <summary>
@@ -586,9 +872,21 @@ unsafe partial class ReplAceUtility
         return sResult.ToString();
     }
 
+    /// <summary>
+    /// Converts the width or the kana of a text, as the LCMapFlags value says.
+    /// </summary>
     public static String ConvertString(String pStr, UInt32 pFlags)
     {
-        throw new NotImplementedException();
+        VbStrConv eConv;
+
+        switch ((LCMapFlags)pFlags)
+        {
+            case LCMapFlags.LCMAP_HIRAGANA:     eConv = VbStrConv.Hiragana; break;
+            case LCMapFlags.LCMAP_KATAKANA:     eConv = VbStrConv.Katakana; break;
+            case LCMapFlags.LCMAP_HALFWIDTH:    eConv = VbStrConv.Narrow;   break;
+            default:                            eConv = VbStrConv.Wide;     break;
+        }
+        return Strings.StrConv(pStr, eConv, 1041);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -601,7 +899,7 @@ unsafe partial class ReplAceUtility
         // The backup path mirrors the source under the backup folder with the drive root removed:
         // "C:\d\f.txt" under "E:\bk" gives "E:\bk\d\f.txt". CreateResultFile, RestoreBackupFile
         // and DeleteBackupFile build paths the same way, so they must stay in step.
-        sDstPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+        sDstPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
 
         try
         {
@@ -634,7 +932,7 @@ unsafe partial class ReplAceUtility
         Exception   ex = null;
 
         pErrMsg = "";
-        pResultFile = pResultFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+        pResultFile = pResultFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
 
         try
         {
@@ -671,7 +969,7 @@ unsafe partial class ReplAceUtility
         Exception   ex = null;
 
         pErrMsg = "";
-        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
 
         if (File.Exists(sBackupPath))
         {
@@ -716,7 +1014,7 @@ unsafe partial class ReplAceUtility
         Exception   ex = null;
 
         pErrMsg = "";
-        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\').Length);
+        sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
 
         // A missing backup is reported as a failure, not ignored.
         if (File.Exists(sBackupPath))

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Repl_Ace
@@ -765,9 +768,136 @@ namespace Repl_Ace
             }
         }
 
+        // 置換実行 処理中
         private void bwReplace_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            throw new NotImplementedException();
+            Regex[] regexes;
+            string[] replaces;
+            string[] comments;
+            string errMsg;
+            string unsimulated;
+            string simulated;
+            int fromCodePage;
+            int fromCRLF;
+            ReplaceResult[] fileResults;
+            ReplaceResult failed;
+            List<ReplaceResult[]> results = new List<ReplaceResult[]>();
+            CompleteState complete = new CompleteState();
+
+            e.Result = complete;
+            mTempSet.FileList = new ListView();
+            mTempSet.PlanList = new ListView();
+
+            // UI スレッドでチェックしたファイルと置換計画をコピー
+            ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(0, "置換処理 準備中..."));
+
+            // 置換計画が正しくなければ、どのファイルも処理しない
+            if (!CompileRules(mTempSet.PlanList, out regexes, out replaces, out comments, out errMsg))
+            {
+                complete.State = false;
+                ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(4, errMsg));
+                return;
+            }
+
+            foreach (ListViewItem item in mTempSet.FileList.Items)
+            {
+                // 中止要求があったら、処理済みのファイルの結果を残して終了
+                if (ReplAceUtility.Canceled(bwReplace, e, false))
+                {
+                    break;
+                }
+                ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(2, "置換中: " + item.Text));
+
+                // 文字セットが未判定なら 437、変換後が未指定なら変換前のまま
+                fromCodePage = item.SubItems[5].Tag != null ? (int)item.SubItems[5].Tag : 437;
+                fromCRLF = item.SubItems[6].Tag != null ? (int)item.SubItems[6].Tag : 0;
+                if (ReplAceUtility.ExecuteReplace(bwReplace, e, true, item.Name,
+                                                  mBasicConf.ResultFolderSamePlace ? "" : mBasicConf.ResultFolder,
+                                                  mBasicConf.Backup ? mBasicConf.BackupFolder : "",
+                                                  fromCodePage,
+                                                  item.SubItems[7].Tag != null ? (int)item.SubItems[7].Tag : fromCodePage,
+                                                  fromCRLF,
+                                                  item.SubItems[8].Tag != null ? (int)item.SubItems[8].Tag : fromCRLF,
+                                                  mBasicConf.AddBOM, mBasicConf.AddBOMIfExists,
+                                                  regexes, replaces, comments, chkForce.Checked, false,
+                                                  out unsimulated, out simulated, out fileResults, out errMsg) == 0)
+                {
+                    results.Add(fileResults);
+                }
+                else if (ReplAceUtility.Canceled(bwReplace, e, false))
+                {
+                    break;
+                }
+                else
+                {
+                    // 処理できなかったファイルは、その理由を結果に残す
+                    failed = new ReplaceResult();
+                    failed.FileName = item.Text;
+                    failed.Place = item.SubItems[3].Text;
+                    failed.Comment = Regex.Replace(errMsg, "\n+", " ");
+                    failed.ToCodepage = fromCodePage;
+                    failed.ToCharset = item.SubItems[5].Text;
+                    failed.ToCRLF = fromCRLF;
+                    results.Add(new ReplaceResult[] { failed });
+                }
+            }
+            complete.Argument = results.ToArray();
+        }
+
+        // 置換計画(チェックされた処理、なければ下部の入力内容)をコンパイル
+        private bool CompileRules(ListView planList, out Regex[] regexes, out string[] replaces, out string[] comments, out string errMsg)
+        {
+            List<ListViewItem> rules = new List<ListViewItem>();
+            ListViewItem rule;
+            bool regex;
+
+            foreach (ListViewItem planitem in planList.Items)
+            {
+                rules.Add(planitem);
+            }
+            if (rules.Count == 0)
+            {
+                rules.Add(PlanItemFromInput("-"));
+            }
+
+            regexes = new Regex[rules.Count];
+            replaces = new string[rules.Count];
+            comments = new string[rules.Count];
+            errMsg = "";
+            for (int i = 0; i < rules.Count; i++)
+            {
+                rule = rules[i];
+                regex = rule.SubItems[4].Text == "○";
+                regexes[i] = ReplAceUtility.CompileRegex(rule.SubItems[1].Text, rule.SubItems[3].Text == "○", regex,
+                                                         rule.SubItems[5].Text == "○", rule.SubItems[6].Text == "○", ref errMsg);
+                if (regexes[i] == null)
+                {
+                    errMsg = "検索文字列に誤りがあります。(順序 " + rule.Text + ")\n\n" + errMsg;
+                    return false;
+                }
+                replaces[i] = ReplAceUtility.CompileReplace(rule.SubItems[2].Text, regex, ref errMsg);
+                if (replaces[i] == null)
+                {
+                    errMsg = "置換文字列に誤りがあります。(順序 " + rule.Text + ")\n\n" + errMsg;
+                    return false;
+                }
+                comments[i] = ReplAceUtility.CompileComment(rule.SubItems[7].Text, ref errMsg);
+            }
+            return true;
+        }
+
+        // 下部の入力内容から置換計画の行を作る(行モードと改行＝文字は正規表現のときのみ)
+        private ListViewItem PlanItemFromInput(string seq)
+        {
+            return new ReplAceListViewItem(new string[] {
+                seq,
+                txtPattern.Text,
+                txtReplace.Text,
+                chkICase.Checked ? "○" : "×",
+                chkRegex.Checked ? "○" : "×",
+                chkRegex.Checked && chkMultiLine.Checked ? "○" : "×",
+                chkRegex.Checked && chkLFIsChar.Checked ? "○" : "×",
+                txtComment.Text });
         }
 
         // 置換実行
@@ -819,7 +949,7 @@ namespace Repl_Ace
                     break;
                 case 4:  // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
-                    ReplAceUtility.CloseChildWindow(this, mWD);
+                    ReplAceUtility.CloseChildWindow(this, mWDA);
                     // エラーメッセージ
                     MessageBox.Show(g.Message, this.Text);
                     break;

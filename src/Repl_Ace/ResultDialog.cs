@@ -112,9 +112,10 @@ namespace Repl_Ace {
             if (mItem != null) {
                 mItem.Selected = true;
                 // Double-clicking a row flips its checked state and opens the file, whose full
-                // path is the item's Name, in the configured editor.
+                // path is the item's Name, in the configured editor. The path is quoted so that a
+                // path with spaces reaches the editor as one argument.
                 mItem.Checked = mItem.Checked ? false : true;
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(mBasicConf.Editor, mItem.Name);
+                System.Diagnostics.Process p = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
             }
         }
 
@@ -320,9 +321,9 @@ namespace Repl_Ace {
 
             mItem = mRL.SelectedItems[0];
             try {
-                // The item's Name is passed as one argument; a path containing spaces reaches the
-                // editor unquoted.
-                System.Diagnostics.Process mP = System.Diagnostics.Process.Start(mBasicConf.Editor, mItem.Name);
+                // The item's Name is quoted, so a path containing spaces reaches the editor as one
+                // argument.
+                System.Diagnostics.Process mP = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
             } catch (Exception ex) {
                 mEx = ex;
                 MessageBox.Show("エディタを起動できません。\n\n" + mEx.Message, this.Text);

@@ -13,6 +13,14 @@ namespace Repl_Ace
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // Under Mono a modal loop whose form has lost its handle never ends, so a dialog
+            // disposed while still in its ShowDialog is disposed when the loop is over
+            // (DestroyHandle).
+            if(disposing && this.Modal)
+            {
+                this.mDisposeWhenClosed = true;
+                return;
+            }
             if(disposing)
             {
                 if(components != null)

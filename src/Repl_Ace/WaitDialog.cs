@@ -13,6 +13,7 @@ namespace Repl_Ace
         private BackgroundWorker mBackgroundWorker;
         private object mArgument;
         private bool mForceClosing;
+        private bool mDisposeWhenClosed;
 
         public WaitDialog()
         {
@@ -61,8 +62,11 @@ namespace Repl_Ace
         /// </summary>
         public void ForceClose()
         {
-            this.mForceClosing = true;
-            this.Close();
+            if (!this.IsDisposed)
+            {
+                this.mForceClosing = true;
+                this.Close();
+            }
         }
 
         private void WaitDialog_Shown(object sender, EventArgs e)
@@ -74,6 +78,20 @@ namespace Repl_Ace
         {
             this.btnCancel.Enabled = false;
             this.mBackgroundWorker.CancelAsync();
+        }
+
+        /// <summary>
+        /// ShowDialog destroys the handle when its loop is over: a Dispose asked for during the
+        /// loop is done then.
+        /// </summary>
+        protected override void DestroyHandle()
+        {
+            base.DestroyHandle();
+            if (this.mDisposeWhenClosed)
+            {
+                this.mDisposeWhenClosed = false;
+                this.Dispose();
+            }
         }
 
         private void WaitDialog_FormClosing(object sender, FormClosingEventArgs e)
