@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Repl_Ace
@@ -578,8 +579,89 @@ namespace Repl_Ace
 			mTempSet.FileList = null;
 		}
 
+		/// <summary>
+		/// 文字セット変換を今すぐ実行 バックグラウンド処理中
+		/// 引数は通常の変換なら true、強制的に変換なら false。
+		/// ※ 引数の e によって、途中でループ脱出可能。中止ボタンの影響を受ける。
+		/// </summary>
 		private void bwCnvCharset_DoWork(object sender, DoWorkEventArgs e) {
-			throw new NotImplementedException();
+			bool			force;
+			string			errMsg;
+			List<string>	errors;
+
+			e.Result = new CompleteState();
+
+			force = !(bool)e.Argument;
+			errors = new List<string>();
+			mTempSet.FileList = new ListView();
+
+			ReplAceUtility.WaitingProgress(this.bwCnvCharset, new ProgressState(ProgressState.MODE_START_VALUE, "文字セット 変換中..."));
+			mTempSet.FileNum = 0;
+			mTempSet.NextFileNum = 0;
+			mTempSet.MaxNum = mTempSet.FileList.Items.Count;
+
+			foreach (ListViewItem work in mTempSet.FileList.Items) {
+				if (ReplAceUtility.Canceled(this.bwCnvCharset, e, true)) {
+					break;
+				}
+
+				errMsg = ConvertCharset(work, force);
+				if (errMsg != "") {
+					errors.Add(Regex.Replace(errMsg, "\n+", " "));
+				}
+
+				mTempSet.FileNum++;
+
+				if (mTempSet.FileNum % 20 == 0) {
+					// 進捗レポート
+					ReplAceUtility.WaitingProgress(this.bwCnvCharset, new ProgressState(ProgressState.MODE_SHOW_VALUE));
+				}
+			}
+
+			// 変換できなかったファイルの一覧(なければ黙って閉じる)
+			ReplAceUtility.WaitingProgress(this.bwCnvCharset, new ProgressState(ProgressState.MODE_END_SHOW_VALUE,
+				errors.Count == 0 ? "" : "文字セットを変換できなかったファイルがあります。\n\n" + string.Join("\n", errors.ToArray())));
+		}
+
+		/// <summary>
+		/// 文字セット・改行文字を列7・8のとおりに変換し、列5・6を変換後の状態にする
+		/// 戻り値は変換できなかった理由(変換できたら空文字列)
+		/// </summary>
+		private string ConvertCharset(ListViewItem pItem, bool pForce) {
+			int				fromCodePage;
+			int				toCodePage;
+			int				fromCRLF;
+			string			unsimulated;
+			string			simulated;
+			string			errMsg;
+			ReplaceResult[]	results;
+
+			fromCodePage	= (pItem.SubItems[5].Tag != null ? (int)pItem.SubItems[5].Tag : 437);
+			toCodePage		= (pItem.SubItems[7].Tag != null ? (int)pItem.SubItems[7].Tag : fromCodePage);
+			fromCRLF		= (pItem.SubItems[6].Tag != null ? (int)pItem.SubItems[6].Tag : 0);
+
+			if (ReplAceUtility.ExecuteReplace(null, null, false, pItem.Name,
+											  mBasicConf.ResultFolderSamePlace ? "" : mBasicConf.ResultFolder,
+											  mBasicConf.Backup ? mBasicConf.BackupFolder : "",
+											  fromCodePage, toCodePage,
+											  fromCRLF, (pItem.SubItems[8].Tag != null ? (int)pItem.SubItems[8].Tag : fromCRLF),
+											  mBasicConf.AddBOM, mBasicConf.AddBOMIfExists,
+											  new Regex[0], new string[0], new string[0], pForce, false,
+											  out unsimulated, out simulated, out results, out errMsg) != 0) {
+				return errMsg;
+			}
+
+			// 変換したファイルは、今の文字セット・改行文字を表示
+			if (results.Length > 0) {
+				pItem.SubItems[5].Text	= results[0].ToCharset;
+				pItem.SubItems[5].Tag	= results[0].ToCodepage;
+				pItem.SubItems[6].Text	= ReplAceUtility.CRLFString(results[0].ToCRLF);
+				pItem.SubItems[6].Tag	= results[0].ToCRLF;
+				if (results[0].ToCodepage != toCodePage) {
+					return "文字化けが発生するため、文字セット変換を中断しました。\n\n" + pItem.Name;
+				}
+			}
+			return "";
 		}
 
 		/// <summary>

@@ -873,12 +873,42 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_CnvCharsetNormal_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("文字セットと改行文字の変換を開始します。\n" +
+                                     "文字化けが発生する場合、そのファイルの文字セット変換は中断されます。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                ConvertSelectedCharset(false);
+            }
         }
 
         private void mnuCurrentItem_CnvCharsetForce_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("文字セットと改行文字の変換を開始します。\n" +
+                                     "変換後の文字セットにマップできない文字は、" +
+                                     "全て「?」に変換されます。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                ConvertSelectedCharset(true);
+            }
+        }
+
+        // 選択されたファイルの文字セット変換(できなければその理由を表示)
+        private void ConvertSelectedCharset(bool force)
+        {
+            string errMsg = ConvertCharset(lstFileList.SelectedItems[0], force);
+
+            if (errMsg != "")
+            {
+                MessageBox.Show(errMsg, this.Text);
+            }
         }
 
         private void mnuCurrentItem_RestoreBackup_Click(object sender, EventArgs e)

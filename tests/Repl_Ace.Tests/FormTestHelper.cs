@@ -94,6 +94,35 @@ namespace Repl_Ace.Tests
         }
 
         /// <summary>
+        /// Lets the form's message loop run until the job's worker has ended: a job that closed
+        /// its wait dialog with a message ends in the loop that follows.
+        /// </summary>
+        public static void Finish(object form, string worker)
+        {
+            System.ComponentModel.BackgroundWorker job = Get<System.ComponentModel.BackgroundWorker>(form, worker);
+            while (job.IsBusy)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// The item of a charset menu for the code page.
+        /// </summary>
+        public static ToolStripMenuItem CharsetItem(object form, string menu, int codePage)
+        {
+            foreach (ToolStripItem item in Get<ToolStripMenuItem>(form, menu).DropDownItems)
+            {
+                if (codePage.Equals(item.Tag))
+                {
+                    return (ToolStripMenuItem)item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Calls a menu item's or button's Click handler as a click does.
         /// </summary>
         public static void Click(object target, string handler, object sender = null)

@@ -38,6 +38,16 @@ namespace Repl_Ace.Tests
             return form;
         }
 
+        /// <summary>
+        /// The row alone selected, as a right click on it leaves the list.
+        /// </summary>
+        public static ListViewItem Select(Repl_Ace_Main form, string fileName)
+        {
+            Get<ListView>(form, "lstFileList").SelectedItems.Clear();
+            Row(form, fileName).Selected = true;
+            return Row(form, fileName);
+        }
+
         public static ListViewItem Row(Repl_Ace_Main form, string fileName)
         {
             foreach (ListViewItem item in Get<ListView>(form, "lstFileList").Items)
@@ -138,7 +148,7 @@ namespace Repl_Ace.Tests
             Assert.Equal(1, Row(form, "ascii.csv").SubItems[6].Tag);
             Assert.Null(Row(form, "euc.txt").SubItems[5].Tag);
 
-            Row(form, "euc.txt").Selected = true;
+            Select(form, "euc.txt");
             Click(form, "mnuCurrentItem_Charset_Click");
 
             Assert.Equal(Encoding.GetEncoding(51932).EncodingName, Row(form, "euc.txt").SubItems[5].Text);
