@@ -375,6 +375,39 @@ unsafe partial class ReplAceUtility
     }
 
     /// <summary>
+    /// Compiles the rows of a plan (columns as in the plan list) for ExecuteReplace; false, with
+    /// the message to show, when a pattern or a replacement does not compile.
+    /// </summary>
+    public static Boolean CompilePlan(ListViewItem[] pPlans, out Regex[] pRegex, out String[] pReplace, out String[] pComment, out String pErrMsg)
+    {
+        Boolean bRegex;
+
+        pRegex = new Regex[pPlans.Length];
+        pReplace = new String[pPlans.Length];
+        pComment = new String[pPlans.Length];
+        pErrMsg = "";
+        for (Int32 i = 0; i < pPlans.Length; i++)
+        {
+            bRegex = pPlans[i].SubItems[4].Text == "○";
+            pRegex[i] = CompileRegex(pPlans[i].SubItems[1].Text, pPlans[i].SubItems[3].Text == "○", bRegex,
+                                     pPlans[i].SubItems[5].Text == "○", pPlans[i].SubItems[6].Text == "○", ref pErrMsg);
+            if (pRegex[i] == null)
+            {
+                pErrMsg = "検索文字列に誤りがあります。(順序 " + pPlans[i].Text + ")\n\n" + pErrMsg;
+                return false;
+            }
+            pReplace[i] = CompileReplace(pPlans[i].SubItems[2].Text, bRegex, ref pErrMsg);
+            if (pReplace[i] == null)
+            {
+                pErrMsg = "置換文字列に誤りがあります。(順序 " + pPlans[i].Text + ")\n\n" + pErrMsg;
+                return false;
+            }
+            pComment[i] = CompileComment(pPlans[i].SubItems[7].Text, ref pErrMsg);
+        }
+        return true;
+    }
+
+    /// <summary>
     /// Single-pattern overload: wraps the regex, replacement and comment into one-element arrays
     /// for the array overload.
     /// </summary>

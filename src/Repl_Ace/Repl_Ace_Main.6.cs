@@ -533,9 +533,59 @@ namespace Repl_Ace
             mTempSet.FileList = null;
         }
 
+        // シミュレーション 処理中
         private void bwSimulation_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            throw new NotImplementedException();
+            Regex[] regexes;
+            string[] replaces;
+            string[] comments;
+            string errMsg;
+            string unsimulated;
+            string simulated;
+            int fromCodePage;
+            int fromCRLF;
+            ListViewItem item;
+            ReplaceResult[] results;
+            CompleteState complete = new CompleteState();
+
+            e.Result = complete;
+            mTempSet.FileList = new ListView();
+            mTempSet.PlanList = new ListView();
+            mTempSet.Results = null;
+
+            // UI スレッドで選択したファイルとチェックした置換計画をコピー
+            ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(0, "置換シミュレーション 準備中..."));
+
+            if (!CompileRules(mTempSet.PlanList, out regexes, out replaces, out comments, out errMsg))
+            {
+                complete.State = false;
+                ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(4, errMsg));
+                return;
+            }
+
+            // 置換計画ごとに進捗(状態1)を報告しながら、ファイルに書き込まずに置換
+            item = mTempSet.FileList.Items[0];
+            fromCodePage = item.SubItems[5].Tag != null ? (int)item.SubItems[5].Tag : 437;
+            fromCRLF = item.SubItems[6].Tag != null ? (int)item.SubItems[6].Tag : 0;
+            if (ReplAceUtility.ExecuteReplace(bwSimulation, e, true, item.Name, "", "",
+                                              fromCodePage,
+                                              item.SubItems[7].Tag != null ? (int)item.SubItems[7].Tag : fromCodePage,
+                                              fromCRLF,
+                                              item.SubItems[8].Tag != null ? (int)item.SubItems[8].Tag : fromCRLF,
+                                              false, false, regexes, replaces, comments, false, true,
+                                              out unsimulated, out simulated, out results, out errMsg) != 0)
+            {
+                // 中止、またはファイルを読めなかった場合は結果を表示しない
+                complete.State = false;
+                if (!ReplAceUtility.Canceled(bwSimulation, e, false))
+                {
+                    ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(4, errMsg));
+                }
+                return;
+            }
+            mTempSet.Results = results;
+            mTempSet.UnsimulatedStr = unsimulated;
+            mTempSet.SimulatedStr = simulated;
         }
 
         // シミュレーション
@@ -847,43 +897,18 @@ namespace Repl_Ace
         // 置換計画(チェックされた処理、なければ下部の入力内容)をコンパイル
         private bool CompileRules(ListView planList, out Regex[] regexes, out string[] replaces, out string[] comments, out string errMsg)
         {
-            List<ListViewItem> rules = new List<ListViewItem>();
-            ListViewItem rule;
-            bool regex;
+            ListViewItem[] rules;
 
-            foreach (ListViewItem planitem in planList.Items)
+            if (planList.Items.Count == 0)
             {
-                rules.Add(planitem);
+                rules = new ListViewItem[] { PlanItemFromInput("-") };
             }
-            if (rules.Count == 0)
+            else
             {
-                rules.Add(PlanItemFromInput("-"));
+                rules = new ListViewItem[planList.Items.Count];
+                planList.Items.CopyTo(rules, 0);
             }
-
-            regexes = new Regex[rules.Count];
-            replaces = new string[rules.Count];
-            comments = new string[rules.Count];
-            errMsg = "";
-            for (int i = 0; i < rules.Count; i++)
-            {
-                rule = rules[i];
-                regex = rule.SubItems[4].Text == "○";
-                regexes[i] = ReplAceUtility.CompileRegex(rule.SubItems[1].Text, rule.SubItems[3].Text == "○", regex,
-                                                         rule.SubItems[5].Text == "○", rule.SubItems[6].Text == "○", ref errMsg);
-                if (regexes[i] == null)
-                {
-                    errMsg = "検索文字列に誤りがあります。(順序 " + rule.Text + ")\n\n" + errMsg;
-                    return false;
-                }
-                replaces[i] = ReplAceUtility.CompileReplace(rule.SubItems[2].Text, regex, ref errMsg);
-                if (replaces[i] == null)
-                {
-                    errMsg = "置換文字列に誤りがあります。(順序 " + rule.Text + ")\n\n" + errMsg;
-                    return false;
-                }
-                comments[i] = ReplAceUtility.CompileComment(rule.SubItems[7].Text, ref errMsg);
-            }
-            return true;
+            return ReplAceUtility.CompilePlan(rules, out regexes, out replaces, out comments, out errMsg);
         }
 
         // 下部の入力内容から置換計画の行を作る(行モードと改行＝文字は正規表現のときのみ)
