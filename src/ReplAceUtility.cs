@@ -1086,6 +1086,47 @@ unsafe partial class ReplAceUtility
     }
 
     /// <summary>
+    /// Restores (pRestore) or deletes the backups of the files in pTempSet.FileList, counting them
+    /// in FileNum of MaxNum and reporting state 1 every 20 files; a stop keeps what was done. The
+    /// failed files' one-line messages, one a line; "" when none.
+    /// </summary>
+    public static String ProcessBackupFiles(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, TemporarySetting pTempSet, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pRestore)
+    {
+        StringBuilder   sErrors = new StringBuilder();
+        String          sErrMsg = null;
+        Boolean         bDone = false;
+
+        pTempSet.FileNum = 0;
+        pTempSet.NextFileNum = 0;
+        pTempSet.MaxNum = pTempSet.FileList.Items.Count;
+        foreach (ListViewItem oItem in pTempSet.FileList.Items)
+        {
+            if (Canceled(pBackgroundWorker, pDoWorkEventArgs, false))
+            {
+                break;
+            }
+            if (pRestore)
+            {
+                bDone = RestoreBackupFile(oItem.Name, pBackupFolder, true, out sErrMsg);
+            }
+            else
+            {
+                bDone = DeleteBackupFile(oItem.Name, pBackupFolder, true, out sErrMsg);
+            }
+            if (!bDone)
+            {
+                sErrors.Append(sErrMsg + "\r\n");
+            }
+            pTempSet.FileNum++;
+            if (pTempSet.FileNum % 20 == 0)
+            {
+                WaitingProgress(pBackgroundWorker, new ProgressState(ProgressState.MODE_SHOW_VALUE));
+            }
+        }
+        return sErrors.ToString();
+    }
+
+    /// <summary>
     /// Blocks the worker thread until the UI side sets the flag that pState.ProgressEnd points to,
     /// polling every 100 ms; there is no timeout.
     /// </summary>

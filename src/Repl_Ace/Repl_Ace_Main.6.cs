@@ -356,9 +356,17 @@ namespace Repl_Ace
             mTempSet.FileList = null;
         }
 
+        // バックアップから戻す 処理中
         private void bwRestoreBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            throw new NotImplementedException();
+            CompleteState complete = new CompleteState();
+
+            e.Result = complete;
+            mTempSet.FileList = new ListView();
+            // UI スレッドでチェックしたファイルをコピー
+            ReplAceUtility.WaitingProgress(bwRestoreBackup, new ProgressState(0, "バックアップから戻しています..."));
+            // 戻せなかったファイルの一覧
+            complete.Argument = ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, mTempSet, mBasicConf.BackupFolder, true);
         }
 
         // バックアップから戻す 進捗時
@@ -445,9 +453,17 @@ namespace Repl_Ace
             mTempSet.FileList = null;
         }
 
+        // バックアップを削除 処理中
         private void bwDeleteBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            throw new NotImplementedException();
+            CompleteState complete = new CompleteState();
+
+            e.Result = complete;
+            mTempSet.FileList = new ListView();
+            // UI スレッドでチェックしたファイルをコピー
+            ReplAceUtility.WaitingProgress(bwDeleteBackup, new ProgressState(0, "バックアップを削除しています..."));
+            // 削除できなかったバックアップの一覧
+            complete.Argument = ReplAceUtility.ProcessBackupFiles(bwDeleteBackup, e, mTempSet, mBasicConf.BackupFolder, false);
         }
 
         // リストビューからバックアップを削除

@@ -913,12 +913,46 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_RestoreBackup_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            string errMsg = null;
+
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("バックアップから戻します。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                if (ReplAceUtility.RestoreBackupFile(lstFileList.SelectedItems[0].Name, mBasicConf.BackupFolder, false, out errMsg))
+                {
+                    MessageBox.Show("バックアップから戻しました。", this.Text);
+                }
+                else
+                {
+                    MessageBox.Show(errMsg, this.Text);
+                }
+            }
         }
 
         private void mnuCurrentItem_DeleteBackup_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            string errMsg = null;
+
+            if (lstFileList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("ファイルが選択されていません。", this.Text);
+            }
+            else if (MessageBox.Show("バックアップを削除します。",
+                      this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            {
+                if (ReplAceUtility.DeleteBackupFile(lstFileList.SelectedItems[0].Name, mBasicConf.BackupFolder, false, out errMsg))
+                {
+                    MessageBox.Show("バックアップを削除しました。", this.Text);
+                }
+                else
+                {
+                    MessageBox.Show(errMsg, this.Text);
+                }
+            }
         }
 
         private void btnPlanAdd_Click(object sender, EventArgs e)

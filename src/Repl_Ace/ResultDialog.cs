@@ -119,8 +119,16 @@ namespace Repl_Ace {
             }
         }
 
+        /// <summary>
+        /// 表示しているタブのファイルをバックアップから戻す
+        /// </summary>
         private void bwRestoreBackup_DoWork(object sender, DoWorkEventArgs e) {
-            throw new NotImplementedException();
+            CompleteState  mCompleteState = new CompleteState();
+
+            e.Result = mCompleteState;
+            mTempSet.FileList = new ListView();
+            ReplAceUtility.WaitingProgress(bwRestoreBackup, new ProgressState(ProgressState.MODE_START_VALUE, "バックアップから戻しています..."));
+            mCompleteState.Argument = ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, mTempSet, mBasicConf.BackupFolder, true);
         }
 
         /// <summary>

@@ -179,12 +179,18 @@ namespace Repl_Ace.Tests
                 }
                 else if (mHandlers.ContainsKey(type))
                 {
+                    // Run from the form's message loop rather than inside this tick, so that the
+                    // timer answers the dialogs that the handler itself opens.
                     mSeen.Add(form);
-                    mHandlers[type](form);
-                    if (form.Visible)
+                    Action<Form> handler = mHandlers[type];
+                    form.BeginInvoke((MethodInvoker)delegate
                     {
-                        form.Close();
-                    }
+                        handler(form);
+                        if (form.Visible)
+                        {
+                            form.Close();
+                        }
+                    });
                 }
             }
         }
