@@ -1327,6 +1327,65 @@ unsafe partial class ReplAceUtility
         return sPlans.ToArray();
     }
 
+    /// <summary>
+    /// The reading side of SavePlan: the rows of a plan file (.xml or .pln), columns 0 to 7 as
+    /// the plan list holds them, with their checks.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static Boolean LoadPlan(String pPath, out ListViewItem[] pPlans, out String pErrMsg)
+    {
+        List<ListViewItem>  oPlans = new List<ListViewItem>();
+        ListViewItem        oPlan = null;
+        XmlDocument         vXD = null;
+        String[]            sFields = null;
+        String[]            sNames = { "seq", "pattern", "replace", "icase", "regex", "multiline", "singleline", "comment" };
+
+        pPlans = null;
+        pErrMsg = null;
+        try
+        {
+            if (Path.GetExtension(pPath) == ".xml")
+            {
+                vXD = new XmlDocument();
+                vXD.PreserveWhitespace = true;
+                vXD.Load(pPath);
+                foreach (XmlNode vXPlan in vXD.SelectNodes("/plans/plan"))
+                {
+                    sFields = new String[sNames.Length];
+                    for (Int32 i = 0; i < sNames.Length; i++)
+                    {
+                        sFields[i] = vXPlan[sNames[i]].InnerText;
+                    }
+                    oPlan = new ReplAceListViewItem(sFields);
+                    oPlan.Checked = Boolean.Parse(vXPlan["checked"].InnerText);
+                    oPlans.Add(oPlan);
+                }
+            }
+            else
+            {
+                // Eight fields, each followed by a tab, then "[v]" or "[ ]".
+                foreach (String sLine in File.ReadAllLines(pPath))
+                {
+                    sFields = sLine.Split('\t');
+                    if (sFields.Length != 9)
+                    {
+                        throw new FormatException("処理プランの行の形式が正しくありません。\n" + sLine);
+                    }
+                    oPlan = new ReplAceListViewItem(new String[] { sFields[0], sFields[1], sFields[2], sFields[3], sFields[4], sFields[5], sFields[6], sFields[7] });
+                    oPlan.Checked = sFields[8] == "[v]";
+                    oPlans.Add(oPlan);
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            pErrMsg = ex.Message;
+            return false;
+        }
+        pPlans = oPlans.ToArray();
+        return true;
+    }
+
     public static String GetAccKey(Control pCtrl)
     {
         // Gets the access key character from a label such as "Open(&O)"; returns empty when there

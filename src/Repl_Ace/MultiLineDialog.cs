@@ -53,12 +53,11 @@ namespace Repl_Ace
                 // first, so "a\\r\\nb" is analysed as "a", CR, LF, "b".
                 ll_content = Regex.Unescape(value);
 
-                // The CR-only and LF-only patterns need a neighbouring character, so a lone CR or
-                // LF at the very start or end of the text is not detected; "a\r" sets no flag and
-                // is left unchanged.
+                // A lone CR is one with no LF after it and a lone LF one with no CR before it, so
+                // one at the very start or end of the text counts too.
                 this.mCRLF = Regex.IsMatch(ll_content, "\r\n");
-                this.mCR = Regex.IsMatch(ll_content, "\r[^\n]");
-                this.mLF = Regex.IsMatch(ll_content, "[^\r]\n");
+                this.mCR = Regex.IsMatch(ll_content, "\r(?!\n)");
+                this.mLF = Regex.IsMatch(ll_content, "(?<!\r)\n");
                 this.mNULL = Regex.IsMatch(ll_content, "\0");
 
                 if (this.mCRLF && this.mCR && this.mLF)

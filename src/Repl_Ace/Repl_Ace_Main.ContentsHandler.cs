@@ -957,32 +957,143 @@ namespace Repl_Ace
 
         private void btnPlanAdd_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ListViewItem item = null;
+
+            if (txtPattern.Text == "")
+            {
+                MessageBox.Show("検索文字列が入力されていません。", this.Text);
+            }
+            else
+            {
+                // 下部の入力内容を、チェックした処理として末尾に追加
+                item = PlanItemFromInput((lstPlanList.Items.Count + 1).ToString());
+                item.Checked = true;
+                lstPlanList.Items.Add(item);
+                item.EnsureVisible();
+                AddPlanHistories();
+            }
         }
 
         private void btnPlanUpdate_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ListViewItem item = null;
+            ListViewItem input = null;
+
+            if (lstPlanList.SelectedItems.Count == 0)
+            {
+                MessageBox.Show("更新する処理が選択されていません。", this.Text);
+            }
+            else if (txtPattern.Text == "")
+            {
+                MessageBox.Show("検索文字列が入力されていません。", this.Text);
+            }
+            else
+            {
+                // 順序はそのまま、ハイライトされた処理を下部の入力内容で置き換え
+                item = lstPlanList.SelectedItems[0];
+                input = PlanItemFromInput(item.Text);
+                for (int i = 1; i < item.SubItems.Count; i++)
+                {
+                    item.SubItems[i].Text = input.SubItems[i].Text;
+                }
+                AddPlanHistories();
+            }
+        }
+
+        // 検索文字列・置換文字列・コメントを履歴に加える
+        private void AddPlanHistories()
+        {
+            if (!mPatternHistory.ContainsKey(txtPattern.Text))
+            {
+                mPatternHistory.Add(txtPattern.Text, "");
+            }
+            if (!mReplaceHistory.ContainsKey(txtReplace.Text))
+            {
+                mReplaceHistory.Add(txtReplace.Text, "");
+            }
+            if (!mCommentHistory.ContainsKey(txtComment.Text))
+            {
+                mCommentHistory.Add(txtComment.Text, "");
+            }
+            PrepareHistories();
         }
 
         private void mnuPlanList_OpenPlan_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            openFileDialog1.InitialDirectory = mFolderConf.LastPlanFolder;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK && OpenPlan(openFileDialog1.FileName))
+            {
+                mFolderConf.LastPlanFolder = Path.GetDirectoryName(openFileDialog1.FileName);
+            }
         }
 
         private void mnuPlanList_SavePlan_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            string errMsg = null;
+
+            saveFileDialog1.InitialDirectory = mFolderConf.LastPlanFolder;
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                if (ReplAceUtility.SavePlan(saveFileDialog1.FileName, lstPlanList, out errMsg))
+                {
+                    mFolderConf.LastPlanFolder = Path.GetDirectoryName(saveFileDialog1.FileName);
+                    lblPlanFileName.Text = Path.GetFileName(saveFileDialog1.FileName);
+                }
+                else
+                {
+                    MessageBox.Show("処理プランを保存できません。\n\n" + saveFileDialog1.FileName + "\n\n" + errMsg, this.Text);
+                }
+            }
         }
 
         private void mnuPlanList_Preset_Child_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            ListViewItem[] plans = null;
+            string errMsg = null;
+            string path = (string)((ToolStripMenuItem)sender).Tag;
+
+            // プリセットがない場合の「ありません」には、ファイルがない
+            if (path == null)
+            {
+                return;
+            }
+            if (!ReplAceUtility.LoadPlan(path, out plans, out errMsg))
+            {
+                MessageBox.Show("プリセットを開けません。\n\n" + path + "\n\n" + errMsg, this.Text);
+                return;
+            }
+            // プリセットの処理を、順序を続けて末尾に追加
+            foreach (ListViewItem plan in plans)
+            {
+                plan.Text = (lstPlanList.Items.Count + 1).ToString();
+                lstPlanList.Items.Add(plan);
+            }
         }
 
         private void lstPlanList_DragDrop(object sender, DragEventArgs e)
         {
-            throw new NotImplementedException();
+            // lstPlanList_DragEnter が受け付けるのは、処理プランのファイル一つだけ
+            if (e.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                OpenPlan(((string[])e.Data.GetData(DataFormats.FileDrop))[0]);
+            }
+        }
+
+        // 処理プランを開いて処理一覧と置き換える(開けなければその理由を表示)
+        private bool OpenPlan(string path)
+        {
+            ListViewItem[] plans = null;
+            string errMsg = null;
+
+            if (!ReplAceUtility.LoadPlan(path, out plans, out errMsg))
+            {
+                MessageBox.Show("処理プランを開けません。\n\n" + path + "\n\n" + errMsg, this.Text);
+                return false;
+            }
+            lstPlanList.Items.Clear();
+            lstPlanList.Items.AddRange(plans);
+            lblPlanFileName.Text = Path.GetFileName(path);
+            return true;
         }
 
         private void mnuPlanList_ClearPlan_Click(object sender, EventArgs e)

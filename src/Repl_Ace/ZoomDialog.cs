@@ -389,7 +389,7 @@ namespace Repl_Ace {
 			this.mnuExtendSeqReplace_SeqTo.Name = "mnuExtendSeqReplace_SeqTo";
 			this.mnuExtendSeqReplace_SeqTo.Size = new System.Drawing.Size(136, 22);
 			this.mnuExtendSeqReplace_SeqTo.Text = "終了値指定";
-			this.mnuExtendSeqReplace_SeqTo.ToolTipText = "連番の終了値を「SeqFrom」の後に指定します\r\n\r\n20で終了する場合の例：${EXTEND_SeqTo20}\r\n\r\n" +
+			this.mnuExtendSeqReplace_SeqTo.ToolTipText = "連番の終了値を「SeqTo」の後に指定します\r\n\r\n20で終了する場合の例：${EXTEND_SeqTo20}\r\n\r\n" +
 				"複数指定した場合、最後の指定のみが使われます";
 			this.mnuExtendSeqReplace_SeqTo.Click += new System.EventHandler(this.mnuExtendSeqReplace_SeqTo_Click);
 			// 
@@ -1216,8 +1216,29 @@ namespace Repl_Ace {
 			this.txtContent.Focus();
 		}
 
+		/// <summary>
+		/// Changes the selected text (meta characters made literal, characters separated by "|",
+		/// or \xNN turned into \u00NN), wraps it in pBefore and pAfter, and puts it back through
+		/// InsertExtendReplace. A selection that starts with what pHeadEscape matches gets that
+		/// character escaped, so that it stays literal after pBefore. No selection changes nothing.
+		/// </summary>
 		private void ChangeSelectedString(bool pEscape, bool pVerticalLine, bool pHex, string pHeadEscape, string pBefore, string pAfter, int pSelectLengthAfterInsert) {
-			throw new NotImplementedException();
+			string selected = this.txtContent.SelectedText;
+
+			if(selected.Length == 0) {
+				return;
+			}
+			if(pEscape) {
+				selected = Regex.Escape(selected);
+			} else if(pVerticalLine) {
+				selected = string.Join("|", selected.ToCharArray());
+			} else if(pHex) {
+				selected = Regex.Replace(selected, @"\\x([0-9A-Fa-f]{2})", @"\u00$1");
+			}
+			if(pHeadEscape != "" && Regex.IsMatch(selected, "^" + pHeadEscape)) {
+				selected = "\\" + selected;
+			}
+			InsertExtendReplace(pBefore + selected + pAfter, pSelectLengthAfterInsert);
 		}
 
 		private void ReadConfig() {
