@@ -12,6 +12,8 @@ namespace Repl_Ace
 {
     public partial class Repl_Ace_Main : Form
     {
+        // デフォルトに戻された後なら、終了時にメイン画面の位置や大きさを記憶しない
+        private bool mWindowDefault;
         public string[] Arguments {
             set { mArgs = value; }
         }
@@ -42,6 +44,8 @@ namespace Repl_Ace
             this.mSimDConf = new SimulationDialogConfig();
             this.mSimDAConf = new SimulationDialogAdvanceConfig();
             this.mZDConf = new ZoomDialogConfig();
+            // 終了時にはメイン画面の位置や大きさを記憶しない
+            this.mWindowDefault = true;
 
             this.tableLayoutPanel1.ResumeLayout();
             this.gbStep2.ResumeLayout();
@@ -110,6 +114,7 @@ namespace Repl_Ace
 
             PrepareCharsetMenu();
             PreparePresetMenu();
+            ReadMemories();
         }
         /// <summary>
         /// Writes basic.cfg, charset.cfg and folder.cfg, and shows the message of each that
@@ -128,6 +133,218 @@ namespace Repl_Ace
             }
             if (!mFolderConf.WriteConfig(ref ls_ErrMsg)) {
                 MessageBox.Show(ls_ErrMsg, this.Text);
+            }
+            WriteMemories();
+        }
+        /// <summary>
+        /// Restores what 終了時の記憶事項 remembers, each when its option is on: the places of
+        /// the main window and the dialogs (window.cfg), Step 1 (step1.cfg) and Step 3 (step3.cfg,
+        /// its plan in step3.xml).
+        /// </summary>
+        private void ReadMemories()
+        {
+            Dictionary<string, string> lh_Conf;
+            ChildDialogConfig li_Main;
+            ListViewItem[] lia_Plans;
+            string ls_ErrMsg;
+            string ls_Plan;
+
+            if (mBasicConf.MemoryWindow) {
+                lh_Conf = ReadConfigFile("window.cfg");
+                li_Main = new ChildDialogConfig();
+                if (ReadDialogConfig(lh_Conf, "Main", li_Main)) {
+                    li_Main.LoadDialogConfig(this);
+                }
+                if (ReadDialogConfig(lh_Conf, "MultiLineDialog", mMDConf)) {
+                    mMDConf.CRLF = ConfigInt(lh_Conf, "MultiLineDialog.CRLF", mMDConf.CRLF);
+                    mMDConf.Quot = ConfigBool(lh_Conf, "MultiLineDialog.Quot", mMDConf.Quot);
+                }
+                if (ReadDialogConfig(lh_Conf, "ResultDialog", mRDConf)) {
+                    mRDConf.Tab = ConfigInt(lh_Conf, "ResultDialog.Tab", mRDConf.Tab);
+                }
+                if (ReadDialogConfig(lh_Conf, "SelectionDialog", mSelDConf)) {
+                    mSelDConf.Quot = ConfigBool(lh_Conf, "SelectionDialog.Quot", mSelDConf.Quot);
+                }
+                ReadSimulationConfig(lh_Conf, "SimulationDialog", mSimDConf);
+                ReadSimulationConfig(lh_Conf, "SimulationDialogAdvance", mSimDAConf);
+                if (ReadDialogConfig(lh_Conf, "ZoomDialog", mZDConf) && lh_Conf.ContainsKey("ZoomDialog.ContentFont")) {
+                    mZDConf.ContentFont = (Font)new FontConverter().ConvertFromInvariantString(lh_Conf["ZoomDialog.ContentFont"]);
+                }
+            }
+            if (mBasicConf.MemoryStep1) {
+                lh_Conf = ReadConfigFile("step1.cfg");
+                this.txtDir.Text = ConfigString(lh_Conf, "Dir", this.txtDir.Text);
+                this.txtFilePattern.Text = ConfigString(lh_Conf, "FilePattern", this.txtFilePattern.Text);
+                this.chkSubFolder.Checked = ConfigBool(lh_Conf, "SubFolder", this.chkSubFolder.Checked);
+                this.chkCharset.Checked = ConfigBool(lh_Conf, "Charset", this.chkCharset.Checked);
+                ReadHistory(lh_Conf, "DirHistory", this.mDirHistory);
+                ReadHistory(lh_Conf, "FilePatternHistory", this.mFilePatternHistory);
+            }
+            if (mBasicConf.MemoryStep3) {
+                lh_Conf = ReadConfigFile("step3.cfg");
+                this.txtPattern.Text = ConfigString(lh_Conf, "Pattern", this.txtPattern.Text);
+                this.txtReplace.Text = ConfigString(lh_Conf, "Replace", this.txtReplace.Text);
+                this.txtComment.Text = ConfigString(lh_Conf, "Comment", this.txtComment.Text);
+                this.chkICase.Checked = ConfigBool(lh_Conf, "ICase", this.chkICase.Checked);
+                this.chkRegex.Checked = ConfigBool(lh_Conf, "Regex", this.chkRegex.Checked);
+                this.chkMultiLine.Checked = ConfigBool(lh_Conf, "MultiLine", this.chkMultiLine.Checked);
+                this.chkLFIsChar.Checked = ConfigBool(lh_Conf, "LFIsChar", this.chkLFIsChar.Checked);
+                this.chkForce.Checked = ConfigBool(lh_Conf, "Force", this.chkForce.Checked);
+                ReadHistory(lh_Conf, "PatternHistory", this.mPatternHistory);
+                ReadHistory(lh_Conf, "ReplaceHistory", this.mReplaceHistory);
+                ReadHistory(lh_Conf, "CommentHistory", this.mCommentHistory);
+                ls_Plan = Application.StartupPath.TrimEnd(new char[] { '\\' }) + "\\step3.xml";
+                if (File.Exists(ls_Plan)) {
+                    if (ReplAceUtility.LoadPlan(ls_Plan, out lia_Plans, out ls_ErrMsg)) {
+                        this.lstPlanList.Items.AddRange(lia_Plans);
+                    }
+                    else {
+                        MessageBox.Show("処理プランを開けません。\n\n" + ls_Plan + "\n\n" + ls_ErrMsg, this.Text);
+                    }
+                }
+            }
+            PrepareHistories();
+        }
+        /// <summary>
+        /// Writes what 終了時の記憶事項 remembers, each when its option is on. A dialog whose
+        /// settings are the defaults is not written, nor the main window after デフォルトに戻す.
+        /// </summary>
+        private void WriteMemories()
+        {
+            List<string> lsl_Lines;
+            ChildDialogConfig li_Main;
+            string ls_ErrMsg;
+            string ls_Plan;
+
+            if (mBasicConf.MemoryWindow) {
+                lsl_Lines = new List<string>();
+                if (!this.mWindowDefault) {
+                    li_Main = new ChildDialogConfig();
+                    li_Main.SaveDialogConfig(this);
+                    WriteDialogConfig(lsl_Lines, "Main", li_Main);
+                }
+                if (WriteDialogConfig(lsl_Lines, "MultiLineDialog", mMDConf)) {
+                    lsl_Lines.Add("MultiLineDialog.CRLF=" + mMDConf.CRLF);
+                    lsl_Lines.Add("MultiLineDialog.Quot=" + mMDConf.Quot);
+                }
+                if (WriteDialogConfig(lsl_Lines, "ResultDialog", mRDConf)) {
+                    lsl_Lines.Add("ResultDialog.Tab=" + mRDConf.Tab);
+                }
+                if (WriteDialogConfig(lsl_Lines, "SelectionDialog", mSelDConf)) {
+                    lsl_Lines.Add("SelectionDialog.Quot=" + mSelDConf.Quot);
+                }
+                WriteSimulationConfig(lsl_Lines, "SimulationDialog", mSimDConf);
+                WriteSimulationConfig(lsl_Lines, "SimulationDialogAdvance", mSimDAConf);
+                if (WriteDialogConfig(lsl_Lines, "ZoomDialog", mZDConf) && mZDConf.ContentFont != null) {
+                    lsl_Lines.Add("ZoomDialog.ContentFont=" + new FontConverter().ConvertToInvariantString(mZDConf.ContentFont));
+                }
+                WriteConfigFile("window.cfg", lsl_Lines);
+            }
+            if (mBasicConf.MemoryStep1) {
+                lsl_Lines = new List<string>();
+                lsl_Lines.Add("Dir=" + this.txtDir.Text);
+                lsl_Lines.Add("FilePattern=" + this.txtFilePattern.Text);
+                lsl_Lines.Add("SubFolder=" + this.chkSubFolder.Checked);
+                lsl_Lines.Add("Charset=" + this.chkCharset.Checked);
+                WriteHistory(lsl_Lines, "DirHistory", this.mDirHistory);
+                WriteHistory(lsl_Lines, "FilePatternHistory", this.mFilePatternHistory);
+                WriteConfigFile("step1.cfg", lsl_Lines);
+            }
+            if (mBasicConf.MemoryStep3) {
+                lsl_Lines = new List<string>();
+                lsl_Lines.Add("Pattern=" + this.txtPattern.Text);
+                lsl_Lines.Add("Replace=" + this.txtReplace.Text);
+                lsl_Lines.Add("Comment=" + this.txtComment.Text);
+                lsl_Lines.Add("ICase=" + this.chkICase.Checked);
+                lsl_Lines.Add("Regex=" + this.chkRegex.Checked);
+                lsl_Lines.Add("MultiLine=" + this.chkMultiLine.Checked);
+                lsl_Lines.Add("LFIsChar=" + this.chkLFIsChar.Checked);
+                lsl_Lines.Add("Force=" + this.chkForce.Checked);
+                WriteHistory(lsl_Lines, "PatternHistory", this.mPatternHistory);
+                WriteHistory(lsl_Lines, "ReplaceHistory", this.mReplaceHistory);
+                WriteHistory(lsl_Lines, "CommentHistory", this.mCommentHistory);
+                WriteConfigFile("step3.cfg", lsl_Lines);
+                ls_Plan = Application.StartupPath.TrimEnd(new char[] { '\\' }) + "\\step3.xml";
+                if (!ReplAceUtility.SavePlan(ls_Plan, this.lstPlanList, out ls_ErrMsg)) {
+                    MessageBox.Show("処理プランを保存できません。\n\n" + ls_Plan + "\n\n" + ls_ErrMsg, this.Text);
+                }
+            }
+        }
+        // Size, place and state of a dialog, when its settings exist (not the defaults).
+        private static bool WriteDialogConfig(List<string> pLines, string pName, ChildDialogConfig pConf)
+        {
+            if (!pConf.ExistsConfig) {
+                return false;
+            }
+            pLines.Add(pName + ".Width=" + pConf.Width);
+            pLines.Add(pName + ".Height=" + pConf.Height);
+            pLines.Add(pName + ".Left=" + pConf.Left);
+            pLines.Add(pName + ".Top=" + pConf.Top);
+            pLines.Add(pName + ".Maximized=" + pConf.Maximized);
+            pLines.Add(pName + ".Minimized=" + pConf.Minimized);
+            return true;
+        }
+        private static bool ReadDialogConfig(Dictionary<string, string> pConf, string pName, ChildDialogConfig pDialog)
+        {
+            if (!pConf.ContainsKey(pName + ".Width")) {
+                return false;
+            }
+            pDialog.Width = ConfigInt(pConf, pName + ".Width", pDialog.Width);
+            pDialog.Height = ConfigInt(pConf, pName + ".Height", pDialog.Height);
+            pDialog.Left = ConfigInt(pConf, pName + ".Left", pDialog.Left);
+            pDialog.Top = ConfigInt(pConf, pName + ".Top", pDialog.Top);
+            pDialog.Maximized = ConfigBool(pConf, pName + ".Maximized", pDialog.Maximized);
+            pDialog.Minimized = ConfigBool(pConf, pName + ".Minimized", pDialog.Minimized);
+            return true;
+        }
+        private static void WriteSimulationConfig(List<string> pLines, string pName, SimulationDialogConfig pConf)
+        {
+            if (WriteDialogConfig(pLines, pName, pConf)) {
+                pLines.Add(pName + ".Vertical=" + pConf.Vertical);
+                pLines.Add(pName + ".Horizontal=" + pConf.Horizontal);
+                pLines.Add(pName + ".SyncScroll=" + pConf.SyncScroll);
+            }
+        }
+        private static void ReadSimulationConfig(Dictionary<string, string> pConf, string pName, SimulationDialogConfig pDialog)
+        {
+            if (ReadDialogConfig(pConf, pName, pDialog)) {
+                pDialog.Vertical = ConfigBool(pConf, pName + ".Vertical", pDialog.Vertical);
+                pDialog.Horizontal = ConfigBool(pConf, pName + ".Horizontal", pDialog.Horizontal);
+                pDialog.SyncScroll = ConfigBool(pConf, pName + ".SyncScroll", pDialog.SyncScroll);
+            }
+        }
+        // A history as numbered keys, oldest first.
+        private static void WriteHistory(List<string> pLines, string pName, Dictionary<string, string> pHistory)
+        {
+            int li_Cnt = 0;
+
+            foreach (string ls_Key in pHistory.Keys) {
+                pLines.Add(pName + li_Cnt + "=" + ls_Key);
+                li_Cnt++;
+            }
+        }
+        private static void ReadHistory(Dictionary<string, string> pConf, string pName, Dictionary<string, string> pHistory)
+        {
+            for (int i = 0; pConf.ContainsKey(pName + i); i++) {
+                if (!pHistory.ContainsKey(pConf[pName + i])) {
+                    pHistory.Add(pConf[pName + i], "");
+                }
+            }
+        }
+        /// <summary>
+        /// Writes Key=Value lines into a settings file beside the program, and shows the message
+        /// when it cannot.
+        /// </summary>
+        private void WriteConfigFile(string pName, List<string> pLines)
+        {
+            string ls_Path;
+
+            ls_Path = Application.StartupPath.TrimEnd(new char[] { '\\' }) + "\\" + pName;
+            try {
+                File.WriteAllLines(ls_Path, pLines.ToArray());
+            }
+            catch (Exception li_This) {
+                MessageBox.Show("設定ファイルに書き込めませんでした。\n\n" + ls_Path + "\n\n" + li_This.Message, this.Text);
             }
         }
         /// <summary>

@@ -43,7 +43,7 @@ namespace Repl_Ace.Tests
         /// </summary>
         public static Repl_Ace_Main NewMainForm()
         {
-            foreach (string name in new[] { "basic.cfg", "charset.cfg", "folder.cfg" })
+            foreach (string name in new[] { "basic.cfg", "charset.cfg", "folder.cfg", "window.cfg", "step1.cfg", "step3.cfg", "step3.xml" })
             {
                 File.Delete(Path.Combine(ProgramFolder, name));
             }
