@@ -1086,16 +1086,21 @@ unsafe partial class ReplAceUtility
     }
 
     /// <summary>
-    /// Restores (pRestore) or deletes the backups of the files in pTempSet.FileList, counting them
-    /// in FileNum of MaxNum and reporting state 1 every 20 files; a stop keeps what was done. The
+    /// The work of a job that restores (pRestore) or deletes backups: state 0 with pMessage copies
+    /// the files into pTempSet.FileList; they are counted in FileNum of MaxNum with a state 1
+    /// report every 20 files, and a stop keeps what was done. The result's Argument holds the
     /// failed files' one-line messages, one a line; "" when none.
     /// </summary>
-    public static String ProcessBackupFiles(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, TemporarySetting pTempSet, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pRestore)
+    public static void ProcessBackupFiles(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, String pMessage, TemporarySetting pTempSet, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pRestore)
     {
+        CompleteState   oComplete = new CompleteState();
         StringBuilder   sErrors = new StringBuilder();
         String          sErrMsg = null;
         Boolean         bDone = false;
 
+        pDoWorkEventArgs.Result = oComplete;
+        pTempSet.FileList = new ListView();
+        WaitingProgress(pBackgroundWorker, new ProgressState(ProgressState.MODE_START_VALUE, pMessage));
         pTempSet.FileNum = 0;
         pTempSet.NextFileNum = 0;
         pTempSet.MaxNum = pTempSet.FileList.Items.Count;
@@ -1123,7 +1128,7 @@ unsafe partial class ReplAceUtility
                 WaitingProgress(pBackgroundWorker, new ProgressState(ProgressState.MODE_SHOW_VALUE));
             }
         }
-        return sErrors.ToString();
+        oComplete.Argument = sErrors.ToString();
     }
 
     /// <summary>

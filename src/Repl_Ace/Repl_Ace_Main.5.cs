@@ -628,26 +628,13 @@ namespace Repl_Ace
 		/// 戻り値は変換できなかった理由(変換できたら空文字列)
 		/// </summary>
 		private string ConvertCharset(ListViewItem pItem, bool pForce) {
-			int				fromCodePage;
-			int				toCodePage;
-			int				fromCRLF;
 			string			unsimulated;
 			string			simulated;
 			string			errMsg;
 			ReplaceResult[]	results;
 
-			fromCodePage	= (pItem.SubItems[5].Tag != null ? (int)pItem.SubItems[5].Tag : 437);
-			toCodePage		= (pItem.SubItems[7].Tag != null ? (int)pItem.SubItems[7].Tag : fromCodePage);
-			fromCRLF		= (pItem.SubItems[6].Tag != null ? (int)pItem.SubItems[6].Tag : 0);
-
-			if (ReplAceUtility.ExecuteReplace(null, null, false, pItem.Name,
-											  mBasicConf.ResultFolderSamePlace ? "" : mBasicConf.ResultFolder,
-											  mBasicConf.Backup ? mBasicConf.BackupFolder : "",
-											  fromCodePage, toCodePage,
-											  fromCRLF, (pItem.SubItems[8].Tag != null ? (int)pItem.SubItems[8].Tag : fromCRLF),
-											  mBasicConf.AddBOM, mBasicConf.AddBOMIfExists,
-											  new Regex[0], new string[0], new string[0], pForce, false,
-											  out unsimulated, out simulated, out results, out errMsg) != 0) {
+			if (ReplaceItem(pItem, null, null, new Regex[0], new string[0], new string[0], pForce, false,
+							out unsimulated, out simulated, out results, out errMsg) != 0) {
 				return errMsg;
 			}
 
@@ -657,7 +644,7 @@ namespace Repl_Ace
 				pItem.SubItems[5].Tag	= results[0].ToCodepage;
 				pItem.SubItems[6].Text	= ReplAceUtility.CRLFString(results[0].ToCRLF);
 				pItem.SubItems[6].Tag	= results[0].ToCRLF;
-				if (results[0].ToCodepage != toCodePage) {
+				if (results[0].Comment == "文字セット変換(中断)") {
 					return "文字化けが発生するため、文字セット変換を中断しました。\n\n" + pItem.Name;
 				}
 			}

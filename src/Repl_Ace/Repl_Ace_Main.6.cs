@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -359,14 +358,7 @@ namespace Repl_Ace
         // バックアップから戻す 処理中
         private void bwRestoreBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            CompleteState complete = new CompleteState();
-
-            e.Result = complete;
-            mTempSet.FileList = new ListView();
-            // UI スレッドでチェックしたファイルをコピー
-            ReplAceUtility.WaitingProgress(bwRestoreBackup, new ProgressState(0, "バックアップから戻しています..."));
-            // 戻せなかったファイルの一覧
-            complete.Argument = ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, mTempSet, mBasicConf.BackupFolder, true);
+            ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, "バックアップから戻しています...", mTempSet, mBasicConf.BackupFolder, true);
         }
 
         // バックアップから戻す 進捗時
@@ -456,14 +448,7 @@ namespace Repl_Ace
         // バックアップを削除 処理中
         private void bwDeleteBackup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            CompleteState complete = new CompleteState();
-
-            e.Result = complete;
-            mTempSet.FileList = new ListView();
-            // UI スレッドでチェックしたファイルをコピー
-            ReplAceUtility.WaitingProgress(bwDeleteBackup, new ProgressState(0, "バックアップを削除しています..."));
-            // 削除できなかったバックアップの一覧
-            complete.Argument = ReplAceUtility.ProcessBackupFiles(bwDeleteBackup, e, mTempSet, mBasicConf.BackupFolder, false);
+            ReplAceUtility.ProcessBackupFiles(bwDeleteBackup, e, "バックアップを削除しています...", mTempSet, mBasicConf.BackupFolder, false);
         }
 
         // リストビューからバックアップを削除
@@ -558,9 +543,6 @@ namespace Repl_Ace
             string errMsg;
             string unsimulated;
             string simulated;
-            int fromCodePage;
-            int fromCRLF;
-            ListViewItem item;
             ReplaceResult[] results;
             CompleteState complete = new CompleteState();
 
@@ -580,16 +562,8 @@ namespace Repl_Ace
             }
 
             // 置換計画ごとに進捗(状態1)を報告しながら、ファイルに書き込まずに置換
-            item = mTempSet.FileList.Items[0];
-            fromCodePage = item.SubItems[5].Tag != null ? (int)item.SubItems[5].Tag : 437;
-            fromCRLF = item.SubItems[6].Tag != null ? (int)item.SubItems[6].Tag : 0;
-            if (ReplAceUtility.ExecuteReplace(bwSimulation, e, true, item.Name, "", "",
-                                              fromCodePage,
-                                              item.SubItems[7].Tag != null ? (int)item.SubItems[7].Tag : fromCodePage,
-                                              fromCRLF,
-                                              item.SubItems[8].Tag != null ? (int)item.SubItems[8].Tag : fromCRLF,
-                                              false, false, regexes, replaces, comments, false, true,
-                                              out unsimulated, out simulated, out results, out errMsg) != 0)
+            if (ReplaceItem(mTempSet.FileList.Items[0], bwSimulation, e, regexes, replaces, comments, false, true,
+                            out unsimulated, out simulated, out results, out errMsg) != 0)
             {
                 // 中止、またはファイルを読めなかった場合は結果を表示しない
                 complete.State = false;
@@ -843,8 +817,6 @@ namespace Repl_Ace
             string errMsg;
             string unsimulated;
             string simulated;
-            int fromCodePage;
-            int fromCRLF;
             ReplaceResult[] fileResults;
             ReplaceResult failed;
             List<ReplaceResult[]> results = new List<ReplaceResult[]>();
@@ -874,19 +846,8 @@ namespace Repl_Ace
                 }
                 ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(2, "置換中: " + item.Text));
 
-                // 文字セットが未判定なら 437、変換後が未指定なら変換前のまま
-                fromCodePage = item.SubItems[5].Tag != null ? (int)item.SubItems[5].Tag : 437;
-                fromCRLF = item.SubItems[6].Tag != null ? (int)item.SubItems[6].Tag : 0;
-                if (ReplAceUtility.ExecuteReplace(bwReplace, e, true, item.Name,
-                                                  mBasicConf.ResultFolderSamePlace ? "" : mBasicConf.ResultFolder,
-                                                  mBasicConf.Backup ? mBasicConf.BackupFolder : "",
-                                                  fromCodePage,
-                                                  item.SubItems[7].Tag != null ? (int)item.SubItems[7].Tag : fromCodePage,
-                                                  fromCRLF,
-                                                  item.SubItems[8].Tag != null ? (int)item.SubItems[8].Tag : fromCRLF,
-                                                  mBasicConf.AddBOM, mBasicConf.AddBOMIfExists,
-                                                  regexes, replaces, comments, chkForce.Checked, false,
-                                                  out unsimulated, out simulated, out fileResults, out errMsg) == 0)
+                if (ReplaceItem(item, bwReplace, e, regexes, replaces, comments, chkForce.Checked, false,
+                                out unsimulated, out simulated, out fileResults, out errMsg) == 0)
                 {
                     results.Add(fileResults);
                 }
@@ -896,14 +857,11 @@ namespace Repl_Ace
                 }
                 else
                 {
-                    // 処理できなかったファイルは、その理由を結果に残す
+                    // 処理できなかったファイルは、その理由を結果に残す(置換箇所がないので一覧の行は変えない)
                     failed = new ReplaceResult();
                     failed.FileName = item.Text;
                     failed.Place = item.SubItems[3].Text;
                     failed.Comment = Regex.Replace(errMsg, "\n+", " ");
-                    failed.ToCodepage = fromCodePage;
-                    failed.ToCharset = item.SubItems[5].Text;
-                    failed.ToCRLF = fromCRLF;
                     results.Add(new ReplaceResult[] { failed });
                 }
             }
@@ -925,6 +883,27 @@ namespace Repl_Ace
                 planList.Items.CopyTo(rules, 0);
             }
             return ReplAceUtility.CompilePlan(rules, out regexes, out replaces, out comments, out errMsg);
+        }
+
+        // ファイル一覧の行のファイルを、列5～8の文字セット・改行文字と設定のバックアップ・出力先・BOMで置換
+        // (文字セットが未判定なら 437、変換後が未指定なら変換前のまま)
+        private int ReplaceItem(ListViewItem item, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e,
+                                Regex[] regexes, string[] replaces, string[] comments, bool force, bool simulation,
+                                out string unsimulated, out string simulated, out ReplaceResult[] results, out string errMsg)
+        {
+            int fromCodePage = item.SubItems[5].Tag != null ? (int)item.SubItems[5].Tag : 437;
+            int fromCRLF = item.SubItems[6].Tag != null ? (int)item.SubItems[6].Tag : 0;
+
+            return ReplAceUtility.ExecuteReplace(worker, e, true, item.Name,
+                                                 mBasicConf.ResultFolderSamePlace ? "" : mBasicConf.ResultFolder,
+                                                 mBasicConf.Backup ? mBasicConf.BackupFolder : "",
+                                                 fromCodePage,
+                                                 item.SubItems[7].Tag != null ? (int)item.SubItems[7].Tag : fromCodePage,
+                                                 fromCRLF,
+                                                 item.SubItems[8].Tag != null ? (int)item.SubItems[8].Tag : fromCRLF,
+                                                 mBasicConf.AddBOM, mBasicConf.AddBOMIfExists,
+                                                 regexes, replaces, comments, force, simulation,
+                                                 out unsimulated, out simulated, out results, out errMsg);
         }
 
         // 下部の入力内容から置換計画の行を作る(行モードと改行＝文字は正規表現のときのみ)

@@ -123,12 +123,7 @@ namespace Repl_Ace {
         /// 表示しているタブのファイルをバックアップから戻す
         /// </summary>
         private void bwRestoreBackup_DoWork(object sender, DoWorkEventArgs e) {
-            CompleteState  mCompleteState = new CompleteState();
-
-            e.Result = mCompleteState;
-            mTempSet.FileList = new ListView();
-            ReplAceUtility.WaitingProgress(bwRestoreBackup, new ProgressState(ProgressState.MODE_START_VALUE, "バックアップから戻しています..."));
-            mCompleteState.Argument = ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, mTempSet, mBasicConf.BackupFolder, true);
+            ReplAceUtility.ProcessBackupFiles(bwRestoreBackup, e, "バックアップから戻しています...", mTempSet, mBasicConf.BackupFolder, true);
         }
 
         /// <summary>
