@@ -625,6 +625,11 @@ unsafe partial class ReplAceUtility
                     pErrMsg = "ファイルに書き込めません。\n\n" + sDstPath + "\n\n" + ex.Message;
                     return 1;
                 }
+                // 結果の場所は書き込んだファイルのフォルダ
+                foreach (ReplaceResult oResult in oResults)
+                {
+                    oResult.Place = Path.GetDirectoryName(sDstPath);
+                }
             }
         }
         catch (Exception ex)

@@ -189,7 +189,7 @@ namespace Repl_Ace
 						pFolder,
 						info.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"),
 						"", "", "", "" });
-			item.Name	= pFolder.TrimEnd('\\') + @"\" + info.Name;
+			item.Name	= Path.Combine(pFolder, info.Name);
 
 			if (this.chkCharset.Checked) {
 				try {

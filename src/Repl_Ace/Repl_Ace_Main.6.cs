@@ -1081,9 +1081,9 @@ namespace Repl_Ace
                             resultitem.SubItems.Add(repResult.Place);
                             resultitem.SubItems.Add(repResult.MatchedCount.ToString("#,##0"));
                             resultitem.SubItems.Add(repResult.Comment);
-                            // The key is folder plus file name with one backslash between, the
+                            // The key is folder plus file name joined by the system's separator, the
                             // same form Find uses against lstFileList.
-                            resultitem.Name = repResult.Place.TrimEnd('\\') + @"\" + repResult.FileName;
+                            resultitem.Name = Path.Combine(repResult.Place, repResult.FileName);
 
                             // 置換パターンごとの結果
                             mRD.ResultListDetail.Items.Add(resultitem);
@@ -1134,7 +1134,7 @@ namespace Repl_Ace
                                 }
                                 newitem.SubItems.Add(commentOut);
                                 newitem.SubItems.Add(commentOut2);
-                                newitem.Name = basePlace.TrimEnd('\\') + @"\" + baseFile;
+                                newitem.Name = Path.Combine(basePlace, baseFile);
 
                                 // ファイルごとの結果
                                 mRD.ResultListSummary.Items.Add(newitem);
@@ -1226,7 +1226,7 @@ namespace Repl_Ace
                     }
                     newitem.SubItems.Add(commentOut);
                     newitem.SubItems.Add(commentOut2);
-                    newitem.Name = basePlace.TrimEnd('\\') + @"\" + baseFile;
+                    newitem.Name = Path.Combine(basePlace, baseFile);
 
                     // ファイルごとの結果
                     mRD.ResultListSummary.Items.Add(newitem);

@@ -173,14 +173,15 @@ namespace Repl_Ace
         /// </summary>
         private void btnEditor_Click(object sender, EventArgs e)
         {
-            string path = this.mSimulationFolder.TrimEnd('\\') + "\\" + System.IO.Path.GetFileName(this.mPath);
+            // 外部のアプリケーションに渡すので、システムの区切り文字の完全パスにする
+            string path = System.IO.Path.GetFullPath(System.IO.Path.Combine(this.mSimulationFolder, System.IO.Path.GetFileName(this.mPath)));
 
             try
             {
                 if (System.IO.Path.GetFullPath(path) == System.IO.Path.GetFullPath(this.mPath))
                 {
-                    path = this.mSimulationFolder.TrimEnd('\\') + "\\" + System.IO.Path.GetFileNameWithoutExtension(this.mPath)
-                         + ".simulation" + System.IO.Path.GetExtension(this.mPath);
+                    path = System.IO.Path.GetFullPath(System.IO.Path.Combine(this.mSimulationFolder, System.IO.Path.GetFileNameWithoutExtension(this.mPath)
+                         + ".simulation" + System.IO.Path.GetExtension(this.mPath)));
                 }
                 Directory.CreateDirectory(this.mSimulationFolder);
                 File.WriteAllBytes(path, Encoding.GetEncoding(this.mToCodePage).GetBytes(this.mSimulatedStr));

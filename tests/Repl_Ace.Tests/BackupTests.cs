@@ -54,7 +54,7 @@ namespace Repl_Ace.Tests
             Assert.Equal("before a.txt", File.ReadAllText(Path.Combine(folder, "a.txt")));
             Assert.Equal("before b.txt", File.ReadAllText(Path.Combine(folder, "b.txt")));
             Assert.False(File.Exists(backups + folder + "/a.txt"));
-            Assert.Equal("バックアップなし[" + backups + folder + "\\c.txt]\r\n", list);
+            Assert.Equal("バックアップなし[" + backups + folder + "/c.txt]\r\n", list);
             form.Close();
         }
 
@@ -88,7 +88,7 @@ namespace Repl_Ace.Tests
                 SearchTests.Select(form, "c.txt");
                 Click(form, "mnuCurrentItem_RestoreBackup_Click");
                 Assert.Equal("バックアップから戻しました。", answers.Messages[1]);
-                Assert.Equal("バックアップがありません。\n\n" + backups + folder + "\\c.txt", answers.Messages[3]);
+                Assert.Equal("バックアップがありません。\n\n" + backups + folder + "/c.txt", answers.Messages[3]);
             }
             Assert.Equal("before b.txt", File.ReadAllText(Path.Combine(folder, "b.txt")));
             Assert.Equal("after", File.ReadAllText(Path.Combine(folder, "a.txt")));

@@ -51,7 +51,7 @@ namespace Repl_Ace.Tests
             Assert.Equal(Encoding.UTF8.GetBytes(Sentence + "café\r\n"), File.ReadAllBytes(Path.Combine(folder, "utf8.txt")));
             Assert.Equal(65001, SearchTests.Row(form, "utf8.txt").SubItems[5].Tag);
             Assert.Equal(2, messages.Count);
-            Assert.Contains("文字化けが発生するため、文字セット変換を中断しました。 " + folder + "\\utf8.txt", messages[1]);
+            Assert.Contains("文字化けが発生するため、文字セット変換を中断しました。 " + Path.Combine(folder, "utf8.txt"), messages[1]);
             form.Close();
         }
 

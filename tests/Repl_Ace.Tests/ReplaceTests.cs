@@ -83,6 +83,37 @@ namespace Repl_Ace.Tests
         }
 
         [Fact]
+        public void ARunIntoAResultFolderShowsTheWrittenFileAndLeavesTheRowAsItWas()
+        {
+            string folder = NewFolder();
+            string results = NewFolder();
+            File.WriteAllBytes(Path.Combine(folder, "a.txt"), ShiftJis.GetBytes(Sentence + "値=abc\r\n"));
+            Repl_Ace_Main form = SearchTests.Searched(folder, true);
+            form.BasicConf.BackupFolder = NewFolder();
+            form.BasicConf.ResultFolderSamePlace = false;
+            form.BasicConf.ResultFolder = results;
+            SearchTests.Select(form, "a.txt");
+            Click(form, "mnuCurrentItem_ToCharset_Child_Click", CharsetItem(form, "mnuCurrentItem_ToCharset", 65001));
+            AddPlan(form, "abc", "xyz", false);
+            string written = results + folder + "/a.txt";
+            List<string> names = new List<string>();
+
+            for (int run = 0; run < 2; run++)
+            {
+                using (new DialogAnswerer().On("ResultDialog", dialog => names.Add(((ResultDialog)dialog).ResultListSummary.Items[0].Name)))
+                {
+                    Click(form, "btnExecute_Click");
+                }
+                Assert.Equal(Encoding.UTF8.GetBytes(Sentence + "値=xyz\r\n"), File.ReadAllBytes(written));
+            }
+
+            Assert.Equal(new[] { written, written }, names);
+            Assert.Equal(ShiftJis.GetBytes(Sentence + "値=abc\r\n"), File.ReadAllBytes(Path.Combine(folder, "a.txt")));
+            Assert.Equal(932, SearchTests.Row(form, "a.txt").SubItems[5].Tag);
+            form.Close();
+        }
+
+        [Fact]
         public void APatternThatDoesNotCompileGivesItsMessageAndTouchesNothing()
         {
             string folder = NewFolder();

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -69,7 +70,7 @@ namespace Repl_Ace.Tests
 
             Assert.Equal(4, Get<ListView>(form, "lstFileList").Items.Count);
             ListViewItem sjis = Row(form, "sjis.txt");
-            Assert.Equal(folder + "\\sjis.txt", sjis.Name);
+            Assert.Equal(Path.Combine(folder, "sjis.txt"), sjis.Name);
             Assert.Equal(folder, sjis.SubItems[3].Text);
             Assert.Equal(932, sjis.SubItems[5].Tag);
             Assert.Equal(3, sjis.SubItems[6].Tag);
@@ -131,8 +132,8 @@ namespace Repl_Ace.Tests
 
             ListView files = Get<ListView>(form, "lstFileList");
             Assert.Equal(2, files.Items.Count);
-            Assert.Equal(folder + "\\euc.txt", Row(form, "euc.txt").Name);
-            Assert.Equal(Path.Combine(folder, "sub") + "\\ascii.csv", Row(form, "ascii.csv").Name);
+            Assert.Equal(Path.Combine(folder, "euc.txt"), Row(form, "euc.txt").Name);
+            Assert.Equal(Path.Combine(folder, "sub", "ascii.csv"), Row(form, "ascii.csv").Name);
             form.Close();
         }
 
@@ -153,6 +154,29 @@ namespace Repl_Ace.Tests
 
             Assert.Equal(Encoding.GetEncoding(51932).EncodingName, Row(form, "euc.txt").SubItems[5].Text);
             Assert.Equal(2, Row(form, "euc.txt").SubItems[8].Tag);
+            form.Close();
+        }
+
+        [Fact]
+        public void TheEditorGetsTheRowsPathAsAFileOfThisSystem()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "with space.txt"), "x");
+            string editor = Path.Combine(NewFolder(), "editor.sh");
+            string log = editor + ".log";
+            File.WriteAllText(editor, "#!/bin/sh\nprintf '%s' \"$1\" > \"" + log + ".tmp\" && mv \"" + log + ".tmp\" \"" + log + "\"\n");
+            Process.Start("chmod", "+x \"" + editor + "\"").WaitForExit();
+            Repl_Ace_Main form = Searched(folder, false);
+            form.BasicConf.Editor = editor;
+            Select(form, "with space.txt");
+
+            Click(form, "mnuCurrentItem_Editor_Click");
+
+            for (int i = 0; i < 500 && !File.Exists(log); i++)
+            {
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.Equal(Path.Combine(folder, "with space.txt"), File.ReadAllText(log));
             form.Close();
         }
 
