@@ -172,7 +172,6 @@ namespace Repl_Ace
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // lblVersion
             // 
@@ -776,9 +775,9 @@ namespace Repl_Ace
                 // is Simulation. Reordering the tabs breaks this navigation.
                 tabControl1.SelectedIndex = 0;
                 txtBackupFolderCustom.Focus();
-                // btnOK has DialogResult.OK, so the form would close after this handler returns;
-                // clearing the flag makes ConfigDialog_FormClosing cancel that close so the user
-                // can correct the folder.
+                // This runs from ConfigDialog_FormClosing while btnOK's DialogResult.OK closes
+                // the form; clearing the flag makes it cancel that close so the user can correct
+                // the folder.
                 mForceClosing = false;
             }
             else if (txtResultFolder.Enabled && !Directory.Exists(txtResultFolder.Text))
@@ -998,6 +997,12 @@ namespace Repl_Ace
             // Closing is cancelled only when an OK-click validation failed and cleared
             // mForceClosing; the flag is then reset to true, so the next close attempt, whether
             // OK, Cancel or the title bar, goes through unless validation fails again.
+            // OK is checked here, as the form closes: Mono raises FormClosing before the button's
+            // Click, so a check in Click would come too late to keep the form open.
+            if (DialogResult == DialogResult.OK)
+            {
+                btnOK_Click(btnOK, e);
+            }
             e.Cancel = !mForceClosing;
             mForceClosing = true;
         }

@@ -49,9 +49,10 @@ namespace Repl_Ace
             set
             {
                 string ll_content = null;
-                // Escape sequences in the incoming pattern are turned back into real characters
-                // first, so "a\\r\\nb" is analysed as "a", CR, LF, "b".
-                ll_content = Regex.Unescape(value);
+                // The escapes that OK writes (\r, \n, \t, \f, \v, \x00) are turned back into
+                // characters first, so "a\\r\\nb" is analysed as "a", CR, LF, "b"; any other escape,
+                // such as \w or \\, stays as it is.
+                ll_content = Regex.Replace(value, @"\\([rntfv]|x00)|\\.", pMatch => pMatch.Groups[1].Success ? Regex.Unescape(pMatch.Value) : pMatch.Value);
 
                 // A lone CR is one with no LF after it and a lone LF one with no CR before it, so
                 // one at the very start or end of the text counts too.
@@ -167,17 +168,17 @@ namespace Repl_Ace
         {
             if (this.cmbCRLF.SelectedIndex == 0)
             {
-                this.mMultiLineStr = this.txtContent.Text;
+                // A break in the text box is CR+LF as Content set it, or LF as typed (Mono gives
+                // LF for Enter), so one replacement turns each into the chosen break.
+                this.mMultiLineStr = Regex.Replace(this.txtContent.Text, "\r?\n", "\r\n");
             }
             else if (this.cmbCRLF.SelectedIndex == 1)
             {
-                // Every break in the text box is CR+LF at this point, so one replacement converts
-                // all of them.
-                this.mMultiLineStr = Regex.Replace(this.txtContent.Text, "\r\n", "\r");
+                this.mMultiLineStr = Regex.Replace(this.txtContent.Text, "\r?\n", "\r");
             }
             else if (this.cmbCRLF.SelectedIndex == 2)
             {
-                this.mMultiLineStr = Regex.Replace(this.txtContent.Text, "\r\n", "\n");
+                this.mMultiLineStr = Regex.Replace(this.txtContent.Text, "\r?\n", "\n");
             }
             else
             {

@@ -577,7 +577,7 @@ namespace Repl_Ace
             this.lstPlanList.Enter += new System.EventHandler(this.lstPlanList_Enter);
             this.lstPlanList.DragDrop += new System.Windows.Forms.DragEventHandler(this.lstPlanList_DragDrop);
             this.lstPlanList.DragEnter += new System.Windows.Forms.DragEventHandler(this.lstPlanList_DragEnter);
-            this.lstPlanList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstPlanList_KeyDown);
+            this.lstPlanList.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.lstPlanList_PreviewKeyDown);
             // 
             // colPLSeq
             // 

@@ -1023,7 +1023,9 @@ namespace Repl_Ace
                 e.Effect = DragDropEffects.None;
             }
         }
-        private void lstPlanList_KeyDown(object sender, KeyEventArgs e)
+        // The row moves before the list moves its selection: under Mono the selection has
+        // already moved when KeyDown comes.
+        private void lstPlanList_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Delete) {
                 btnPlanDelete_Click(this.btnPlanDelete, new EventArgs());

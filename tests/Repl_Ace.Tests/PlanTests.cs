@@ -169,5 +169,52 @@ namespace Repl_Ace.Tests
             Assert.Equal("改行文字は CR です。", Get<Label>(dialog, "lblCaution").Text);
             dialog.Dispose();
         }
+
+        [Fact]
+        public void TheMultiLineDialogGivesAPatternWithRegexEscapesBackAsItWas()
+        {
+            Repl_Ace_Main form = NewMainForm();
+            form.Show();
+            Get<TextBox>(form, "txtPattern").Text = "(\\w+) bar\\r\\nbaz";
+            string shown = null;
+
+            using (new DialogAnswerer().On("MultiLineDialog", dialog =>
+            {
+                shown = Get<TextBox>(dialog, "txtContent").Text;
+                Get<CheckBox>(dialog, "chkQuot").Checked = false;
+                Get<Button>(dialog, "btnOK").PerformClick();
+            }))
+            {
+                Click(form, "mnuPattern_MultiLine_Click");
+            }
+
+            Assert.Equal("(\\w+) bar\r\nbaz", shown);
+            Assert.Equal("(\\w+) bar\\r\\nbaz", Get<TextBox>(form, "txtPattern").Text);
+            form.Close();
+        }
+
+        [Theory]
+        [InlineData(0, "p1\\r\\np2")]
+        [InlineData(1, "p1\\rp2")]
+        [InlineData(2, "p1\\np2")]
+        public void LinesTypedIntoTheMultiLineDialogComeBackWithTheChosenBreak(int crlf, string replace)
+        {
+            Repl_Ace_Main form = NewMainForm();
+            form.Show();
+
+            using (new DialogAnswerer().On("MultiLineDialog", dialog =>
+            {
+                // Mono's multi-line text box gives LF for a typed Enter.
+                Get<TextBox>(dialog, "txtContent").Text = "p1\np2";
+                Get<ComboBox>(dialog, "cmbCRLF").SelectedIndex = crlf;
+                Get<Button>(dialog, "btnOK").PerformClick();
+            }))
+            {
+                Click(form, "mnuReplace_MultiLine_Click");
+            }
+
+            Assert.Equal(replace, Get<TextBox>(form, "txtReplace").Text);
+            form.Close();
+        }
     }
 }

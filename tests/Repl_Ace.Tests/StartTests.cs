@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -60,6 +61,41 @@ namespace Repl_Ace.Tests
             Assert.Equal(932, files.Items[0].SubItems[5].Tag);
             Assert.Null(files.Items[3].SubItems[5].Tag);
             Assert.True(Get<WaitDialog>(form, "mWD").IsDisposed);
+            form.Close();
+        }
+
+        [Fact]
+        public void AFailedCheckKeepsTheSettingsDialogOpenWithItsEdits()
+        {
+            string backups = NewFolder();
+            Repl_Ace_Main form = NewMainForm();
+            form.Show();
+            DialogResult afterFailure = DialogResult.OK;
+            int tab = -1;
+            List<string> messages;
+
+            using (DialogAnswerer answers = new DialogAnswerer().On("ConfigDialog", dialog =>
+            {
+                Get<RadioButton>(dialog, "rbBackupFolderCustom").PerformClick();
+                Get<RadioButton>(dialog, "rbAddBOM").PerformClick();
+                Get<TabControl>(dialog, "tabControl1").SelectedIndex = 5;
+                Get<Button>(dialog, "btnOK").PerformClick();
+                // A close that was cancelled takes back the button's DialogResult.
+                afterFailure = dialog.DialogResult;
+                tab = Get<TabControl>(dialog, "tabControl1").SelectedIndex;
+                Get<TextBox>(dialog, "txtBackupFolderCustom").Text = backups;
+                Get<Button>(dialog, "btnOK").PerformClick();
+            }))
+            {
+                Click(form, "btnConfig_Click");
+                messages = answers.Messages;
+            }
+
+            Assert.Equal(new[] { "バックアップ先のフォルダ指定に誤りがあります。" }, messages);
+            Assert.Equal(DialogResult.None, afterFailure);
+            Assert.Equal(0, tab);
+            Assert.True(form.BasicConf.AddBOM);
+            Assert.Equal(backups, form.BasicConf.BackupFolder);
             form.Close();
         }
     }
