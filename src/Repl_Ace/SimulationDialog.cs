@@ -178,7 +178,7 @@ namespace Repl_Ace
 
             try
             {
-                if (System.IO.Path.GetFullPath(path) == System.IO.Path.GetFullPath(this.mPath))
+                if (path == System.IO.Path.GetFullPath(this.mPath))
                 {
                     path = System.IO.Path.GetFullPath(System.IO.Path.Combine(this.mSimulationFolder, System.IO.Path.GetFileNameWithoutExtension(this.mPath)
                          + ".simulation" + System.IO.Path.GetExtension(this.mPath)));
