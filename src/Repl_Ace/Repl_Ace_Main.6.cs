@@ -1088,20 +1088,6 @@ namespace Repl_Ace
                             // 置換パターンごとの結果
                             mRD.ResultListDetail.Items.Add(resultitem);
 
-                            // 文字セットの変換があったか
-                            if (!(baseMultiFlag)
-                                && repResult.Comment == "文字セット変換")
-                            {
-                                baseMultiFlag = true;
-                            }
-
-                            // 改行文字の変換を行ったか
-                            if (!(baseMultiFlag2)
-                                && repResult.Comment == "改行文字変換")
-                            {
-                                baseMultiFlag2 = true;
-                            }
-
                             // ファイル毎の結果(非同一ファイル名 or 非同一フォルダ名 なら)
                             if (baseFile != repResult.FileName || basePlace != repResult.Place)
                             {
@@ -1177,9 +1163,23 @@ namespace Repl_Ace
                                 baseMultiFlag = false;
                                 baseMultiFlag2 = false;
                             }
-                            // This is added after a possible reset, so the current result counts
-                            // toward its own file.
+                            // The count and the conversions are taken after a possible reset, so
+                            // the current result counts toward its own file.
                             matchCount = matchCount + repResult.MatchedCount;
+
+                            // 文字セットの変換があったか
+                            if (!(baseMultiFlag)
+                                && repResult.Comment == "文字セット変換")
+                            {
+                                baseMultiFlag = true;
+                            }
+
+                            // 改行文字の変換を行ったか
+                            if (!(baseMultiFlag2)
+                                && repResult.Comment == "改行文字変換")
+                            {
+                                baseMultiFlag2 = true;
+                            }
 
                             if (mWDA != null)
                             {
