@@ -209,31 +209,33 @@ public class BasicConfig
 		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
-			sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\basic.cfg");
-			// 書き込む
-			sw.WriteLine("Backup=" + mBackup);
-			sw.WriteLine("BackupFolderDefault=" + mBackupFolderDefault);
-			sw.WriteLine("BackupFolderCustom=" + mBackupFolderCustom);
-			sw.WriteLine("ResultFolderSamePlace=" + mResultFolderSamePlace);
-			sw.WriteLine("ResultFolderCustom=" + mResultFolderCustom);
-			sw.WriteLine("MemoryWindow=" + mMemoryWindow);
-			sw.WriteLine("MemoryStep1=" + mMemoryStep1);
-			sw.WriteLine("MemoryStep3=" + mMemoryStep3);
-			sw.WriteLine("EditorDefault=" + mEditorDefault);
-			sw.WriteLine("EditorCustom=" + mEditorCustom);
-			sw.WriteLine("SimulationFolderDefault=" + mSimulationFolderDefault);
-			sw.WriteLine("SimulationFolderCustom=" + mSimulationFolderCustom);
-			sw.WriteLine("SimulationFolderSamePlace=" + mSimulationFolderSamePlace);
-			sw.WriteLine("AddBOM=" + mAddBOM);
-			sw.WriteLine("AddBOMIfExists=" + AddBOMIfExists);
-			sw.WriteLine("NotAddBOM=" + mNotAddBOM);
-			// Folder, result and editor paths are written only when their custom option is active.
-			// A reader must fall back to the defaults when a key is absent.
-			if(mBackup && mBackupFolderCustom){ sw.WriteLine("BackupFolder=" + mBackupFolder); }
-			if(mResultFolderCustom){ sw.WriteLine("ResultFolder=" + mResultFolder); }
-			if(mEditorCustom){ sw.WriteLine("Editor=" + mEditor); }
-			if(mSimulationFolderCustom){ sw.WriteLine("SimulationFolder=" + mSimulationFolder); }
-			sw.Close();
+			// 書き込みオブジェクトはエラーのときも閉じる
+			using (sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\basic.cfg")) {
+				// 書き込む
+				sw.WriteLine("Backup=" + mBackup);
+				sw.WriteLine("BackupFolderDefault=" + mBackupFolderDefault);
+				sw.WriteLine("BackupFolderCustom=" + mBackupFolderCustom);
+				sw.WriteLine("ResultFolderSamePlace=" + mResultFolderSamePlace);
+				sw.WriteLine("ResultFolderCustom=" + mResultFolderCustom);
+				sw.WriteLine("MemoryWindow=" + mMemoryWindow);
+				sw.WriteLine("MemoryStep1=" + mMemoryStep1);
+				sw.WriteLine("MemoryStep3=" + mMemoryStep3);
+				sw.WriteLine("EditorDefault=" + mEditorDefault);
+				sw.WriteLine("EditorCustom=" + mEditorCustom);
+				sw.WriteLine("SimulationFolderDefault=" + mSimulationFolderDefault);
+				sw.WriteLine("SimulationFolderCustom=" + mSimulationFolderCustom);
+				sw.WriteLine("SimulationFolderSamePlace=" + mSimulationFolderSamePlace);
+				sw.WriteLine("AddBOM=" + mAddBOM);
+				sw.WriteLine("AddBOMIfExists=" + AddBOMIfExists);
+				sw.WriteLine("NotAddBOM=" + mNotAddBOM);
+				// Folder, result and editor paths are written only when their custom option is active.
+				// A reader must fall back to the defaults when a key is absent.
+				if(mBackup && mBackupFolderCustom){ sw.WriteLine("BackupFolder=" + mBackupFolder); }
+				if(mResultFolderCustom){ sw.WriteLine("ResultFolder=" + mResultFolder); }
+				if(mEditorCustom){ sw.WriteLine("Editor=" + mEditor); }
+				if(mSimulationFolderCustom){ sw.WriteLine("SimulationFolder=" + mSimulationFolder); }
+				sw.Close();
+			}
 		}catch(Exception E){
 			// 発生した例外をとっておく
 			ExpObj = E;
@@ -288,11 +290,13 @@ public class CharsetConfig
 		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
-			sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\charset.cfg");
-			// 書き込む
-			sw.WriteLine("DefaultCodePage=" + mDefaultCodePage);
-			sw.WriteLine("DefaultCRLF=" + mDefaultCRLF);
-			sw.Close();
+			// 書き込みオブジェクトはエラーのときも閉じる
+			using (sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\charset.cfg")) {
+				// 書き込む
+				sw.WriteLine("DefaultCodePage=" + mDefaultCodePage);
+				sw.WriteLine("DefaultCRLF=" + mDefaultCRLF);
+				sw.Close();
+			}
 		}catch(Exception E){
 			// 発生した例外をとっておく
 			ExpObj = E;
@@ -433,11 +437,13 @@ public class FolderConfig
 		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
-			sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\folder.cfg");
-			// 書き込む
-			sw.WriteLine("ResultTSVFolder=" + mResultTSVFolder);
-			sw.WriteLine("LastPlanFolder=" + mLastPlanFolder);
-			sw.Close();
+			// 書き込みオブジェクトはエラーのときも閉じる
+			using (sw = File.CreateText(Application.StartupPath.TrimEnd( new char[]{ '\\' }) + "\\folder.cfg")) {
+				// 書き込む
+				sw.WriteLine("ResultTSVFolder=" + mResultTSVFolder);
+				sw.WriteLine("LastPlanFolder=" + mLastPlanFolder);
+				sw.Close();
+			}
 		}catch(Exception E){
 			// 発生した例外をとっておく
 			ExpObj = E;

@@ -508,11 +508,14 @@ namespace Repl_Ace
                         }
                     }
                 }
-                // Close is reached only on success, so after an exception the reader is left open.
                 li_Reader.Close();
             }
             catch (Exception li_This) {
                 li_EMain = li_This;
+                // 読み込み途中のエラーでもファイルを閉じる
+                if (li_Reader != null) {
+                    li_Reader.Close();
+                }
                 MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_EMain.Message, this.Text);
             }
         }

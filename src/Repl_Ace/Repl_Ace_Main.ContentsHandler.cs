@@ -839,6 +839,8 @@ namespace Repl_Ace
                 else
                 {
                     MessageBox.Show("処理する内容がありません。", this.Text);
+                    mSimDA.Dispose();
+                    mSimDA = null;
                     return;
                 }
                 mSimDA.ShowDialog();

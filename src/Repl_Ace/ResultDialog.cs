@@ -229,34 +229,35 @@ namespace Repl_Ace {
                 this.UseWaitCursor = true;
 
                 try {
-                    mSW = File.CreateText(saveFileDialog1.FileName);
+                    // 書き込みオブジェクトはエラーのときも閉じる
+                    using (mSW = File.CreateText(saveFileDialog1.FileName)) {
+                        if (tabResultList.SelectedIndex == 0) {
+                            mRL = lstResultListSummary;
+                        } else {
+                            mRL = lstResultListDetail;
+                        }
 
-                    if (tabResultList.SelectedIndex == 0) {
-                        mRL = lstResultListSummary;
-                    } else {
-                        mRL = lstResultListDetail;
-                    }
-
-                    // The first line holds the column headers, then one line per row, with cells
-                    // joined by tabs and no quoting, so a tab inside a cell shifts the columns.
-                    mOutStr = "";
-                    i = 0;
-                    foreach (ColumnHeader mColumn in mRL.Columns) {
-                        mOutStr = mOutStr + (i == 0 ? "" : "\t") + mColumn.Text;
-                        ++i;
-                    }
-                    mSW.WriteLine(mOutStr);
-                    foreach (ListViewItem mItem in mRL.Items) {
+                        // The first line holds the column headers, then one line per row, with cells
+                        // joined by tabs and no quoting, so a tab inside a cell shifts the columns.
                         mOutStr = "";
                         i = 0;
-                        foreach (ListViewItem.ListViewSubItem mSubItem in mItem.SubItems) {
-                            mOutStr = mOutStr + (i == 0 ? "" : "\t") + mSubItem.Text;
+                        foreach (ColumnHeader mColumn in mRL.Columns) {
+                            mOutStr = mOutStr + (i == 0 ? "" : "\t") + mColumn.Text;
                             ++i;
                         }
                         mSW.WriteLine(mOutStr);
+                        foreach (ListViewItem mItem in mRL.Items) {
+                            mOutStr = "";
+                            i = 0;
+                            foreach (ListViewItem.ListViewSubItem mSubItem in mItem.SubItems) {
+                                mOutStr = mOutStr + (i == 0 ? "" : "\t") + mSubItem.Text;
+                                ++i;
+                            }
+                            mSW.WriteLine(mOutStr);
+                        }
+                        mSW.Flush();
+                        mSW.Close();
                     }
-                    mSW.Flush();
-                    mSW.Close();
                     // The folder is remembered only after a successful write, so the next save
                     // opens where the last one went.
                     mFolderConf.ResultTSVFolder = Path.GetDirectoryName(saveFileDialog1.FileName);
