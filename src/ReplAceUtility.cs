@@ -266,17 +266,17 @@ unsafe partial class ReplAceUtility
                 sParentDir = sDir.Substring(Path.GetDirectoryName(sDir).TrimEnd('\\').Length + 1);
             }
 
-            // The replacement strings are used as .NET substitution text, so a '$' in a file name
-            // or folder is interpreted as a substitution token.
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileOnly}"), Path.GetFileName(pPath));
+            // The names go into substitution text twice (here and at the match), so each '$' in
+            // a file name or folder is doubled twice to stay literal.
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileOnly}"), Path.GetFileName(pPath).Replace("$", "$$$$"));
             // ${EXTEND_File} and ${EXTEND_FileOnly} both yield the name with extension.
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_File}"), Path.GetFileName(pPath));
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileNoExt}"), Path.GetFileNameWithoutExtension(pPath));
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFullPath}"), Path.GetFullPath(pPath));
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileExt}"), Path.GetExtension(pPath).TrimStart('.'));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_File}"), Path.GetFileName(pPath).Replace("$", "$$$$"));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileNoExt}"), Path.GetFileNameWithoutExtension(pPath).Replace("$", "$$$$"));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFullPath}"), Path.GetFullPath(pPath).Replace("$", "$$$$"));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileExt}"), Path.GetExtension(pPath).TrimStart('.').Replace("$", "$$$$"));
 
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileDirectory}"), sDir);
-            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFolder}"), sParentDir);
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileDirectory}"), sDir.Replace("$", "$$$$"));
+            sResult = Regex.Replace(sResult, "(?<!\\$)" + Regex.Escape("${EXTEND_FileFolder}"), sParentDir.Replace("$", "$$$$"));
         }
         catch (Exception ex)
         {
@@ -1213,10 +1213,10 @@ unsafe partial class ReplAceUtility
 
         try
         {
-            vExt = Path.GetExtension(pPath);
+            // 拡張子の大文字・小文字は問わず、.xml 以外は簡易処理プラン(LoadPlan と同じ)
+            vExt = Path.GetExtension(pPath).ToLowerInvariant();
             if (vExt == ".xml")
             {
-                vXW = XmlWriter.Create(pPath);
                 vXD = new XmlDocument();
                 // The XML element order must match ListView columns 0 to 7; reading them back
                 // depends on the same order.
@@ -1267,38 +1267,44 @@ unsafe partial class ReplAceUtility
                     vXNode.AppendChild(vXPlan);
                 }
                 vXD.AppendChild(vXNode);
-                vXD.Save(vXW);
-                vXW.Close();
-            }
-            else if (vExt == ".pln")
-            {
-                vSW = File.CreateText(pPath);
-
-                foreach (ListViewItem vLVI in pPlanList.Items)
+                // 書き込みオブジェクトはエラーのときも閉じる
+                using (vXW = XmlWriter.Create(pPath))
                 {
-                    sTmp = "";
-                    foreach (ListViewItem.ListViewSubItem vLVS in vLVI.SubItems)
-                    {
-                        // In .pln format every subitem is followed by a tab and the last field is
-                        // "[v]" or "[ ]" for the check state. Text that contains tabs or newlines
-                        // would shift the fields.
-                        sTmp += vLVS.Text + "\t";
-                    }
-
-                    if (vLVI.Checked == true)
-                    {
-                        sTmp += "[v]";
-                    }
-                    else
-                    {
-                        sTmp += "[ ]";
-                    }
-
-                    vSW.WriteLine(sTmp);
+                    vXD.Save(vXW);
+                    vXW.Close();
                 }
+            }
+            else
+            {
+                // 書き込みオブジェクトはエラーのときも閉じる
+                using (vSW = File.CreateText(pPath))
+                {
+                    foreach (ListViewItem vLVI in pPlanList.Items)
+                    {
+                        sTmp = "";
+                        foreach (ListViewItem.ListViewSubItem vLVS in vLVI.SubItems)
+                        {
+                            // In .pln format every subitem is followed by a tab and the last field is
+                            // "[v]" or "[ ]" for the check state. Text that contains tabs or newlines
+                            // would shift the fields.
+                            sTmp += vLVS.Text + "\t";
+                        }
 
-                vSW.Flush();
-                vSW.Close();
+                        if (vLVI.Checked == true)
+                        {
+                            sTmp += "[v]";
+                        }
+                        else
+                        {
+                            sTmp += "[ ]";
+                        }
+
+                        vSW.WriteLine(sTmp);
+                    }
+
+                    vSW.Flush();
+                    vSW.Close();
+                }
             }
         }
         catch (Exception ex)
@@ -1354,7 +1360,7 @@ unsafe partial class ReplAceUtility
         pErrMsg = null;
         try
         {
-            if (Path.GetExtension(pPath) == ".xml")
+            if (Path.GetExtension(pPath).ToLowerInvariant() == ".xml")
             {
                 vXD = new XmlDocument();
                 vXD.PreserveWhitespace = true;
