@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static Repl_Ace.Tests.FormTestHelper;
@@ -138,6 +139,34 @@ namespace Repl_Ace.Tests
             Assert.Equal("x1", File.ReadAllText(Path.Combine(folder, "a.txt")));
             Assert.Equal("x2", File.ReadAllText(Path.Combine(folder, "b.txt")));
             Assert.False(File.Exists(backups + folder + "/b.txt"));
+            form.Close();
+        }
+
+        [Fact]
+        public void AStoppedRestoreOfTheResultDialogEndsWithItsMessage()
+        {
+            string folder = NewFolder(), backups = NewFolder();
+            for (int i = 0; i < 25; i++)
+            {
+                File.WriteAllText(Path.Combine(folder, "f" + i + ".txt"), "x");
+            }
+            Repl_Ace_Main form = SearchTests.Searched(folder, false);
+            form.BasicConf.BackupFolder = backups;
+            Get<TextBox>(form, "txtPattern").Text = "x";
+            Get<TextBox>(form, "txtReplace").Text = "y";
+            List<string> messages;
+
+            // The stop lands at the latest while the worker reports its 20th file.
+            using (DialogAnswerer answers = new DialogAnswerer()
+                .On("ResultDialog", dialog => Click(dialog, "mnuReplaceList_Restore_Click"))
+                .On("WaitDialog", wait => Click(wait, "btnCancel_Click")))
+            {
+                Click(form, "btnExecute_Click");
+                messages = answers.Messages;
+            }
+
+            Assert.Equal(new[] { "バックアップから戻します。", "バックアップから戻しました。" }, messages.Skip(messages.Count - 2));
+            Assert.Contains("y", Directory.GetFiles(folder).Select(File.ReadAllText));
             form.Close();
         }
 
