@@ -832,7 +832,12 @@ namespace Repl_Ace
                 // already toggled it once. The path is quoted so the editor gets a path with
                 // spaces as one argument.
                 li_ItemMain.Checked = !li_ItemMain.Checked;
-                Process.Start(this.mBasicConf.Editor, "\"" + li_ItemMain.Name + "\"");
+                try {
+                    Process.Start(this.mBasicConf.Editor, "\"" + li_ItemMain.Name + "\"");
+                }
+                catch (Exception li_This) {
+                    MessageBox.Show("エディタを起動できません。\n\n" + li_This.Message, this.Text);
+                }
             }
         }
         private void lstFileList_DragDrop(object sender, DragEventArgs e)

@@ -115,7 +115,11 @@ namespace Repl_Ace {
                 // path is the item's Name, in the configured editor. The path is quoted so that a
                 // path with spaces reaches the editor as one argument.
                 mItem.Checked = mItem.Checked ? false : true;
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
+                try {
+                    System.Diagnostics.Process p = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
+                } catch (Exception ex) {
+                    MessageBox.Show("エディタを起動できません。\n\n" + ex.Message, this.Text);
+                }
             }
         }
 

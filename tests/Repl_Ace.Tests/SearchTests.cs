@@ -177,7 +177,27 @@ namespace Repl_Ace.Tests
                 System.Threading.Thread.Sleep(10);
             }
             Assert.Equal(Path.Combine(folder, "with space.txt"), File.ReadAllText(log));
+
+            // A double click, in the list or in the result dialog, tells of an editor that is not
+            // there, and the program goes on.
+            form.BasicConf.Editor = Path.Combine(folder, "no-editor");
+            ResultDialog results = new ResultDialog();
+            results.BasicConf = form.BasicConf;
+            results.ResultListSummary.Items.Add("with space.txt");
+            results.Show();
+            using (DialogAnswerer answers = new DialogAnswerer())
+            {
+                Call(form, "lstFileList_MouseDoubleClick", Get<ListView>(form, "lstFileList"), DoubleClickOn(Row(form, "with space.txt")));
+                Call(results, "lstResultList_MouseDoubleClick", results.ResultListSummary, DoubleClickOn(results.ResultListSummary.Items[0]));
+                Assert.Equal(2, answers.Messages.FindAll(m => m.StartsWith("エディタを起動できません。")).Count);
+            }
+            results.Close();
             form.Close();
+        }
+
+        private static MouseEventArgs DoubleClickOn(ListViewItem row)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 2, row.Bounds.X + 1, row.Bounds.Y + 1, 0);
         }
 
         [Fact]
