@@ -32,5 +32,3 @@ namespace Repl_Ace
             #endregion
       }
 }
-
-public delegate void ForceDefaultWindowPropertiesDelegate();
