@@ -13,18 +13,18 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             int i;
-            ProgressState g = null;
+            ProgressState state = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
                 // State 0 is the worker's first report, sent before it reads anything; it copies
                 // the checked items on the UI thread because the worker may not touch lstFileList.
                 // The worker reads mTempSet.FileList only after this handler sets ProgressEnd.
-                case 0:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_START_VALUE:
+                    mWD.Message = state.Message;
                     // チェックしたリストビューを ListView にコピー
                     foreach (ListViewItem lstitem in lstFileList.CheckedItems)
                     {
@@ -35,7 +35,7 @@ namespace Repl_Ace
                         mTempSet.FileList.Items.Add(item);
                     }
                     break;
-                case 1:
+                case ProgressState.MODE_SHOW_VALUE:
                     // 文字セットを書き換え
                     if (mTempSet.FileList != null)
                     {
@@ -71,18 +71,18 @@ namespace Repl_Ace
                     break;
                 // State 4 is the worker's error report. The wait dialog closes before the message
                 // box so the box is not left behind the dialog.
-                case 4:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
             // Setting this flag lets the worker, which waits on ReportProgress, carry on. Every
             // branch, including an unknown state, must reach this line or the worker waits
             // forever.
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // 文字セットを変更 完了時
@@ -183,7 +183,7 @@ namespace Repl_Ace
 
             // This report must come before Items.Count is read. The count only has the checked
             // files once the UI thread has copied them in.
-            ReplAceUtility.WaitingProgress(bwToCRLF, new ProgressState(0, "変換後 改行文字 強制中..."));
+            ReplAceUtility.WaitingProgress(bwToCRLF, new ProgressState(ProgressState.MODE_START_VALUE, "変換後 改行文字 強制中..."));
 
             mTempSet.FileNum = 0;
             mTempSet.NextFileNum = 0;
@@ -227,7 +227,7 @@ namespace Repl_Ace
                 if ((mTempSet.FileNum % 20) == 0)
                 {
                     // 進捗状態を報告
-                    ReplAceUtility.WaitingProgress(bwToCRLF, new ProgressState(1));
+                    ReplAceUtility.WaitingProgress(bwToCRLF, new ProgressState(ProgressState.MODE_SHOW_VALUE));
                 }
             }
         }
@@ -237,17 +237,17 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             int i;
-            ProgressState g = null;
+            ProgressState state = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
                 // Same as the charset handler: the checked items are cloned on the UI thread
                 // before the worker reads mTempSet.FileList.
-                case 0:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_START_VALUE:
+                    mWD.Message = state.Message;
                     // チェックしたリストビューを ListView にコピー
                     foreach (ListViewItem lstitem in lstFileList.CheckedItems)
                     {
@@ -256,7 +256,7 @@ namespace Repl_Ace
                         mTempSet.FileList.Items.Add(item);
                     }
                     break;
-                case 1:
+                case ProgressState.MODE_SHOW_VALUE:
                     // 改行文字を書き換え
                     for (i = mTempSet.NextFileNum; i < mTempSet.FileNum; i++)
                     {
@@ -274,16 +274,16 @@ namespace Repl_Ace
                     // files gives 33.
                     mWD.ProgressBar.Value = mTempSet.FileNum * 100 / mTempSet.MaxNum;
                     break;
-                case 4:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
             // Releases the worker waiting on this report. Every state must reach this line.
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // 変換後 改行文字を強制 完了時
@@ -365,15 +365,15 @@ namespace Repl_Ace
         private void bwRestoreBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            ProgressState g = null;
+            ProgressState state = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
-                case 0:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_START_VALUE:
+                    mWD.Message = state.Message;
                     // チェックしたリストビューを ListView にコピー
                     foreach (ListViewItem lstitem in lstFileList.CheckedItems)
                     {
@@ -382,21 +382,21 @@ namespace Repl_Ace
                         mTempSet.FileList.Items.Add(item);
                     }
                     break;
-                case 1:
+                case ProgressState.MODE_SHOW_VALUE:
                     // The restore job writes no rows back, so state 1 only moves the counter and
                     // the bar.
                     mTempSet.NextFileNum = mTempSet.FileNum;
                     mWD.ProgressBar.Value = mTempSet.FileNum * 100 / mTempSet.MaxNum;
                     break;
-                case 4:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // バックアップから戻す 完了時
@@ -455,15 +455,15 @@ namespace Repl_Ace
         private void bwDeleteBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            ProgressState g = null;
+            ProgressState state = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
-                case 0:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_START_VALUE:
+                    mWD.Message = state.Message;
                     // チェックしたリストビューを ListView にコピー
                     foreach (ListViewItem lstitem in lstFileList.CheckedItems)
                     {
@@ -472,21 +472,21 @@ namespace Repl_Ace
                         mTempSet.FileList.Items.Add(item);
                     }
                     break;
-                case 1:
+                case ProgressState.MODE_SHOW_VALUE:
                     // Like restore, the delete job only moves the bar during progress and changes
                     // no row.
                     mTempSet.NextFileNum = mTempSet.FileNum;
                     mWD.ProgressBar.Value = mTempSet.FileNum * 100 / mTempSet.MaxNum;
                     break;
-                case 4:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // バックアップを削除 完了時
@@ -552,12 +552,12 @@ namespace Repl_Ace
             mTempSet.Results = null;
 
             // UI スレッドで選択したファイルとチェックした置換計画をコピー
-            ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(0, "置換シミュレーション 準備中..."));
+            ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(ProgressState.MODE_START_VALUE, "置換シミュレーション 準備中..."));
 
             if (!CompileRules(mTempSet.PlanList, out regexes, out replaces, out comments, out errMsg))
             {
                 complete.State = false;
-                ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(4, errMsg));
+                ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(ProgressState.MODE_END_SHOW_VALUE, errMsg));
                 return;
             }
 
@@ -569,7 +569,7 @@ namespace Repl_Ace
                 complete.State = false;
                 if (!ReplAceUtility.Canceled(bwSimulation, e, false))
                 {
-                    ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(4, errMsg));
+                    ReplAceUtility.WaitingProgress(bwSimulation, new ProgressState(ProgressState.MODE_END_SHOW_VALUE, errMsg));
                 }
                 return;
             }
@@ -583,19 +583,19 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             ListViewItem newitem;
-            ProgressState g = null;
+            ProgressState state = null;
 
             newitem = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
                 // Simulation uses the first selected file, not the checked ones. At least one row
                 // must be selected, or SelectedItems[0] throws.
-                case 0:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_START_VALUE:
+                    mWD.Message = state.Message;
                     // 置換テスト用ファイルパスを ListView にコピー
                     newitem = (ListViewItem)lstFileList.SelectedItems[0].Clone();
                     newitem.Name = lstFileList.SelectedItems[0].Name;
@@ -610,21 +610,21 @@ namespace Repl_Ace
                         mTempSet.PlanList.Items.Add(newitem);
                     }
                     break;
-                case 1:
-                    mWD.Message = g.Message;
+                case ProgressState.MODE_SHOW_VALUE:
+                    mWD.Message = state.Message;
                     // Each step report adds one to the bar. The starting Maximum must match the
                     // number of state 1 reports.
                     mWD.ProgressBar.Value = mWD.ProgressBar.Value + 1;
                     break;
-                case 4:
+                case ProgressState.MODE_END_SHOW_VALUE:
                     // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWD);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // シミュレーション 完了時
@@ -827,13 +827,13 @@ namespace Repl_Ace
             mTempSet.PlanList = new ListView();
 
             // UI スレッドでチェックしたファイルと置換計画をコピー
-            ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(0, "置換処理 準備中..."));
+            ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(ProgressState.MODE_START_VALUE, "置換処理 準備中..."));
 
             // 置換計画が正しくなければ、どのファイルも処理しない
             if (!CompileRules(mTempSet.PlanList, out regexes, out replaces, out comments, out errMsg))
             {
                 complete.State = false;
-                ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(4, errMsg));
+                ReplAceUtility.WaitingProgress(bwReplace, new ProgressState(ProgressState.MODE_END_SHOW_VALUE, errMsg));
                 return;
             }
 
@@ -925,19 +925,19 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             ListViewItem temp;
-            ProgressState g = null;
+            ProgressState state = null;
             ListViewItem chkitem = null;
             ListViewItem planitem = null;
 
             temp = null;
 
-            g = (ProgressState)e.UserState;
+            state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
-            switch (g.State)
+            switch (state.State)
             {
-                case 0:  // チェックしたリストビューを ListView にコピー
-                    mWDA.Message1 = g.Message;
+                case ProgressState.MODE_START_VALUE:  // チェックしたリストビューを ListView にコピー
+                    mWDA.Message1 = state.Message;
                     foreach (ListViewItem tempitem in lstFileList.CheckedItems)
                     {
                         chkitem = tempitem;
@@ -956,25 +956,25 @@ namespace Repl_Ace
                     }
                     
                     break;
-                case 1:
+                case ProgressState.MODE_SHOW_VALUE:
                     break;
                 case 2:  // 全体の進捗
-                    mWDA.Message1 = g.Message;
+                    mWDA.Message1 = state.Message;
                     mWDA.ProgressBar1.Value = mWDA.ProgressBar1.Value + 1;
                     mWDA.ProgressBar2.Value = 0;
                     break;
                 case 3:
-                    mWDA.Message2 = g.Message;
+                    mWDA.Message2 = state.Message;
                     mWDA.ProgressBar2.Value = mWDA.ProgressBar2.Value + 1;
                     break;
-                case 4:  // 終了処理
+                case ProgressState.MODE_END_SHOW_VALUE:  // 終了処理
                     // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                     ReplAceUtility.CloseChildWindow(this, mWDA);
                     // エラーメッセージ
-                    MessageBox.Show(g.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
-            *g.ProgressEnd = 1;
+            *state.ProgressEnd = 1;
         }
 
         // 置換実行
