@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -115,8 +114,6 @@ namespace Repl_Ace
 			string	folder;
 			string	trgFile;
 
-			folder			= null;
-			trgFile			= null;
 			folder			= this.txtDir.Text;
 			// An empty file pattern falls back to "*.*", so every file in the folder matches.
 			trgFile			= (	this.txtFilePattern.Text == ""
@@ -238,29 +235,20 @@ namespace Repl_Ace
 		/// </summary>
 		private unsafe void bwSearch_ProgressChanged(Object sender, ProgressChangedEventArgs e) {
 			ListViewItem	item;
-			ListViewItem	tmp;
-			ProgressState	state	= null;
-
-			tmp						= null;
-			item					= null;
-			state					= (ProgressState)e.UserState;
+			ProgressState	state	= (ProgressState)e.UserState;
 
 			switch (state.State) {
 				case ProgressState.MODE_SHOW_VALUE: {
-					if (mTempSet.FileList == null) {
-						;
-					} else {
+					if (mTempSet.FileList != null) {
 						// Items found so far are moved in a batch and the buffer is then cleared.
 						// The completion handler therefore adds only the hits reported after the
 						// last batch, with no duplicates.
-						foreach (ListViewItem tmp_loopVariable in mTempSet.FileList.Items) {
-							tmp = tmp_loopVariable;
-
+						foreach (ListViewItem found in mTempSet.FileList.Items) {
 							// Name and Tag are set explicitly on each copy, and every new row
 							// starts checked.
-							item			= (ListViewItem)tmp.Clone();
-							item.Name		= tmp.Name;
-							item.Tag		= tmp.Tag;
+							item			= (ListViewItem)found.Clone();
+							item.Name		= found.Name;
+							item.Tag		= found.Tag;
 							item.Checked	= true;
 
 							this.lstFileList.Items.Add(item);
@@ -290,15 +278,9 @@ namespace Repl_Ace
 		/// </summary>
 		private void bwSearch_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e) {
 			ListViewItem	item;
-			int				value;
-
-			ListViewItem	tmp;
-
-			tmp				= null;
-			item			= null;
 
 			// 検索結果 反映
-			if (e.Cancelled == true || ((CompleteState)e.Result).State == true) {
+			if (e.Cancelled || ((CompleteState)e.Result).State) {
 				if (mWD != null) {
 					// Cancel is disabled from here on, because the remaining copy into the visible
 					// list cannot be stopped part-way.
@@ -308,9 +290,7 @@ namespace Repl_Ace
 
 				mTempSet.Ascending	= true;
 
-				if (mTempSet.FileList == null) {
-					;
-				} else {
+				if (mTempSet.FileList != null) {
 					try {
 						if (mWD != null) {
 							mWD.ProgressBar.Style		= ProgressBarStyle.Continuous;
@@ -320,19 +300,16 @@ namespace Repl_Ace
 							mWD.ProgressBar.Value 		= 0;
 						}
 
-						foreach (ListViewItem tmp_loopVariable in mTempSet.FileList.Items) {
-							tmp = tmp_loopVariable;
-
-							item			= (ListViewItem)tmp.Clone();
-							item.Name		= tmp.Name;
-							item.Tag		= tmp.Tag;
+						foreach (ListViewItem found in mTempSet.FileList.Items) {
+							item			= (ListViewItem)found.Clone();
+							item.Name		= found.Name;
+							item.Tag		= found.Tag;
 							item.Checked	= true;
 
 							this.lstFileList.Items.Add(item);
 
 							if (mWD != null) {
-								value = mWD.ProgressBar.Value;
-								mWD.ProgressBar.Value = value + 1;
+								mWD.ProgressBar.Value = mWD.ProgressBar.Value + 1;
 							}
 						}
 
@@ -453,15 +430,9 @@ namespace Repl_Ace
 
 		private unsafe void bwCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {
 			int i;
-			ProgressState state = null;
+			ProgressState state = (ProgressState)e.UserState;
 
-			IEnumerator tmp_loopVariable = null;
-			int tmp;
-			tmp_loopVariable = null;
-			state = (ProgressState)e.UserState;
-			tmp = state.State;
-
-			switch (tmp) {
+			switch (state.State) {
 				// START_VALUE copies the checked rows into the buffer on the UI thread, in
 				// CheckedItems order. Index i in the buffer then matches CheckedItems[i] when
 				// results are copied back, so the checked set must not change while a run is
@@ -469,30 +440,16 @@ namespace Repl_Ace
 				case ProgressState.MODE_START_VALUE: {
 					mWD.Message = state.Message;
 
-					ListViewItem tmp_loopVariable2;
-					ListViewItem work;
-					ListViewItem item;
-					try {
-						tmp_loopVariable = this.lstFileList.CheckedItems.GetEnumerator();
-						while ((tmp_loopVariable as IEnumerator).MoveNext()) {
-							tmp_loopVariable2 = (ListViewItem)tmp_loopVariable.Current;
-							item = tmp_loopVariable2;
-							work = (ListViewItem)item.Clone();
-							work.Name = item.Name;
-							mTempSet.FileList.Items.Add(work);
-						}
-					} finally {
-						IDisposable disp = (tmp_loopVariable as IDisposable);
-						if (disp is IDisposable) {
-							disp.Dispose();
-						}
+					foreach (ListViewItem item in this.lstFileList.CheckedItems) {
+						ListViewItem work = (ListViewItem)item.Clone();
+						work.Name = item.Name;
+						mTempSet.FileList.Items.Add(work);
 					}
 				}
 				break;
 
 				case ProgressState.MODE_SHOW_VALUE: {
-					if (mTempSet.FileList == null) {
-					} else {
+					if (mTempSet.FileList != null) {
 						// Only rows from NextFileNum up to FileNum are new since the last report.
 						// The i >= 0 guard skips negative starting values.
 						for (i = mTempSet.NextFileNum; i < mTempSet.FileNum; i++) {
@@ -531,14 +488,13 @@ namespace Repl_Ace
 
 		private void bwCharset_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			int i;
-			if (e.Cancelled == true || ((CompleteState)e.Result).State == true) {
+			if (e.Cancelled || ((CompleteState)e.Result).State) {
 				if (mWD != null) {
 					mWD.DisableCancelation();
 					mWD.Message = "収集した情報を整理中(中止できません)…";
 				}
 
-				if (mTempSet.FileList == null) {
-				} else {
+				if (mTempSet.FileList != null) {
 					if (mWD != null) {
 						mWD.ProgressBar.Style = ProgressBarStyle.Continuous;
 						// Maximum is the leftover count plus one, for example FileNum 45 and
@@ -657,41 +613,23 @@ namespace Repl_Ace
 		/// </summary>
 		private unsafe void bwCnvCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {
 			int i;
-			ProgressState state = null;
-
-			IEnumerator tmp_loopVariable = null;
-			ListViewItem work;
-			ListViewItem item = null;
-			work = null;
-			state = (ProgressState)e.UserState;
+			ProgressState state = (ProgressState)e.UserState;
 
 			switch (state.State) {
 				case ProgressState.MODE_START_VALUE: {
 					mWD.Message = state.Message;
 
-					ListViewItem tmp_loopVariable2;
-					try {
-						tmp_loopVariable = this.lstFileList.CheckedItems.GetEnumerator();
-						while ((tmp_loopVariable as IEnumerator).MoveNext()) {
-							tmp_loopVariable2 = (ListViewItem)tmp_loopVariable.Current;
-							item = tmp_loopVariable2;
-							work = (ListViewItem)item.Clone();
-							work.Name = item.Name;
-							mTempSet.FileList.Items.Add(work);
-						}
-					} finally {
-						IDisposable disp = (tmp_loopVariable as IDisposable);
-						if (disp is IDisposable) {
-							disp.Dispose();
-						}
+					foreach (ListViewItem item in this.lstFileList.CheckedItems) {
+						ListViewItem work = (ListViewItem)item.Clone();
+						work.Name = item.Name;
+						mTempSet.FileList.Items.Add(work);
 					}
 
 				}
 				break;
 
 				case ProgressState.MODE_SHOW_VALUE: {
-					if (mTempSet.FileList == null) {
-					} else {
+					if (mTempSet.FileList != null) {
 						for (i = mTempSet.NextFileNum; i < mTempSet.FileNum; i++) {
 							if (i >= 0) {
 								this.lstFileList.CheckedItems[i].SubItems[5].Text = mTempSet.FileList.Items[i].SubItems[5].Text;
@@ -754,14 +692,13 @@ namespace Repl_Ace
 		/// </summary>
 		private void bwCnvCharset_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			int i;
-			if (e.Cancelled == true || ((CompleteState)e.Result).State == true) {
+			if (e.Cancelled || ((CompleteState)e.Result).State) {
 				if (mWD != null) {
 					mWD.DisableCancelation();	// 中止ボタンを無効にする
 					mWD.Message = "終了処理中(中止できません)…";
 				}
 
-				if (mTempSet.FileList == null) {
-				} else {
+				if (mTempSet.FileList != null) {
 					if (mWD != null) {
 						mWD.ProgressBar.Style = ProgressBarStyle.Continuous;
 						mWD.ProgressBar.Maximum = mTempSet.FileNum - (mTempSet.NextFileNum - 1);
@@ -800,10 +737,6 @@ namespace Repl_Ace
 
 		#region 機能イベント 文字セット強制 変換前 バックグラウンド処理
 		private void bwFromCharset_DoWork(object sender, DoWorkEventArgs e) {
-			ListViewItem tmp;
-			int tmp_loopVariable;
-			tmp = null;
-
 			e.Result = new CompleteState();
 
 			// The argument is a code page number passed to Encoding.GetEncoding. An unknown number
@@ -818,12 +751,7 @@ namespace Repl_Ace
 			mTempSet.NextFileNum = 0;
 			mTempSet.MaxNum = mTempSet.FileList.Items.Count;
 
-			ListViewItem work;
-			IEnumerator tmp_loopVariable2;
-			tmp_loopVariable2 = mTempSet.FileList.Items.GetEnumerator();
-			while ((tmp_loopVariable2 as IEnumerator).MoveNext()) {
-				tmp = (ListViewItem)tmp_loopVariable2.Current;
-				work = tmp;
+			foreach (ListViewItem work in mTempSet.FileList.Items) {
 				// Cancellation is checked before each file, so a stop leaves the rest untouched
 				// and the completion handler copies back only what was done.
 				if (ReplAceUtility.Canceled(this.bwFromCharset, e, true)) {
@@ -837,8 +765,7 @@ namespace Repl_Ace
 					work.SubItems[5].Tag = charset;
 				}
 
-				tmp_loopVariable = mTempSet.FileNum;
-				mTempSet.FileNum = tmp_loopVariable + 1;
+				mTempSet.FileNum++;
 
 				// A report goes out every 20 files, for example after files 20, 40 and 60. Any
 				// remainder is copied in the completion handler.
@@ -855,41 +782,23 @@ namespace Repl_Ace
 		/// </summary>
 		private unsafe void bwFromCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {
 			int i;
-			ProgressState state = null;
-
-			IEnumerator tmp_loopVariable = null;
-			ListViewItem work;
-			ListViewItem item = null;
-			work = null;
-			state = (ProgressState)e.UserState;
+			ProgressState state = (ProgressState)e.UserState;
 
 			switch (state.State) {
 				case ProgressState.MODE_START_VALUE: {
 					mWD.Message = state.Message;
 
-					ListViewItem tmp_loopVariable2;
-					try {
-						tmp_loopVariable = this.lstFileList.CheckedItems.GetEnumerator();
-						while ((tmp_loopVariable as IEnumerator).MoveNext()) {
-							tmp_loopVariable2 = (ListViewItem)tmp_loopVariable.Current;
-							item = tmp_loopVariable2;
-							work = (ListViewItem)item.Clone();
-							work.Name = item.Name;
-							mTempSet.FileList.Items.Add(work);
-						}
-					} finally {
-						IDisposable disp = (tmp_loopVariable as IDisposable);
-						if (disp is IDisposable) {
-							disp.Dispose();
-						}
+					foreach (ListViewItem item in this.lstFileList.CheckedItems) {
+						ListViewItem work = (ListViewItem)item.Clone();
+						work.Name = item.Name;
+						mTempSet.FileList.Items.Add(work);
 					}
 
 				}
 				break;
 
 				case ProgressState.MODE_SHOW_VALUE: {
-					if (mTempSet.FileList == null) {
-					} else {
+					if (mTempSet.FileList != null) {
 						// Only column 5 is copied back, because this job changes only the source
 						// character set.
 						for (i = mTempSet.NextFileNum; i < mTempSet.FileNum; i++) {
@@ -917,14 +826,13 @@ namespace Repl_Ace
 
 		private void bwFromCharset_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			int i;
-			if (e.Cancelled == true || ((CompleteState)e.Result).State == true) {
+			if (e.Cancelled || ((CompleteState)e.Result).State) {
 				if (mWD != null) {
 					mWD.DisableCancelation();
 					mWD.Message = "終了処理中(中止できません)…";
 				}
 
-				if (mTempSet.FileList == null) {
-				} else {
+				if (mTempSet.FileList != null) {
 					if (mWD != null) {
 						mWD.ProgressBar.Style = ProgressBarStyle.Continuous;
 						// This uses the same leftover-plus-one Maximum as the shared completion
@@ -963,10 +871,6 @@ namespace Repl_Ace
 		/// ※ 引数の e によって、途中でループ脱出可能。中止ボタンの影響を受ける。
 		/// </summary>
 		private void bwToCharset_DoWork(object sender, DoWorkEventArgs e) {
-			ListViewItem tmp;
-			int tmp_loopVariable;
-			tmp = null;
-
 			e.Result = new CompleteState();
 
 			int charset = (int)(e.Argument);
@@ -977,13 +881,7 @@ namespace Repl_Ace
 			mTempSet.NextFileNum = 0;
 			mTempSet.MaxNum = mTempSet.FileList.Items.Count;
 
-			ListViewItem work;
-			IEnumerator tmp_loopVariable2;
-			tmp_loopVariable2 = mTempSet.FileList.Items.GetEnumerator();
-			while ((tmp_loopVariable2 as IEnumerator).MoveNext()) {
-				tmp = (ListViewItem)tmp_loopVariable2.Current;
-				work = tmp;
-
+			foreach (ListViewItem work in mTempSet.FileList.Items) {
 				if (ReplAceUtility.Canceled(this.bwToCharset, e, true)) {
 					break;
 				}
@@ -995,8 +893,7 @@ namespace Repl_Ace
 					work.SubItems[7].Tag = charset;
 				}
 
-				tmp_loopVariable = mTempSet.FileNum;
-				mTempSet.FileNum = tmp_loopVariable + 1;
+				mTempSet.FileNum++;
 
 				if (mTempSet.FileNum % 20 == 0) {
 					// 進捗レポート
@@ -1007,33 +904,16 @@ namespace Repl_Ace
 
 		private unsafe void bwToCharset_ProgressChanged(object sender, ProgressChangedEventArgs e) {
 			int i;
-			ProgressState state = null;
-
-			IEnumerator tmp_loopVariable = null;
-			ListViewItem work;
-			ListViewItem item = null;
-			work = null;
-			state = (ProgressState)e.UserState;
+			ProgressState state = (ProgressState)e.UserState;
 
 			switch (state.State) {
 				case ProgressState.MODE_START_VALUE: {
 					mWD.Message = state.Message;
 
-					ListViewItem tmp_loopVariable2;
-					try {
-						tmp_loopVariable = this.lstFileList.CheckedItems.GetEnumerator();
-						while ((tmp_loopVariable as IEnumerator).MoveNext()) {
-							tmp_loopVariable2 = (ListViewItem)tmp_loopVariable.Current;
-							item = tmp_loopVariable2;
-							work = (ListViewItem)item.Clone();
-							work.Name = item.Name;
-							mTempSet.FileList.Items.Add(work);
-						}
-					} finally {
-						IDisposable disp = (tmp_loopVariable as IDisposable);
-						if (disp is IDisposable) {
-							disp.Dispose();
-						}
+					foreach (ListViewItem item in this.lstFileList.CheckedItems) {
+						ListViewItem work = (ListViewItem)item.Clone();
+						work.Name = item.Name;
+						mTempSet.FileList.Items.Add(work);
 					}
 
 				}
@@ -1067,14 +947,13 @@ namespace Repl_Ace
 
 		private void bwToCharset_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
 			int i;
-			if (e.Cancelled == true || ((CompleteState)e.Result).State == true) {
+			if (e.Cancelled || ((CompleteState)e.Result).State) {
 				if (mWD != null) {
 					mWD.DisableCancelation();
 					mWD.Message = "終了処理中(中止できません)…";
 				}
 
-				if (mTempSet.FileList == null) {
-				} else {
+				if (mTempSet.FileList != null) {
 					if (mWD != null) {
 						mWD.ProgressBar.Style = ProgressBarStyle.Continuous;
 						mWD.ProgressBar.Maximum = mTempSet.FileNum - (mTempSet.NextFileNum - 1);
@@ -1110,10 +989,6 @@ namespace Repl_Ace
 		/// ※ 引数の e によって、途中でループ脱出可能。中止ボタンの影響を受ける。
 		/// </summary>
 		private void bwFromToCharset_DoWork(object sender, DoWorkEventArgs e) {
-			ListViewItem tmp;
-			int tmp_loopVariable;
-			tmp = null;
-
 			e.Result = new CompleteState();
 
 			int charset = (int)(e.Argument);
@@ -1124,13 +999,7 @@ namespace Repl_Ace
 			mTempSet.NextFileNum = 0;
 			mTempSet.MaxNum = mTempSet.FileList.Items.Count;
 
-			ListViewItem work;
-			IEnumerator tmp_loopVariable2;
-			tmp_loopVariable2 = mTempSet.FileList.Items.GetEnumerator();
-			while ((tmp_loopVariable2 as IEnumerator).MoveNext()) {
-				tmp = (ListViewItem)tmp_loopVariable2.Current;
-				work = tmp;
-
+			foreach (ListViewItem work in mTempSet.FileList.Items) {
 				if (ReplAceUtility.Canceled(this.bwFromToCharset, e, true)) {
 					break;
 				}
@@ -1148,8 +1017,7 @@ namespace Repl_Ace
 					work.SubItems[7].Tag = charset;
 				}
 
-				tmp_loopVariable = mTempSet.FileNum;
-				mTempSet.FileNum = tmp_loopVariable + 1;
+				mTempSet.FileNum++;
 
 				// Reports go out every 20 files, as in the single-column jobs.
 				if (mTempSet.FileNum % 20 == 0) {
