@@ -13,9 +13,7 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             int i;
-            ProgressState state = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
@@ -94,8 +92,8 @@ namespace Repl_Ace
             int i;
 
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 // The dialog's cancel is disabled because rows are being written back to the list
                 // and that must not be cut off partway.
@@ -170,8 +168,6 @@ namespace Repl_Ace
         private void bwToCRLF_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             int toCRLF;
-            
-            ListViewItem lstitem = null;
 
             e.Result = new CompleteState();
             // The argument is the line-ending code to force. The value 100 means each file keeps
@@ -189,9 +185,8 @@ namespace Repl_Ace
             mTempSet.NextFileNum = 0;
             // MaxNum is the divisor for the percent shown in ProgressChanged.
             mTempSet.MaxNum = mTempSet.FileList.Items.Count;
-            foreach (ListViewItem tempitem in mTempSet.FileList.Items)
+            foreach (ListViewItem lstitem in mTempSet.FileList.Items)
             {
-                lstitem = tempitem;
                 // 中止要求があったら
                 if (ReplAceUtility.Canceled(bwToCRLF, e, true))
                 {
@@ -237,9 +232,7 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             int i;
-            ProgressState state = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
@@ -293,8 +286,8 @@ namespace Repl_Ace
             int i;
 
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 if (mWD != null)
                 {
@@ -365,9 +358,7 @@ namespace Repl_Ace
         private void bwRestoreBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            ProgressState state = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
@@ -403,11 +394,11 @@ namespace Repl_Ace
         private void bwRestoreBackup_RunWorkerCompleted(
             object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            string restoreErr = null;
+            string restoreErr;
 
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                 ReplAceUtility.CloseChildWindow(this, mWD);
@@ -416,7 +407,6 @@ namespace Repl_Ace
                 // means all succeeded, and it is shown as a list when it is not empty.
                 restoreErr = (string)((CompleteState)e.Result).Argument;
 
-                ListMessageDialog dlg = null;
                 // Any result other than empty, including null, takes the failure branch.
                 if (restoreErr == "")
                 {
@@ -426,7 +416,7 @@ namespace Repl_Ace
                 else
                 {
                     // バックアップから戻せないファイルがありました
-                    dlg = new ListMessageDialog();
+                    ListMessageDialog dlg = new ListMessageDialog();
                     dlg.ShowListMessage(this,
                                 "バックアップから戻せないファイルがありました。",
                                 restoreErr, this.Text);
@@ -455,9 +445,7 @@ namespace Repl_Ace
         private void bwDeleteBackup_ProgressChanged(
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            ProgressState state = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
@@ -493,11 +481,11 @@ namespace Repl_Ace
         private void bwDeleteBackup_RunWorkerCompleted(
             object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            string deleteErr = null;
+            string deleteErr;
 
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 // 待ち状態ダイアログを閉じて親フォームをアクティブにする
                 ReplAceUtility.CloseChildWindow(this, mWD);
@@ -506,7 +494,6 @@ namespace Repl_Ace
                 // string means none failed.
                 deleteErr = (string)((CompleteState)e.Result).Argument;
 
-                ListMessageDialog dlg = null;
                 if (deleteErr == "")
                 {
                     // バックアップを削除しました
@@ -515,7 +502,7 @@ namespace Repl_Ace
                 else
                 {
                     // バックアップを削除できないファイルがありました
-                    dlg = new ListMessageDialog();
+                    ListMessageDialog dlg = new ListMessageDialog();
                     dlg.ShowListMessage(this,
                                 "削除できないバックアップがありました。",
                                 deleteErr, this.Text);
@@ -583,11 +570,7 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             ListViewItem newitem;
-            ProgressState state = null;
-
-            newitem = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
@@ -636,13 +619,9 @@ namespace Repl_Ace
             ListViewItem baseItem;
             ListViewItem basePlanItem;
 
-            newitem = null;
-            baseItem = null;
-            basePlanItem = null;
-
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 if (mWD != null)
                 {
@@ -734,7 +713,7 @@ namespace Repl_Ace
                 mSimD.Path = baseItem.Name;
                 
                 // 置換シミュレーション フォルダ
-                if (mBasicConf.SimulationFolderSamePlace == true)
+                if (mBasicConf.SimulationFolderSamePlace)
                 {
                     // フォルダ指定と同じ位置を採用なら、フォルダ名をセット
                     mSimD.SimulationFolder = Path.GetDirectoryName(baseItem.Name);
@@ -779,7 +758,7 @@ namespace Repl_Ace
                 mTempSet.PlanList = null;
 
                 // シミュレーションダイアログをモーダル表示
-                DialogResult dlgResult = mSimD.ShowDialog(this);
+                mSimD.ShowDialog(this);
 
                 // シミュレーションダイアログの設定
                 mSimDConf = mSimD.Config;
@@ -925,31 +904,23 @@ namespace Repl_Ace
             object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             ListViewItem temp;
-            ProgressState state = null;
-            ListViewItem chkitem = null;
-            ListViewItem planitem = null;
-
-            temp = null;
-
-            state = (ProgressState)e.UserState;
+            ProgressState state = (ProgressState)e.UserState;
 
             // UI スレッド(別スレッドはリストビューにアクセスできない)
             switch (state.State)
             {
                 case ProgressState.MODE_START_VALUE:  // チェックしたリストビューを ListView にコピー
                     mWDA.Message1 = state.Message;
-                    foreach (ListViewItem tempitem in lstFileList.CheckedItems)
+                    foreach (ListViewItem chkitem in lstFileList.CheckedItems)
                     {
-                        chkitem = tempitem;
                         temp = (ListViewItem)chkitem.Clone();
                         temp.Name = chkitem.Name;
                         mTempSet.FileList.Items.Add(temp);
                     }
 
                     // 選択した置換計画を lstPlanList にコピー
-                    foreach (ListViewItem tempitem in lstPlanList.CheckedItems)
+                    foreach (ListViewItem planitem in lstPlanList.CheckedItems)
                     {
-                        planitem = tempitem;
                         temp = (ListViewItem)planitem.Clone();
                         temp.Name = planitem.Name;
                         mTempSet.PlanList.Items.Add(temp);
@@ -981,37 +952,25 @@ namespace Repl_Ace
         private void bwReplace_RunWorkerCompleted(
             object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            ReplaceResult repResult;
             ReplaceResult[][] retResult;
             ListViewItem resultitem;
             ListViewItem newitem;
-            ListViewItem[] ret1;
-            ListViewItem[] ret2;
+            ListViewItem[] fileRows;
+            ListViewItem[] lastFileRows;
             int matchCount;
-            bool baseMultiFlag;
-            bool baseMultiFlag2;
+            bool baseCharsetConverted;
+            bool baseCRLFConverted;
             string baseFile;
             string basePlace;
-            string commentOut;
-            string commentOut2;
+            string charsetComment;
+            string crlfComment;
             int baseToCodepage;
             string baseToCharset;
             int baseToCRLF;
-            ReplaceResult[] groupResult;
-            ReplaceResult[] arrResult;
-            ReplaceResult[] arrGroupResult;
 
-            commentOut = null;
-            commentOut2 = null;
-            groupResult = null;
-            arrResult = null;
-            resultitem = null;
-            ret2 = null;
-            ret1 = null;
-            
             // 問答無用キャンセル
-            if (e.Cancelled == true
-                || ((CompleteState)e.Result).State == true)
+            if (e.Cancelled
+                || ((CompleteState)e.Result).State)
             {
                 if (mWDA != null)
                 {
@@ -1057,26 +1016,20 @@ namespace Repl_Ace
                     baseToCRLF = retResult[0][0].ToCRLF;
 
                     matchCount = 0;
-                    baseMultiFlag = false;
-                    baseMultiFlag2 = false;
+                    baseCharsetConverted = false;
+                    baseCRLFConverted = false;
 
-                    foreach (ReplaceResult[] arr in retResult)
+                    foreach (ReplaceResult[] groupResult in retResult)
                     {
-                        arrGroupResult = arr;
-                        arrResult = arrGroupResult;
-
                         if (mWDA != null)
                         {
                             // プログレスバー最大値設定
-                            mWDA.ProgressBar2.Maximum = arrGroupResult.Length;
+                            mWDA.ProgressBar2.Maximum = groupResult.Length;
                             mWDA.ProgressBar2.Value = 0;
                         }
 
-                        groupResult = arrResult;
-
-                        foreach (ReplaceResult temp in groupResult)
+                        foreach (ReplaceResult repResult in groupResult)
                         {
-                            repResult = temp;
                             resultitem = new ListViewItem(repResult.FileName);
                             resultitem.SubItems.Add(repResult.Place);
                             resultitem.SubItems.Add(repResult.MatchedCount.ToString("#,##0"));
@@ -1095,31 +1048,31 @@ namespace Repl_Ace
                                 newitem.SubItems.Add(basePlace);
                                 newitem.SubItems.Add(matchCount.ToString("#,##0"));
                                 // 文字セット変換・改行文字変換の有無
-                                if (baseMultiFlag)
+                                if (baseCharsetConverted)
                                 {
-                                    if (baseMultiFlag2)
+                                    if (baseCRLFConverted)
                                     {
-                                        commentOut = "あり";
-                                        commentOut2 = "あり";
+                                        charsetComment = "あり";
+                                        crlfComment = "あり";
                                     }
                                     else
                                     {
-                                        commentOut = "あり";
-                                        commentOut2 = "";
+                                        charsetComment = "あり";
+                                        crlfComment = "";
                                     }
                                 }
-                                else if (baseMultiFlag2)
+                                else if (baseCRLFConverted)
                                 {
-                                        commentOut = "";
-                                        commentOut2 = "あり";
+                                    charsetComment = "";
+                                    crlfComment = "あり";
                                 }
                                 else
                                 {
-                                    commentOut = "";
-                                    commentOut2 = "";
+                                    charsetComment = "";
+                                    crlfComment = "";
                                 }
-                                newitem.SubItems.Add(commentOut);
-                                newitem.SubItems.Add(commentOut2);
+                                newitem.SubItems.Add(charsetComment);
+                                newitem.SubItems.Add(crlfComment);
                                 newitem.Name = Path.Combine(basePlace, baseFile);
 
                                 // ファイルごとの結果
@@ -1127,27 +1080,27 @@ namespace Repl_Ace
 
                                 // Rows in the main list are updated only for files that had a
                                 // match or a conversion. Files left unchanged keep their columns.
-                                if (matchCount > 0 || baseMultiFlag || baseMultiFlag2)
+                                if (matchCount > 0 || baseCharsetConverted || baseCRLFConverted)
                                 {
                                     // リストビューの当ファイル 文字セット・改行文字を書き換え
-                                    ret1 = lstFileList.Items.Find(newitem.Name, false);
-                                    if (ret1.Length > 0)
+                                    fileRows = lstFileList.Items.Find(newitem.Name, false);
+                                    if (fileRows.Length > 0)
                                     {
                                         // 置換後 文字セットを最初のファイルに戻す
-                                        ret1[0].SubItems[5].Text = baseToCharset;
-                                        ret1[0].SubItems[5].Tag = baseToCodepage;
+                                        fileRows[0].SubItems[5].Text = baseToCharset;
+                                        fileRows[0].SubItems[5].Tag = baseToCodepage;
 
                                         // 置換後 改行文字を最初のファイルに戻す
-                                        ret1[0].SubItems[6].Text = ReplAceUtility.CRLFString(baseToCRLF);
-                                        ret1[0].SubItems[6].Tag = baseToCRLF;
+                                        fileRows[0].SubItems[6].Text = ReplAceUtility.CRLFString(baseToCRLF);
+                                        fileRows[0].SubItems[6].Tag = baseToCRLF;
 
                                         // 変更後(置換後) 文字セット
-                                        ret1[0].SubItems[7].Text = baseToCharset;
-                                        ret1[0].SubItems[7].Tag = baseToCodepage;
+                                        fileRows[0].SubItems[7].Text = baseToCharset;
+                                        fileRows[0].SubItems[7].Tag = baseToCodepage;
 
                                         // 変更後(置換後) 改行文字
-                                        ret1[0].SubItems[8].Text = ReplAceUtility.CRLFString(baseToCRLF);
-                                        ret1[0].SubItems[8].Tag = baseToCRLF;
+                                        fileRows[0].SubItems[8].Text = ReplAceUtility.CRLFString(baseToCRLF);
+                                        fileRows[0].SubItems[8].Tag = baseToCRLF;
                                     }
                                 }
 
@@ -1160,25 +1113,25 @@ namespace Repl_Ace
                                 baseToCRLF = repResult.ToCRLF;
 
                                 matchCount = 0;
-                                baseMultiFlag = false;
-                                baseMultiFlag2 = false;
+                                baseCharsetConverted = false;
+                                baseCRLFConverted = false;
                             }
                             // The count and the conversions are taken after a possible reset, so
                             // the current result counts toward its own file.
                             matchCount = matchCount + repResult.MatchedCount;
 
                             // 文字セットの変換があったか
-                            if (!(baseMultiFlag)
+                            if (!baseCharsetConverted
                                 && repResult.Comment == "文字セット変換")
                             {
-                                baseMultiFlag = true;
+                                baseCharsetConverted = true;
                             }
 
                             // 改行文字の変換を行ったか
-                            if (!(baseMultiFlag2)
+                            if (!baseCRLFConverted
                                 && repResult.Comment == "改行文字変換")
                             {
-                                baseMultiFlag2 = true;
+                                baseCRLFConverted = true;
                             }
 
                             if (mWDA != null)
@@ -1186,14 +1139,14 @@ namespace Repl_Ace
                                 // プログレスバー
                                 mWDA.ProgressBar2.Value = mWDA.ProgressBar2.Value + 1;
                             }
-                        } // foreach (ReplaceResult temp in groupResult)
+                        } // foreach (ReplaceResult repResult in groupResult)
 
                         if (mWDA != null)
                         {
                             // プログレスバー
                             mWDA.ProgressBar1.Value = mWDA.ProgressBar1.Value + 1;
                         }
-                    } // foreach (ReplaceResult[] arr in retResult)
+                    } // foreach (ReplaceResult[] groupResult in retResult)
 
                     // The last file never meets a change of name inside the loop, so its summary
                     // row is written here.
@@ -1201,57 +1154,57 @@ namespace Repl_Ace
                     newitem.SubItems.Add(basePlace);
                     newitem.SubItems.Add(matchCount.ToString("#,##0"));
                     // 文字セット変換・改行文字変換の有無
-                    if (baseMultiFlag)
+                    if (baseCharsetConverted)
                     {
-                        if (baseMultiFlag2)
+                        if (baseCRLFConverted)
                         {
-                            commentOut = "あり";
-                            commentOut2 = "あり";
+                            charsetComment = "あり";
+                            crlfComment = "あり";
                         }
                         else
                         {
-                            commentOut = "あり";
-                            commentOut2 = "";
+                            charsetComment = "あり";
+                            crlfComment = "";
                         }
                     }
-                    else if (baseMultiFlag2)
+                    else if (baseCRLFConverted)
                     {
-                        commentOut = "";
-                        commentOut2 = "あり";
+                        charsetComment = "";
+                        crlfComment = "あり";
                     }
                     else
                     {
-                        commentOut = "";
-                        commentOut2 = "";
+                        charsetComment = "";
+                        crlfComment = "";
                     }
-                    newitem.SubItems.Add(commentOut);
-                    newitem.SubItems.Add(commentOut2);
+                    newitem.SubItems.Add(charsetComment);
+                    newitem.SubItems.Add(crlfComment);
                     newitem.Name = Path.Combine(basePlace, baseFile);
 
                     // ファイルごとの結果
                     mRD.ResultListSummary.Items.Add(newitem);
 
-                    if (matchCount > 0 || baseMultiFlag || baseMultiFlag2)
+                    if (matchCount > 0 || baseCharsetConverted || baseCRLFConverted)
                     {
                         // リストビューの当ファイル 文字セット・改行文字を書き換え
-                        ret2 = lstFileList.Items.Find(newitem.Name, false);
-                        if (ret2.Length > 0)
+                        lastFileRows = lstFileList.Items.Find(newitem.Name, false);
+                        if (lastFileRows.Length > 0)
                         {
                             // 置換後 文字セットを最初のファイルに戻す
-                            ret2[0].SubItems[5].Text = baseToCharset;
-                            ret2[0].SubItems[5].Tag = baseToCodepage;
+                            lastFileRows[0].SubItems[5].Text = baseToCharset;
+                            lastFileRows[0].SubItems[5].Tag = baseToCodepage;
 
                             // 置換後 改行文字を最初のファイルに戻す
-                            ret2[0].SubItems[6].Text = ReplAceUtility.CRLFString(baseToCRLF);
-                            ret2[0].SubItems[6].Tag = baseToCRLF;
+                            lastFileRows[0].SubItems[6].Text = ReplAceUtility.CRLFString(baseToCRLF);
+                            lastFileRows[0].SubItems[6].Tag = baseToCRLF;
 
                             // 変更後(置換後) 文字セット
-                            ret2[0].SubItems[7].Text = baseToCharset;
-                            ret2[0].SubItems[7].Tag = baseToCodepage;
+                            lastFileRows[0].SubItems[7].Text = baseToCharset;
+                            lastFileRows[0].SubItems[7].Tag = baseToCodepage;
 
                             // 変更後(置換後) 改行文字
-                            ret2[0].SubItems[8].Text = ReplAceUtility.CRLFString(baseToCRLF);
-                            ret2[0].SubItems[8].Tag = baseToCRLF;
+                            lastFileRows[0].SubItems[8].Text = ReplAceUtility.CRLFString(baseToCRLF);
+                            lastFileRows[0].SubItems[8].Tag = baseToCRLF;
                         }
                     }
                 } // if (retResult.Length != 0 && retResult[0].Length != 0)
@@ -1273,7 +1226,7 @@ namespace Repl_Ace
                 mTempSet.PlanList = null;
 
                 // 結果ダイアログをモーダル表示
-                DialogResult dlgResult = mRD.ShowDialog(this);
+                mRD.ShowDialog(this);
 
                 // 置換結果ダイアログの設定
                 mRDConf = mRD.Config;
