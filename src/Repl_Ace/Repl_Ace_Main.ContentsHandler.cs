@@ -10,64 +10,60 @@ namespace Repl_Ace
 {
     public partial class Repl_Ace_Main : Form
     {
-        private ListViewItem btnPlanDown_Click_sa = null, btnPlanDown_Click_sb = null, btnPlanDown_Click_sc = null;
-        private int btnPlanDown_Click_i = 0;
-        private Exception btnPlanDown_Click_ex = null;
-
         private void btnPlanDown_Click(object sender, EventArgs e)
         {
+            ListViewItem selected, lower, copy;
+            int index;
+
             if (lstPlanList.SelectedItems.Count != 0)
             {
                 try
                 {
-                    // Fields named after a handler hold that handler's working values between
-                    // calls; they carry no state that other code relies on.
-                    btnPlanDown_Click_sa = lstPlanList.SelectedItems[0];
-                    btnPlanDown_Click_i = btnPlanDown_Click_sa.Index;
+                    selected = lstPlanList.SelectedItems[0];
+                    index = selected.Index;
                     // The last row has no row below it, so nothing happens for it.
-                    if (btnPlanDown_Click_i < lstPlanList.Items.Count - 1)
+                    if (index < lstPlanList.Items.Count - 1)
                     {
-                        btnPlanDown_Click_sb = lstPlanList.Items[btnPlanDown_Click_i + 1];
+                        lower = lstPlanList.Items[index + 1];
                         // The clone keeps the selected row's original values, because the row's
                         // own values are overwritten before they are copied to the next row.
-                        btnPlanDown_Click_sc = (ListViewItem)btnPlanDown_Click_sa.Clone();
-                        btnPlanDown_Click_sc.Checked = btnPlanDown_Click_sa.Checked;
-                        btnPlanDown_Click_sa.Checked = btnPlanDown_Click_sb.Checked;
+                        copy = (ListViewItem)selected.Clone();
+                        copy.Checked = selected.Checked;
+                        selected.Checked = lower.Checked;
                         // Column 0 holds the 1-based order number, so it is left alone and the
                         // rows keep their numbers while the rest of their contents swap.
-                        for (int ci = 1; ci < btnPlanDown_Click_sa.SubItems.Count; ci++)
+                        for (int ci = 1; ci < selected.SubItems.Count; ci++)
                         {
-                            btnPlanDown_Click_sa.SubItems[ci].Text = btnPlanDown_Click_sb.SubItems[ci].Text;
+                            selected.SubItems[ci].Text = lower.SubItems[ci].Text;
                         }
-                        btnPlanDown_Click_sb.Checked = btnPlanDown_Click_sc.Checked;
-                        for (int ci = 1; ci < btnPlanDown_Click_sb.SubItems.Count; ci++)
+                        lower.Checked = copy.Checked;
+                        for (int ci = 1; ci < lower.SubItems.Count; ci++)
                         {
-                            btnPlanDown_Click_sb.SubItems[ci].Text = btnPlanDown_Click_sc.SubItems[ci].Text;
+                            lower.SubItems[ci].Text = copy.SubItems[ci].Text;
                         }
                         // The selection follows the moved contents so that repeated clicks keep
                         // moving the same rule down.
-                        btnPlanDown_Click_sb.Selected = true;
-                        lstPlanList.EnsureVisible(btnPlanDown_Click_sb.Index);
+                        lower.Selected = true;
+                        lstPlanList.EnsureVisible(lower.Index);
                     }
                 }
                 catch (Exception ex)
                 {
-                    btnPlanDown_Click_ex = ex;
-                    MessageBox.Show("処理順の繰下げに失敗しました。\n\n" + btnPlanDown_Click_ex.Message, this.Text);
+                    MessageBox.Show("処理順の繰下げに失敗しました。\n\n" + ex.Message, this.Text);
                 }
             }
         }
 
-        private ListViewItem btnPlanDelete_Click_item = null;
-        private int btnPlanDelete_Click_i = 0;
-
         private void btnPlanDelete_Click(object sender, EventArgs e)
         {
+            ListViewItem item;
+            int index;
+
             if (lstPlanList.SelectedItems.Count != 0)
             {
-                btnPlanDelete_Click_item = lstPlanList.SelectedItems[0];
-                btnPlanDelete_Click_i = btnPlanDelete_Click_item.Index;
-                btnPlanDelete_Click_item.Remove();
+                item = lstPlanList.SelectedItems[0];
+                index = item.Index;
+                item.Remove();
                 // Column 0 is renumbered from 1 after a removal so the order numbers stay
                 // continuous, for example 1, 2, 4 becomes 1, 2, 3.
                 for (int i = 0; i < lstPlanList.Items.Count; i++)
@@ -83,11 +79,11 @@ namespace Repl_Ace
                     // The row that moved into the removed row's place is selected. If the last row
                     // was removed, the new last row is selected instead, so a selection remains
                     // while any rows are left.
-                    if (lstPlanList.Items.Count > btnPlanDelete_Click_i)
+                    if (lstPlanList.Items.Count > index)
                     {
-                        lstPlanList.Items[btnPlanDelete_Click_i].Selected = true;
+                        lstPlanList.Items[index].Selected = true;
                     }
-                    else if (lstPlanList.Items.Count <= btnPlanDelete_Click_i)
+                    else if (lstPlanList.Items.Count <= index)
                     {
                         lstPlanList.Items[lstPlanList.Items.Count - 1].Selected = true;
                     }
@@ -149,18 +145,14 @@ namespace Repl_Ace
 
         private void btnPattern_Click(object sender, EventArgs e)
         {
-            Point p = new Point();
-            p.X = 0;
-            p.Y = 0;
+            Point p = new Point(0, 0);
             // The menu opens at the button's top-left corner.
             mnuPattern.Show(btnPattern, p);
         }
 
         private void btnReplace_Click(object sender, EventArgs e)
         {
-            Point p = new Point();
-            p.X = 0;
-            p.Y = 0;
+            Point p = new Point(0, 0);
             mnuReplace.Show(btnReplace, p);
         }
 
@@ -212,8 +204,7 @@ namespace Repl_Ace
 
         private void btnConfig_Click(object sender, EventArgs e)
         {
-            ConfigDialog cd = null;
-            cd = new ConfigDialog();
+            ConfigDialog cd = new ConfigDialog();
             cd.BasicConf = mBasicConf;
             cd.ForceDefaultWindowProperties = ForceDefaultWindowProperties;
             // The configuration is replaced only when the dialog is closed with OK, so a cancelled
@@ -222,123 +213,72 @@ namespace Repl_Ace
             {
                 mBasicConf = cd.BasicConf;
             }
-            ((IDisposable)cd).Dispose();
-            if (cd is IDisposable) { ((IDisposable)cd).Dispose(); }
-            cd = null;
+            cd.Dispose();
         }
 
         private void mnuDir_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             txtDir.Text = mi.Text;
         }
 
         private void mnuFileList_DefaultCharset_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
-            ToolStripItem mi2 = null;
-            System.Collections.IEnumerator ie = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             // The item Tag holds the code page number, which becomes the default used for files.
             mCharsetConf.DefaultCodePage = (int)mi.Tag;
-            ie = mnuFileList_DefaultCharset.DropDownItems.GetEnumerator();
-            try
+            foreach (ToolStripItem mi2 in mnuFileList_DefaultCharset.DropDownItems)
             {
-                while (ie.MoveNext())
+                // Only menu items get a check mark. Separators and other strip items in the
+                // drop-down are skipped, so the list acts like a radio group.
+                if (mi2.GetType().Name == "ToolStripMenuItem")
                 {
-                    mi2 = (ToolStripItem)ie.Current;
-                    // Only menu items get a check mark. Separators and other strip items in the
-                    // drop-down are skipped, so the list acts like a radio group.
-                    if (mi2.GetType().Name == "ToolStripMenuItem")
-                    {
-                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
-                    }
+                    ((ToolStripMenuItem)mi2).Checked = mi2 == mi;
                 }
-            }
-            finally
-            {
-                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
             }
         }
 
         private void mnuFileList_DefaultCRLF_CRLF_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
-            ToolStripItem mi2 = null;
-            System.Collections.IEnumerator ie = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             // Line-ending codes used here: 1 is CR, 2 is LF, 3 is CRLF.
             mCharsetConf.DefaultCRLF = 3;
-            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
-            try
+            foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
-                while (ie.MoveNext())
+                if (mi2.GetType().Name == "ToolStripMenuItem")
                 {
-                    mi2 = (ToolStripItem)ie.Current;
-                    if (mi2.GetType().Name == "ToolStripMenuItem")
-                    {
-                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
-                    }
+                    ((ToolStripMenuItem)mi2).Checked = mi2 == mi;
                 }
-            }
-            finally
-            {
-                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
             }
         }
         private void mnuFileList_DefaultCRLF_CR_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
-            ToolStripItem mi2 = null;
-            System.Collections.IEnumerator ie = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             mCharsetConf.DefaultCRLF = 1;
-            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
-            try
+            foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
-                while (ie.MoveNext())
+                if (mi2.GetType().Name == "ToolStripMenuItem")
                 {
-                    mi2 = (ToolStripItem)ie.Current;
-                    if (mi2.GetType().Name == "ToolStripMenuItem")
-                    {
-                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
-                    }
+                    ((ToolStripMenuItem)mi2).Checked = mi2 == mi;
                 }
-            }
-            finally
-            {
-                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
             }
         }
 
         private void mnuFileList_DefaultCRLF_LF_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
-            ToolStripItem mi2 = null;
-            System.Collections.IEnumerator ie = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             mCharsetConf.DefaultCRLF = 2;
-            ie = mnuFileList_DefaultCRLF.DropDownItems.GetEnumerator();
-            try
+            foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
-                while (ie.MoveNext())
+                if (mi2.GetType().Name == "ToolStripMenuItem")
                 {
-                    mi2 = (ToolStripItem)ie.Current;
-                    if (mi2.GetType().Name == "ToolStripMenuItem")
-                    {
-                        ((ToolStripMenuItem)mi2).Checked = (mi2 == mi) ? true : false;
-                    }
+                    ((ToolStripMenuItem)mi2).Checked = mi2 == mi;
                 }
-            }
-            finally
-            {
-                if (ie is IDisposable) { ((IDisposable)ie).Dispose(); }
             }
         }
 
@@ -363,9 +303,8 @@ namespace Repl_Ace
 
         private void mnuFileList_Selected_FromCharset_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.CheckedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -385,9 +324,8 @@ namespace Repl_Ace
 
         private void mnuFileList_Selected_ToCharset_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.CheckedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -407,9 +345,8 @@ namespace Repl_Ace
 
         private void mnuFileList_Selected_FromToCharset_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.CheckedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -429,9 +366,8 @@ namespace Repl_Ace
 
         private void mnuFileList_Selected_ToCRLF_Child_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem mi = null;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.CheckedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -534,9 +470,6 @@ namespace Repl_Ace
             }
         }
 
-        private ListViewItem mnuCurrentItem_Editor_Click_item = null;
-        private Exception mnuCurrentItem_Editor_Click_ex = null;
-
         private void mnuCurrentItem_Editor_Click(object sender, EventArgs e)
         {
             if (lstFileList.SelectedItems.Count == 0)
@@ -545,23 +478,19 @@ namespace Repl_Ace
             }
             else
             {
-                mnuCurrentItem_Editor_Click_item = lstFileList.SelectedItems[0];
+                ListViewItem item = lstFileList.SelectedItems[0];
                 try
                 {
                     // The item Name holds the file path. It is quoted so that paths with spaces
                     // reach the editor as a single argument.
-                    System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mnuCurrentItem_Editor_Click_item.Name + "\"");
+                    System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + item.Name + "\"");
                 }
                 catch (Exception ex)
                 {
-                    mnuCurrentItem_Editor_Click_ex = ex;
-                    MessageBox.Show("エディタを起動できません。\n\n" + mnuCurrentItem_Editor_Click_ex.Message, this.Text);
+                    MessageBox.Show("エディタを起動できません。\n\n" + ex.Message, this.Text);
                 }
             }
         }
-
-        private ListViewItem mnuCurrentItem_Application_Click_item = null;
-        private Exception mnuCurrentItem_Application_Click_ex = null;
 
         private void mnuCurrentItem_Application_Click(object sender, EventArgs e)
         {
@@ -571,22 +500,20 @@ namespace Repl_Ace
             }
             else
             {
-                mnuCurrentItem_Application_Click_item = lstFileList.SelectedItems[0];
+                ListViewItem item = lstFileList.SelectedItems[0];
                 try
                 {
                     // Starting the file path itself opens it with the application the shell
                     // associates with it.
-                    System.Diagnostics.Process.Start(mnuCurrentItem_Application_Click_item.Name);
+                    System.Diagnostics.Process.Start(item.Name);
                 }
                 catch (Exception ex)
                 {
-                    mnuCurrentItem_Application_Click_ex = ex;
-                    MessageBox.Show("アプリケーションを起動できません。\n\n" + mnuCurrentItem_Application_Click_ex.Message, this.Text);
+                    MessageBox.Show("アプリケーションを起動できません。\n\n" + ex.Message, this.Text);
                 }
             }
         }
 
-        private ListViewItem mnuCurrentItem_SelectionToPattern_Click_item = null;
         private void mnuCurrentItem_SelectionToPattern_Click(object sender, EventArgs e)
         {
             if (lstFileList.SelectedItems.Count == 0)
@@ -595,12 +522,11 @@ namespace Repl_Ace
             }
             else
             {
-                mnuCurrentItem_SelectionToPattern_Click_item = lstFileList.SelectedItems[0];
-                ShowSelectionDialog(mnuCurrentItem_SelectionToPattern_Click_item, txtPattern);
+                ListViewItem item = lstFileList.SelectedItems[0];
+                ShowSelectionDialog(item, txtPattern);
             }
         }
 
-        private ListViewItem mnuCurrentItem_SelectionToReplace_Click_item = null;
         private void mnuCurrentItem_SelectionToReplace_Click(object sender, EventArgs e)
         {
             if (lstFileList.SelectedItems.Count == 0)
@@ -609,18 +535,17 @@ namespace Repl_Ace
             }
             else
             {
-                mnuCurrentItem_SelectionToReplace_Click_item = lstFileList.SelectedItems[0];
-                ShowSelectionDialog(mnuCurrentItem_SelectionToReplace_Click_item, txtReplace);
+                ListViewItem item = lstFileList.SelectedItems[0];
+                ShowSelectionDialog(item, txtReplace);
             }
         }
 
         private void mnuCurrentItem_FromCharset_Child_Click(object sender, EventArgs e)
         {
-            ListViewItem item = null;
-            ToolStripMenuItem mi = null;
-            int ci = 0;
+            ListViewItem item;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
+            int ci;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.SelectedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -644,11 +569,10 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_ToCharset_Child_Click(object sender, EventArgs e)
         {
-            ListViewItem item = null;
-            ToolStripMenuItem mi = null;
-            int ci = 0;
+            ListViewItem item;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
+            int ci;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.SelectedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -669,11 +593,10 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_FromToCharset_Child_Click(object sender, EventArgs e)
         {
-            ListViewItem item = null;
-            ToolStripMenuItem mi = null;
-            int ci = 0;
+            ListViewItem item;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
+            int ci;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.SelectedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -700,11 +623,10 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_ToCRLF_Child_Click(object sender, EventArgs e)
         {
-            ListViewItem item = null;
-            ToolStripMenuItem mi = null;
-            int ci = 0;
+            ListViewItem item;
+            ToolStripMenuItem mi = (ToolStripMenuItem)sender;
+            int ci;
 
-            mi = (ToolStripMenuItem)sender;
             if (lstFileList.SelectedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -731,7 +653,7 @@ namespace Repl_Ace
 
         private void mnuCurrentItem_Simulation_Click(object sender, EventArgs e)
         {
-            int tsI = 0;
+            int steps;
 
             if (lstFileList.SelectedItems.Count == 0)
             {
@@ -752,13 +674,13 @@ namespace Repl_Ace
                 // maximum is 1.
                 if (lstPlanList.CheckedItems.Count == 0)
                 {
-                    tsI = 1;
+                    steps = 1;
                 }
                 else
                 {
-                    tsI = lstPlanList.CheckedItems.Count;
+                    steps = lstPlanList.CheckedItems.Count;
                 }
-                mWD.ProgressBar.Maximum = tsI;
+                mWD.ProgressBar.Maximum = steps;
                 mWD.ProgressBar.Value = 0;
                 mWD.BackgroundWorker = bwSimulation;
                 mWD.Argument = false;
@@ -766,12 +688,10 @@ namespace Repl_Ace
             }
         }
 
-        ListViewItem mnuCurrentItem_SimulationAdvance_Click_item = null;
-        System.Collections.IEnumerator mnuCurrentItem_SimulationAdvance_Click_ie = null;
-        ListViewItem mnuCurrentItem_SimulationAdvance_Click_planItem = null;
-
         private void mnuCurrentItem_SimulationAdvance_Click(object sender, EventArgs e)
         {
+            ListViewItem item, planItem;
+
             if (lstFileList.SelectedItems.Count == 0)
             {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
@@ -779,22 +699,22 @@ namespace Repl_Ace
             }
             else
             {
-                mnuCurrentItem_SimulationAdvance_Click_item = lstFileList.SelectedItems[0];
+                item = lstFileList.SelectedItems[0];
                 mSimDA = new SimulationDialogAdvance();
                 mSimDA.Config = mSimDAConf;
-                mSimDA.Path = mnuCurrentItem_SimulationAdvance_Click_item.Name;
+                mSimDA.Path = item.Name;
                 // Code page 437 is the fallback when the item has no source or target charset.
-                if (mnuCurrentItem_SimulationAdvance_Click_item.SubItems[5].Tag != null)
+                if (item.SubItems[5].Tag != null)
                 {
-                    mSimDA.FromCodePage = (int)mnuCurrentItem_SimulationAdvance_Click_item.SubItems[5].Tag;
+                    mSimDA.FromCodePage = (int)item.SubItems[5].Tag;
                 }
                 else
                 {
                     mSimDA.FromCodePage = 437;
                 }
-                if (mnuCurrentItem_SimulationAdvance_Click_item.SubItems[7].Tag != null)
+                if (item.SubItems[7].Tag != null)
                 {
-                    mSimDA.ToCodePage = (int)mnuCurrentItem_SimulationAdvance_Click_item.SubItems[7].Tag;
+                    mSimDA.ToCodePage = (int)item.SubItems[7].Tag;
                 }
                 else
                 {
@@ -802,20 +722,11 @@ namespace Repl_Ace
                 }
                 if (lstPlanList.CheckedItems.Count > 0)
                 {
-                    mnuCurrentItem_SimulationAdvance_Click_ie = lstPlanList.CheckedItems.GetEnumerator();
-                    try
+                    foreach (ListViewItem checkedPlan in lstPlanList.CheckedItems)
                     {
-                        while (mnuCurrentItem_SimulationAdvance_Click_ie.MoveNext())
-                        {
-                            mnuCurrentItem_SimulationAdvance_Click_planItem = (ListViewItem)mnuCurrentItem_SimulationAdvance_Click_ie.Current;
-                            // Clones are added because a ListViewItem can belong to only one
-                            // ListView. Adding the original item to the dialog's list would throw.
-                            mSimDA.PlanList.Items.Add((ListViewItem)mnuCurrentItem_SimulationAdvance_Click_planItem.Clone());
-                        }
-                    }
-                    finally
-                    {
-                        if (mnuCurrentItem_SimulationAdvance_Click_ie is IDisposable) { ((IDisposable)mnuCurrentItem_SimulationAdvance_Click_ie).Dispose(); }
+                        // Clones are added because a ListViewItem can belong to only one
+                        // ListView. Adding the original item to the dialog's list would throw.
+                        mSimDA.PlanList.Items.Add((ListViewItem)checkedPlan.Clone());
                     }
                 }
                 else if (txtPattern.Text != "")
@@ -824,17 +735,17 @@ namespace Repl_Ace
                     // order number. The columns follow the plan list: pattern, replace, ignore
                     // case, regex, multi-line, line feed as character, comment. ○ means on and ×
                     // means off.
-                    mnuCurrentItem_SimulationAdvance_Click_planItem = new ListViewItem("-");
-                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtPattern.Text);
-                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtReplace.Text);
-                    if (chkICase.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
-                    if (chkRegex.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
+                    planItem = new ListViewItem("-");
+                    planItem.SubItems.Add(txtPattern.Text);
+                    planItem.SubItems.Add(txtReplace.Text);
+                    if (chkICase.Checked) { planItem.SubItems.Add("○"); } else { planItem.SubItems.Add("×"); }
+                    if (chkRegex.Checked) { planItem.SubItems.Add("○"); } else { planItem.SubItems.Add("×"); }
                     // Multi-line and line-feed-as-character count only when regex is on, which
                     // matches the disabled check boxes.
-                    if (chkRegex.Checked && chkMultiLine.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
-                    if (chkRegex.Checked && chkLFIsChar.Checked) { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("○"); } else { mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add("×"); }
-                    mnuCurrentItem_SimulationAdvance_Click_planItem.SubItems.Add(txtComment.Text);
-                    mSimDA.PlanList.Items.Add(mnuCurrentItem_SimulationAdvance_Click_planItem);
+                    if (chkRegex.Checked && chkMultiLine.Checked) { planItem.SubItems.Add("○"); } else { planItem.SubItems.Add("×"); }
+                    if (chkRegex.Checked && chkLFIsChar.Checked) { planItem.SubItems.Add("○"); } else { planItem.SubItems.Add("×"); }
+                    planItem.SubItems.Add(txtComment.Text);
+                    mSimDA.PlanList.Items.Add(planItem);
                 }
                 else
                 {
@@ -848,8 +759,7 @@ namespace Repl_Ace
                 // reuses them.
                 mSimDAConf = mSimDA.Config;
                 
-                ((IDisposable)mSimDA).Dispose();
-                if (mSimDA is IDisposable) { ((IDisposable)mSimDA).Dispose(); }
+                mSimDA.Dispose();
                 mSimDA = null;
             }
         }
