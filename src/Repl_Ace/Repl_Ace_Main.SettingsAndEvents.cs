@@ -393,25 +393,13 @@ namespace Repl_Ace
         private void PrepareCharsetMenu()
         {
             Encoding li_Enc, li_DefaultEnc;
-            Exception li_EMain;
             StreamReader li_Reader;
-            char[] lc_Arry;
             string[] lsa_Temp;
             ToolStripMenuItem li_MItem, li_MItem2, li_MItem3, li_MItem4, li_MItem5, li_MItem6, li_MItem7;
             int li_U, li_Cnt;
             string ls_Work;
 
             li_Reader = null;
-            ls_Work = null;
-            lsa_Temp = null;
-            li_MItem = null;
-            li_MItem7 = null;
-            li_MItem6 = null;
-            li_MItem5 = null;
-            li_MItem4 = null;
-            li_MItem3 = null;
-            li_MItem2 = null;
-            li_EMain = null;
             li_Cnt = 0;
             // DefaultCRLF codes: 3 = CRLF, 1 = CR, 2 = LF. Any other value leaves all three
             // line-ending items unchecked.
@@ -425,11 +413,9 @@ namespace Repl_Ace
                 this.mnuFileList_DefaultCRLF_LF.Checked = true;
             }
             try {
-                lc_Arry = new char[1];
-                lc_Arry[0] = '\\';
                 // codepages.cfg is read from the program folder. TrimEnd stops a doubled backslash
                 // when StartupPath already ends in one.
-                li_Reader = File.OpenText(Application.StartupPath.TrimEnd(lc_Arry) + "\\codepages.cfg");
+                li_Reader = File.OpenText(Application.StartupPath.TrimEnd(new char[] { '\\' }) + "\\codepages.cfg");
                 li_DefaultEnc = Encoding.GetEncoding(mCharsetConf.DefaultCodePage);
                 while (!li_Reader.EndOfStream) {
                     ls_Work = li_Reader.ReadLine();
@@ -511,32 +497,25 @@ namespace Repl_Ace
                 li_Reader.Close();
             }
             catch (Exception li_This) {
-                li_EMain = li_This;
                 // 読み込み途中のエラーでもファイルを閉じる
                 if (li_Reader != null) {
                     li_Reader.Close();
                 }
-                MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_EMain.Message, this.Text);
+                MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_This.Message, this.Text);
             }
         }
         private void PreparePresetMenu()
         {
             ToolStripMenuItem li_MItem;
-            string ls_Plan;
-            string[] lsa_Array, lsa_Files;
+            string[] lsa_Array;
 
-            lsa_Array = null;
-            ls_Plan = null;
-            li_MItem = null;
             // A null result leaves the existing preset menu untouched. Otherwise the menu is
             // rebuilt, and each item's Tag holds the full path while the label shows the file name
             // without extension.
             lsa_Array = ReplAceUtility.GetPresetItems();
             if (lsa_Array != null) {
                 this.mnuPlanList_Preset.DropDownItems.Clear();
-                lsa_Files = lsa_Array;
-                for (int i = 0; i < lsa_Files.Length; i++) {
-                    ls_Plan = lsa_Files[i];
+                foreach (string ls_Plan in lsa_Array) {
                     li_MItem = new ToolStripMenuItem(Path.GetFileNameWithoutExtension(ls_Plan));
                     li_MItem.Tag = ls_Plan;
                     li_MItem.CheckOnClick = false;
@@ -604,11 +583,7 @@ namespace Repl_Ace
             char[] lc_Array;
             byte[] lba_Buffer;
             string ls_Buffer;
-            Exception li_EMain;
 
-            lba_Buffer = null;
-            lc_Array = null;
-            li_EMain = null;
             try {
                 lba_Buffer = File.ReadAllBytes(pItem.Name);
                 // Subitem 5's Tag holds the file's code page as an int. When it is null, code page
@@ -626,9 +601,8 @@ namespace Repl_Ace
                 Array.Resize<char>(ref lc_Array, 0);
             }
             catch (Exception li_This) {
-                li_EMain = li_This;
                 MessageBox.Show("選択ツールを表示できません。\n\n" +
-                    pItem.Name + "\n\n" + li_EMain.Message, this.Text);
+                    pItem.Name + "\n\n" + li_This.Message, this.Text);
                 return;
             }
             this.mSelD = new SelectionDialog();
@@ -791,15 +765,13 @@ namespace Repl_Ace
         private void lstFileList_MouseClick(object sender, MouseEventArgs e)
         {
             Point lpt;
-            ListViewItem li_ItemMain, li_ItemTemp;
+            ListViewItem li_ItemMain;
 
-            li_ItemMain = null;
-            li_ItemTemp = null;
             if (e.Button == MouseButtons.Right) {
                 lpt = e.Location;
                 // Each right click selects only the row under the cursor before the context menu
                 // opens, so menu commands act on that single row.
-                li_ItemMain = this.lstFileList.GetItemAt(e.Location.X, lpt.Y);
+                li_ItemMain = this.lstFileList.GetItemAt(lpt.X, lpt.Y);
                 if (li_ItemMain != null) {
                     li_ItemMain.Selected = true;
                     foreach (ListViewItem item in this.lstFileList.Items) {
@@ -807,7 +779,6 @@ namespace Repl_Ace
                             item.Selected = false;
                         }
                     }
-                    lpt = e.Location;
                     this.mnuCurrentItem.Show(lstFileList, lpt);
                 }
             }
@@ -815,12 +786,10 @@ namespace Repl_Ace
         private void lstFileList_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Point lpt;
-            ListViewItem li_ItemMain, li_ItemTemp;
+            ListViewItem li_ItemMain;
 
-            li_ItemMain = null;
-            li_ItemTemp = null;
             lpt = e.Location;
-            li_ItemMain = this.lstFileList.GetItemAt(e.Location.X, lpt.Y);
+            li_ItemMain = this.lstFileList.GetItemAt(lpt.X, lpt.Y);
             if (li_ItemMain != null) {
                 li_ItemMain.Selected = true;
                 foreach (ListViewItem item in this.lstFileList.Items) {
@@ -844,7 +813,6 @@ namespace Repl_Ace
         {
             string[] lsa_Array;
 
-            lsa_Array = null;
             if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                 lsa_Array = (string[])e.Data.GetData(DataFormats.FileDrop);
                 if (lsa_Array.Length > 0) {
@@ -897,17 +865,16 @@ namespace Repl_Ace
         {
             ListViewItem li_Focused;
 
-            li_Focused = null;
             if (this.lstPlanList.SelectedItems.Count > 0) {
                 li_Focused = this.lstPlanList.SelectedItems[0];
                 this.txtPattern.Text = li_Focused.SubItems[1].Text;
                 this.txtReplace.Text = li_Focused.SubItems[2].Text;
                 // Plan rows store flags as "○" (on) and "×" (off) in subitems 3 to 6. Multiline
                 // and LF-is-char count as on only when regex is on.
-                this.chkICase.Checked = li_Focused.SubItems[3].Text == "○" ? true : false;
-                this.chkRegex.Checked = li_Focused.SubItems[4].Text == "○" ? true : false;
-                this.chkMultiLine.Checked = (this.chkRegex.Checked && li_Focused.SubItems[5].Text == "○") ? true : false;
-                this.chkLFIsChar.Checked = (this.chkRegex.Checked && li_Focused.SubItems[6].Text == "○") ? true : false;
+                this.chkICase.Checked = li_Focused.SubItems[3].Text == "○";
+                this.chkRegex.Checked = li_Focused.SubItems[4].Text == "○";
+                this.chkMultiLine.Checked = this.chkRegex.Checked && li_Focused.SubItems[5].Text == "○";
+                this.chkLFIsChar.Checked = this.chkRegex.Checked && li_Focused.SubItems[6].Text == "○";
                 this.txtComment.Text = li_Focused.SubItems[7].Text;
                 li_Focused.EnsureVisible();
             }
@@ -921,20 +888,17 @@ namespace Repl_Ace
         {
             Point lpt;
             ListViewItem li_Item;
-            ListViewItem.ListViewSubItem li_SubItemBuck;
+            ListViewItem.ListViewSubItem li_SubItem;
 
-            li_Item = null;
-            li_SubItemBuck = null;
             lpt = e.Location;
-            li_Item = this.lstPlanList.GetItemAt(e.Location.X, lpt.Y);
+            li_Item = this.lstPlanList.GetItemAt(lpt.X, lpt.Y);
             if (li_Item != null) {
                 li_Item.Selected = true;
-                lpt = e.Location;
-                li_SubItemBuck = li_Item.GetSubItemAt(lpt.X, e.Location.Y);
-                if (li_SubItemBuck != null) {
+                li_SubItem = li_Item.GetSubItemAt(lpt.X, lpt.Y);
+                if (li_SubItem != null) {
                     // Double-clicking a cell edits that field. Pattern, replace and comment open
                     // the zoom dialog with kind 0, 1 or 2; flag cells toggle between "○" and "×".
-                    if (li_SubItemBuck == li_Item.SubItems[1]) {
+                    if (li_SubItem == li_Item.SubItems[1]) {
                         mZD = new ZoomDialog();
                         mZD.Config = this.mZDConf;
                         mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
@@ -947,7 +911,7 @@ namespace Repl_Ace
                         this.mZD.Dispose();
                         this.mZD = null;
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[2]) {
+                    else if (li_SubItem == li_Item.SubItems[2]) {
                         mZD = new ZoomDialog();
                         mZD.Config = this.mZDConf;
                         mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
@@ -960,33 +924,33 @@ namespace Repl_Ace
                         this.mZD.Dispose();
                         this.mZD = null;
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[3]) {
-                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                    else if (li_SubItem == li_Item.SubItems[3]) {
+                        li_SubItem.Text = li_SubItem.Text == "○" ? "×" : "○";
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[4]) {
-                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                    else if (li_SubItem == li_Item.SubItems[4]) {
+                        li_SubItem.Text = li_SubItem.Text == "○" ? "×" : "○";
                         // Turning regex off also clears multiline and LF-is-char, since both
                         // depend on regex.
-                        if (li_SubItemBuck.Text == "×") {
+                        if (li_SubItem.Text == "×") {
                             li_Item.SubItems[5].Text = "×";
                             li_Item.SubItems[6].Text = "×";
                         }
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[5]) {
-                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
+                    else if (li_SubItem == li_Item.SubItems[5]) {
+                        li_SubItem.Text = li_SubItem.Text == "○" ? "×" : "○";
                         // Multiline and LF-is-char exclude each other: turning one on turns the
                         // other off.
-                        if (li_SubItemBuck.Text == "○") {
+                        if (li_SubItem.Text == "○") {
                             li_Item.SubItems[6].Text = "×";
                         }
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[6]) {
-                        li_SubItemBuck.Text = li_SubItemBuck.Text == "○" ? "×" : "○";
-                        if (li_SubItemBuck.Text == "○") {
+                    else if (li_SubItem == li_Item.SubItems[6]) {
+                        li_SubItem.Text = li_SubItem.Text == "○" ? "×" : "○";
+                        if (li_SubItem.Text == "○") {
                             li_Item.SubItems[5].Text = "×";
                         }
                     }
-                    else if (li_SubItemBuck == li_Item.SubItems[7]) {
+                    else if (li_SubItem == li_Item.SubItems[7]) {
                         mZD = new ZoomDialog();
                         mZD.Config = this.mZDConf;
                         mZD.DefaultCRLF = this.mCharsetConf.DefaultCRLF;
@@ -1008,7 +972,6 @@ namespace Repl_Ace
         {
             string[] lsa_Array;
 
-            lsa_Array = null;
             if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                 lsa_Array = (string[])e.Data.GetData(DataFormats.FileDrop);
                 // Only a single .xml or .pln file is accepted as a plan drop. The extension test
@@ -1049,44 +1012,38 @@ namespace Repl_Ace
         }
         private void btnPlanUp_Click(object sender, EventArgs e)
         {
-            ListViewItem li_ItemDef, li_ItemUpper, li_SubItemSlot;
+            ListViewItem li_ItemUpper, li_ItemSelected, li_ItemCopy;
             int li_ItemIndex;
-            Exception li_EMain;
 
-            li_ItemDef = null;
-            li_ItemUpper = null;
-            li_SubItemSlot = null;
-            li_EMain = null;
             if (lstPlanList.SelectedItems.Count != 0) {
                 try {
-                    li_ItemUpper = lstPlanList.SelectedItems[0];
-                    li_ItemIndex = li_ItemUpper.Index;
+                    li_ItemSelected = lstPlanList.SelectedItems[0];
+                    li_ItemIndex = li_ItemSelected.Index;
                     // Swaps only the contents of the selected row with the row above: Checked and
                     // every subitem text from index 1 on. Subitem 0 and the item Name stay put, so
                     // each row keeps its own key; a row already at index 0 is left unchanged.
                     if (li_ItemIndex > 0) {
-                        li_ItemDef = lstPlanList.Items[li_ItemIndex - 1];
+                        li_ItemUpper = lstPlanList.Items[li_ItemIndex - 1];
                         // The clone is a snapshot of the selected row's texts and check state,
                         // taken before they are overwritten with the upper row's values.
-                        li_SubItemSlot = (ListViewItem)li_ItemUpper.Clone();
-                        li_SubItemSlot.Checked = li_ItemUpper.Checked;
-                        li_ItemUpper.Checked = li_ItemDef.Checked;
-                        for (int i = 1; i < li_ItemUpper.SubItems.Count; i++) {
-                            li_ItemUpper.SubItems[i].Text = li_ItemDef.SubItems[i].Text;
+                        li_ItemCopy = (ListViewItem)li_ItemSelected.Clone();
+                        li_ItemCopy.Checked = li_ItemSelected.Checked;
+                        li_ItemSelected.Checked = li_ItemUpper.Checked;
+                        for (int i = 1; i < li_ItemSelected.SubItems.Count; i++) {
+                            li_ItemSelected.SubItems[i].Text = li_ItemUpper.SubItems[i].Text;
                         }
-                        li_ItemDef.Checked = li_SubItemSlot.Checked;
-                        for (int i = 1; i < li_ItemDef.SubItems.Count; i++) {
-                            li_ItemDef.SubItems[i].Text = li_SubItemSlot.SubItems[i].Text;
+                        li_ItemUpper.Checked = li_ItemCopy.Checked;
+                        for (int i = 1; i < li_ItemUpper.SubItems.Count; i++) {
+                            li_ItemUpper.SubItems[i].Text = li_ItemCopy.SubItems[i].Text;
                         }
                         // Moving the selection to the upper row lets repeated Ctrl+Up keep
                         // climbing with the same rule until it reaches the top.
-                        li_ItemDef.Selected = true;
-                        lstPlanList.EnsureVisible(li_ItemDef.Index);
+                        li_ItemUpper.Selected = true;
+                        lstPlanList.EnsureVisible(li_ItemUpper.Index);
                     }
                 }
                 catch (Exception li_This) {
-                    li_EMain = li_This;
-                    MessageBox.Show("処理順の繰上げに失敗しました。\n\n" + li_EMain.Message, this.Text);
+                    MessageBox.Show("処理順の繰上げに失敗しました。\n\n" + li_This.Message, this.Text);
                 }
             }
         }
