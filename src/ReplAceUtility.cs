@@ -413,7 +413,7 @@ unsafe partial class ReplAceUtility
     /// </summary>
     public static Int32 ExecuteReplace(BackgroundWorker         pBackgroundWorker,
                                        DoWorkEventArgs          pDoWorkEventArgs,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pNeedsResultAfterCancel,
+                                       Boolean                  pNeedsResultAfterCancel,
                                        String                   pPath,
                                        String                   pResultFolder,
                                        String                   pBackupFolder,
@@ -421,37 +421,28 @@ unsafe partial class ReplAceUtility
                                        Int32                    pToCodePage,
                                        Int32                    pFromCRLF,
                                        Int32                    pToCRLF,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOM,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOMIfExists,
+                                       Boolean                  pAddBOM,
+                                       Boolean                  pAddBOMIfExists,
                                        Regex                    pRegex,
                                        String                   pReplace,
                                        String                   pComment,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pForce,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pSimulation,
+                                       Boolean                  pForce,
+                                       Boolean                  pSimulation,
                                        out String               pUnsimulatedStr,
                                        out String               pSimulatedStr,
                                        out ReplaceResult[]      pResults,
                                        out String               pErrMsg)
     {
-        Regex[]  oRegex = null;
-        String[] sReplace = null;
-        String[] sComment = null;
-
-        oRegex = new Regex[1];
-        oRegex[0] = pRegex;
-
-        sReplace = new String[1];
-        sReplace[0] = pReplace;
-
-        sComment = new String[1];
-        sComment[0] = pComment;
+        Regex[]  oRegex = { pRegex };
+        String[] sReplace = { pReplace };
+        String[] sComment = { pComment };
 
         return ExecuteReplace(pBackgroundWorker, pDoWorkEventArgs, pNeedsResultAfterCancel, pPath, pResultFolder, pBackupFolder, pFromCodePage, pToCodePage, pFromCRLF, pToCRLF, pAddBOM, pAddBOMIfExists, oRegex, sReplace, sComment, pForce, pSimulation, out pUnsimulatedStr, out pSimulatedStr, out pResults, out pErrMsg);
     }
 
     public static Int32 ExecuteReplace(BackgroundWorker         pBackgroundWorker,
                                        DoWorkEventArgs          pDoWorkEventArgs,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pNeedsResultAfterCancel,
+                                       Boolean                  pNeedsResultAfterCancel,
                                        String                   pPath,
                                        String                   pResultFolder,
                                        String                   pBackupFolder,
@@ -459,13 +450,13 @@ unsafe partial class ReplAceUtility
                                        Int32                    pToCodePage,
                                        Int32                    pFromCRLF,
                                        Int32                    pToCRLF,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOM,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pAddBOMIfExists,
+                                       Boolean                  pAddBOM,
+                                       Boolean                  pAddBOMIfExists,
                                        Regex[]                  pRegex,
                                        String[]                 pReplace,
                                        String[]                 pComment,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pForce,
-                                       [MarshalAs(UnmanagedType.U1)] Boolean  pSimulation,
+                                       Boolean                  pForce,
+                                       Boolean                  pSimulation,
                                        out String               pUnsimulatedStr,
                                        out String               pSimulatedStr,
                                        out ReplaceResult[]      pResults,
@@ -775,7 +766,7 @@ unsafe partial class ReplAceUtility
 
         MatchCollection oMC = null;
 
-        sResult = sResult.Append(pStr);
+        sResult.Append(pStr);
 
         // The pattern needs the same numbered tag at both ends, e.g. MARK "Wide3(" ... ")Wide3"
         // MARK, so nested markers with other numbers are not taken as the end.
@@ -791,8 +782,8 @@ unsafe partial class ReplAceUtility
             // Each match's body is passed back through this method with the current text, so
             // nested conversions are applied before the outer ones.
             String sInner = ConvertString(sResult.ToString(), oMC2.Result("$2"));
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sInner);
+            sResult.Clear();
+            sResult.Append(sInner);
         }
 
         if (pReplace.Contains(MARK_CONV + "Upper"))
@@ -811,8 +802,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         if (pReplace.Contains(MARK_CONV + "Lower"))
@@ -829,8 +820,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         if (pReplace.Contains(MARK_CONV + "Narrow"))
@@ -849,8 +840,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         if (pReplace.Contains(MARK_CONV + "Wide"))
@@ -867,8 +858,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         if (pReplace.Contains(MARK_CONV + "Hiragana"))
@@ -885,8 +876,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         if (pReplace.Contains(MARK_CONV + "Katakana"))
@@ -903,8 +894,8 @@ unsafe partial class ReplAceUtility
                 lS = oMC[i].Index + oMC[i].Length;
             }
             sTmp += sResult.ToString().Substring(lS);
-            sResult = sResult.Clear();
-            sResult = sResult.Append(sTmp);
+            sResult.Clear();
+            sResult.Append(sTmp);
         }
 
         return sResult.ToString();
@@ -927,11 +918,9 @@ unsafe partial class ReplAceUtility
         return Strings.StrConv(pStr, eConv, 1041);
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static Boolean CreateBackupFile(String pPath, String pBackupFolder, out String pErrMsg)
     {
         String      sDstPath = "";
-        Exception   ex = null;
 
         pErrMsg = "";
         // The backup path mirrors the source under the backup folder with the drive root removed:
@@ -943,9 +932,8 @@ unsafe partial class ReplAceUtility
         {
             Directory.CreateDirectory(Path.GetDirectoryName(sDstPath));
         }
-        catch (Exception exTemp)
+        catch (Exception ex)
         {
-            ex = exTemp;
             pErrMsg = "バックアップ用フォルダを作成できません。\n\n" + Path.GetDirectoryName(sDstPath) + "\n\n" + ex.Message;
             return false;
         }
@@ -955,19 +943,16 @@ unsafe partial class ReplAceUtility
             // Overwrites any earlier backup of the same file.
             File.Copy(pPath, sDstPath, true);
         }
-        catch (Exception exTemp)
+        catch (Exception ex)
         {
-            ex = exTemp;
             pErrMsg = "バックアップを作成できません。\n\n" + sDstPath + "\n\n" + ex.Message;
             return false;
         }
         return true;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static Boolean CreateResultFile(String pPath, String pResultFolder, out String pResultFile, out String pErrMsg)
     {
-        Exception   ex = null;
 
         pErrMsg = "";
         pResultFile = pResultFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
@@ -976,9 +961,8 @@ unsafe partial class ReplAceUtility
         {
             Directory.CreateDirectory(Path.GetDirectoryName(pResultFile));
         }
-        catch (Exception exTemp)
+        catch (Exception ex)
         {
-            ex = exTemp;
             pErrMsg = "処理済ファイル用フォルダを作成できません。\n\n" + Path.GetDirectoryName(pResultFile) + "\n\n" + ex.Message;
             return false;
         }
@@ -987,9 +971,8 @@ unsafe partial class ReplAceUtility
         {
             File.Copy(pPath, pResultFile, true);
         }
-        catch (Exception exTemp)
+        catch (Exception ex)
         {
-            ex = exTemp;
             pErrMsg = "処理済ファイルを作成できません。\n\n" + pResultFile + "\n\n" + ex.Message;
             return false;
         }
@@ -1000,11 +983,9 @@ unsafe partial class ReplAceUtility
     /// On success the backup is deleted after the copy, so a file can be restored only once.
     /// pMultiple selects a one-line message for lists instead of a dialog text.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static Boolean RestoreBackupFile(String pPath, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pMultiple, out String pErrMsg)
+    public static Boolean RestoreBackupFile(String pPath, String pBackupFolder, Boolean pMultiple, out String pErrMsg)
     {
         String      sBackupPath;
-        Exception   ex = null;
 
         pErrMsg = "";
         sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
@@ -1015,9 +996,8 @@ unsafe partial class ReplAceUtility
             {
                 File.Copy(sBackupPath, pPath, true);
             }
-            catch (Exception exTemp)
+            catch (Exception ex)
             {
-                ex = exTemp;
                 if (pMultiple)
                 {
                     pErrMsg = "リストア不能[" + sBackupPath + "] (" + ex.Message + ")";
@@ -1045,11 +1025,9 @@ unsafe partial class ReplAceUtility
         return DeleteBackupFile(pPath, pBackupFolder, pMultiple, out pErrMsg);
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static Boolean DeleteBackupFile(String pPath, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pMultiple, out String pErrMsg)
+    public static Boolean DeleteBackupFile(String pPath, String pBackupFolder, Boolean pMultiple, out String pErrMsg)
     {
         String      sBackupPath;
-        Exception   ex = null;
 
         pErrMsg = "";
         sBackupPath = pBackupFolder.TrimEnd('\\') + pPath.Substring(Path.GetPathRoot(pPath).TrimEnd('\\', '/').Length);
@@ -1061,9 +1039,8 @@ unsafe partial class ReplAceUtility
             {
                 File.Delete(sBackupPath);
             }
-            catch (Exception exTemp)
+            catch (Exception ex)
             {
-                ex = exTemp;
                 if (pMultiple)
                 {
                     pErrMsg = "削除不能[" + sBackupPath + "] (" + ex.Message + ")";
@@ -1096,7 +1073,7 @@ unsafe partial class ReplAceUtility
     /// report every 20 files, and a stop keeps what was done. The result's Argument holds the
     /// failed files' one-line messages, one a line; "" when none.
     /// </summary>
-    public static void ProcessBackupFiles(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, String pMessage, TemporarySetting pTempSet, String pBackupFolder, [MarshalAs(UnmanagedType.U1)] Boolean pRestore)
+    public static void ProcessBackupFiles(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, String pMessage, TemporarySetting pTempSet, String pBackupFolder, Boolean pRestore)
     {
         CompleteState   oComplete = new CompleteState();
         StringBuilder   sErrors = new StringBuilder();
@@ -1147,15 +1124,14 @@ unsafe partial class ReplAceUtility
         {
             Thread.Sleep(100);
         }
-        while (*((Boolean*)(void*)pState.ProgressEnd) == false);
+        while (*pState.ProgressEnd == 0);
     }
 
     /// <summary>
     /// Returns true when cancellation is requested; pCanceled is written into Cancel so that the
     /// caller decides whether the run counts as canceled.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)] 
-    public static Boolean Canceled(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, [MarshalAs(UnmanagedType.U1)] Boolean pCanceled)
+    public static Boolean Canceled(BackgroundWorker pBackgroundWorker, DoWorkEventArgs pDoWorkEventArgs, Boolean pCanceled)
     {
         if (pBackgroundWorker != null && pDoWorkEventArgs != null)
         {
@@ -1180,20 +1156,14 @@ unsafe partial class ReplAceUtility
             {
                 ((WaitDialog)pChildForm).ForceClose();
             }
-            else if	(pChildForm.GetType().Name == "WaitDialogAdvance")
+            else if (pChildForm.GetType().Name == "WaitDialogAdvance")
             {
                 ((WaitDialogAdvance)pChildForm).ForceClose();
             }
-			if (pChildForm != null)
-			{
-				pChildForm.Dispose();
-			}
-			// This clears only the local parameter; the caller's reference is unchanged.
-			pChildForm = null;
+            pChildForm.Dispose();
         }
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static Boolean SavePlan(String pPath, ListView pPlanList, out String pErrMsg)
     {
         String  sTmp;
@@ -1347,7 +1317,6 @@ unsafe partial class ReplAceUtility
     /// The reading side of SavePlan: the rows of a plan file (.xml or .pln), columns 0 to 7 as
     /// the plan list holds them, with their checks.
     /// </summary>
-    [return: MarshalAs(UnmanagedType.U1)]
     public static Boolean LoadPlan(String pPath, out ListViewItem[] pPlans, out String pErrMsg)
     {
         List<ListViewItem>  oPlans = new List<ListViewItem>();
