@@ -7,20 +7,8 @@ namespace Repl_Ace
         /// </summary>
         private void InitializeComponent()
         {
-            System.Windows.Forms.ToolStripItem[] mnuReplace_Items;
-            System.ComponentModel.ComponentResourceManager resources = null;
-            System.Windows.Forms.ToolStripItem[] mnuFileList_Items;
-            System.Windows.Forms.ToolStripItem[] mnuFileList_Selected_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuFileList_Selected_ToCRLF_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuFileList_Selected_CnvCharset_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuFileList_DefaultCRLF_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuCurrentItem_Items;
-            System.Windows.Forms.ToolStripItem[] mnuCurrentItem_ToCRLF_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuCurrentItem_CnvCharset_DropDownItems;
-            System.Windows.Forms.ToolStripItem[] mnuPlanList_Items;
-            System.Windows.Forms.ToolStripItem[] mnuPlanList_Preset_DropDownItems;
             components = new System.ComponentModel.Container();
-            resources = new System.ComponentModel.ComponentResourceManager(typeof(Repl_Ace_Main));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Repl_Ace_Main));
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.bwSearch = new System.ComponentModel.BackgroundWorker();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
@@ -925,11 +913,10 @@ namespace Repl_Ace
             // 
             // mnuReplace
             // 
-            mnuReplace_Items = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuReplace.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuReplace_Zoom,
-                        this.mnuReplace_MultiLine};
-            this.mnuReplace.Items.AddRange(mnuReplace_Items);
-            this.mnuReplace.Name = "mnuPattern";
+                        this.mnuReplace_MultiLine});
+            this.mnuReplace.Name = "mnuReplace";
             this.mnuReplace.Size = new System.Drawing.Size(137, 48);
             // 
             // mnuReplace_Zoom
@@ -948,10 +935,9 @@ namespace Repl_Ace
             // 
             // mnuPattern
             // 
-            mnuReplace_Items = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuPattern.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuPattern_Zoom,
-                        this.mnuPattern_MultiLine};
-            this.mnuPattern.Items.AddRange(mnuReplace_Items);
+                        this.mnuPattern_MultiLine});
             this.mnuPattern.Name = "mnuPattern";
             this.mnuPattern.Size = new System.Drawing.Size(137, 48);
             // 
@@ -979,18 +965,17 @@ namespace Repl_Ace
             // 
             // mnuFileList
             // 
-            mnuFileList_Items = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileList.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuFileList_Selected,
                         this.toolStripMenuItem1,
                         this.mnuFileList_DefaultCharset,
-                        this.mnuFileList_DefaultCRLF};
-            this.mnuFileList.Items.AddRange(mnuFileList_Items);
+                        this.mnuFileList_DefaultCRLF});
             this.mnuFileList.Name = "mnuFileList";
             this.mnuFileList.Size = new System.Drawing.Size(209, 76);
             // 
             // mnuFileList_Selected
             // 
-            mnuFileList_Selected_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileList_Selected.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuFileList_Selected_Charset,
                         this.toolStripMenuItem3,
                         this.mnuFileList_Selected_FromCharset,
@@ -1002,8 +987,7 @@ namespace Repl_Ace
                         this.mnuFileList_Selected_CnvCharset,
                         this.toolStripMenuItem8,
                         this.mnuFileList_Selected_RestoreBackup,
-                        this.mnuFileList_Selected_DeleteBackup};
-            this.mnuFileList_Selected.DropDownItems.AddRange(mnuFileList_Selected_DropDownItems);
+                        this.mnuFileList_Selected_DeleteBackup});
             this.mnuFileList_Selected.Name = "mnuFileList_Selected";
             this.mnuFileList_Selected.Size = new System.Drawing.Size(208, 22);
             this.mnuFileList_Selected.Text = "選択されたファイル";
@@ -1045,13 +1029,12 @@ namespace Repl_Ace
             // 
             // mnuFileList_Selected_ToCRLF
             // 
-            mnuFileList_Selected_ToCRLF_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileList_Selected_ToCRLF.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuFileList_Selected_ToCRLF_CRLF,
                         this.mnuFileList_Selected_ToCRLF_CR,
                         this.mnuFileList_Selected_ToCRLF_LF,
                         this.toolStripMenuItem12,
-                        this.mnuFileList_Selected_ToCRLF_Original};
-            this.mnuFileList_Selected_ToCRLF.DropDownItems.AddRange(mnuFileList_Selected_ToCRLF_DropDownItems);
+                        this.mnuFileList_Selected_ToCRLF_Original});
             this.mnuFileList_Selected_ToCRLF.Name = "mnuFileList_Selected_ToCRLF";
             this.mnuFileList_Selected_ToCRLF.Size = new System.Drawing.Size(244, 22);
             this.mnuFileList_Selected_ToCRLF.Text = "＜変換後＞改行文字を強制";
@@ -1100,10 +1083,9 @@ namespace Repl_Ace
             // 
             // mnuFileList_Selected_CnvCharset
             // 
-            mnuFileList_Selected_CnvCharset_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileList_Selected_CnvCharset.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuFileList_Selected_CnvCharsetNormal,
-                        this.mnuFileList_Selected_CnvCharsetForce};
-            this.mnuFileList_Selected_CnvCharset.DropDownItems.AddRange(mnuFileList_Selected_CnvCharset_DropDownItems);
+                        this.mnuFileList_Selected_CnvCharsetForce});
             this.mnuFileList_Selected_CnvCharset.Name = "mnuFileList_Selected_CnvCharset";
             this.mnuFileList_Selected_CnvCharset.Size = new System.Drawing.Size(244, 22);
             this.mnuFileList_Selected_CnvCharset.Text = "文字セット変換を今すぐ実行";
@@ -1154,11 +1136,10 @@ namespace Repl_Ace
             // 
             // mnuFileList_DefaultCRLF
             // 
-            mnuFileList_DefaultCRLF_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuFileList_DefaultCRLF.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuFileList_DefaultCRLF_CRLF,
                         this.mnuFileList_DefaultCRLF_LF,
-                        this.mnuFileList_DefaultCRLF_CR};
-            this.mnuFileList_DefaultCRLF.DropDownItems.AddRange(mnuFileList_DefaultCRLF_DropDownItems);
+                        this.mnuFileList_DefaultCRLF_CR});
             this.mnuFileList_DefaultCRLF.Name = "mnuFileList_DefaultCRLF";
             this.mnuFileList_DefaultCRLF.Size = new System.Drawing.Size(208, 22);
             this.mnuFileList_DefaultCRLF.Text = "デフォルトの改行文字";
@@ -1216,7 +1197,7 @@ namespace Repl_Ace
             // 
             // mnuCurrentItem
             // 
-            mnuCurrentItem_Items = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuCurrentItem.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuCurrentItem_Editor,
                         this.mnuCurrentItem_Application,
                         this.toolStripMenuItem2,
@@ -1237,8 +1218,7 @@ namespace Repl_Ace
                         this.mnuCurrentItem_SimulationAdvance,
                         this.toolStripMenuItem7,
                         this.mnuCurrentItem_RestoreBackup,
-                        this.mnuCurrentItem_DeleteBackup};
-            this.mnuCurrentItem.Items.AddRange(mnuCurrentItem_Items);
+                        this.mnuCurrentItem_DeleteBackup});
             this.mnuCurrentItem.Name = "mnuFileList";
             this.mnuCurrentItem.Size = new System.Drawing.Size(255, 354);
             // 
@@ -1299,13 +1279,12 @@ namespace Repl_Ace
             // 
             // mnuCurrentItem_ToCRLF
             // 
-            mnuCurrentItem_ToCRLF_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuCurrentItem_ToCRLF.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuCurrentItem_ToCRLF_CRLF,
                         this.mnuCurrentItem_ToCRLF_CR,
                         this.mnuCurrentItem_ToCRLF_LF,
                         this.toolStripSeparator1,
-                        this.mnuCurrentItem_ToCRLF_Original};
-            this.mnuCurrentItem_ToCRLF.DropDownItems.AddRange(mnuCurrentItem_ToCRLF_DropDownItems);
+                        this.mnuCurrentItem_ToCRLF_Original});
             this.mnuCurrentItem_ToCRLF.Name = "mnuCurrentItem_ToCRLF";
             this.mnuCurrentItem_ToCRLF.Size = new System.Drawing.Size(254, 22);
             this.mnuCurrentItem_ToCRLF.Text = "＜変換後＞改行文字を強制";
@@ -1354,10 +1333,9 @@ namespace Repl_Ace
             // 
             // mnuCurrentItem_CnvCharset
             // 
-            mnuCurrentItem_CnvCharset_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuCurrentItem_CnvCharset.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuCurrentItem_CnvCharsetNormal,
-                        this.mnuCurrentItem_CnvCharsetForce};
-            this.mnuCurrentItem_CnvCharset.DropDownItems.AddRange(mnuCurrentItem_CnvCharset_DropDownItems);
+                        this.mnuCurrentItem_CnvCharsetForce});
             this.mnuCurrentItem_CnvCharset.Name = "mnuCurrentItem_CnvCharset";
             this.mnuCurrentItem_CnvCharset.Size = new System.Drawing.Size(254, 22);
             this.mnuCurrentItem_CnvCharset.Text = "文字セット変換を今すぐ実行";
@@ -1435,14 +1413,13 @@ namespace Repl_Ace
             // 
             // mnuPlanList
             // 
-            mnuPlanList_Items = new System.Windows.Forms.ToolStripItem[] {
+            this.mnuPlanList.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                         this.mnuPlanList_OpenPlan,
                         this.mnuPlanList_SavePlan,
                         this.toolStripMenuItem9,
                         this.mnuPlanList_ClearPlan,
                         this.toolStripMenuItem13,
-                        this.mnuPlanList_Preset};
-            this.mnuPlanList.Items.AddRange(mnuPlanList_Items);
+                        this.mnuPlanList_Preset});
             this.mnuPlanList.Name = "mnuPlanList";
             this.mnuPlanList.Size = new System.Drawing.Size(221, 104);
             // 
@@ -1479,9 +1456,8 @@ namespace Repl_Ace
             // 
             // mnuPlanList_Preset
             // 
-            mnuPlanList_Preset_DropDownItems = new System.Windows.Forms.ToolStripItem[] {
-                        this.mnuPlanList_Preset_Child};
-            this.mnuPlanList_Preset.DropDownItems.AddRange(mnuPlanList_Preset_DropDownItems);
+            this.mnuPlanList_Preset.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                        this.mnuPlanList_Preset_Child});
             this.mnuPlanList_Preset.Name = "mnuPlanList_Preset";
             this.mnuPlanList_Preset.Size = new System.Drawing.Size(220, 22);
             this.mnuPlanList_Preset.Text = "プリセットアイテムの追加";
