@@ -238,20 +238,20 @@ namespace Repl_Ace
         {
             // Set only after both steps finish. The finally block reads it to tell a normal exit
             // from an exception, so the exception itself never has to be caught.
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
                 // Runs after InitializeComponent because it may write into controls created there.
                 // Swapping the order could touch fields that are still null.
                 this.ReadBasicConfig();
-                flag = true;
+                initialized = true;
             }
             finally
             {
                 // On the failure path the form is disposed here. On success ownership passes to
                 // the caller, who must dispose the form as usual.
-                if (!flag)
+                if (!initialized)
                 {
                     // Calls the base Form's Dispose with true, so managed resources are released
                     // too. Calling base rather than this skips any override declared in this
@@ -270,13 +270,7 @@ namespace Repl_Ace
         {
             if (this.components != null)
             {
-                // This copy into a local makes the second null check redundant, because the outer
-                // test already rules out null. It is harmless either way.
-                IDisposable disposable = this.components;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.components.Dispose();
             }
         }
     }

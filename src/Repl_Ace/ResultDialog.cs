@@ -80,24 +80,23 @@ namespace Repl_Ace {
         /// 置換リストに移動するリンクをクリックしたときの実行内容
         /// </summary>
         private void lnkReplaceList_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Point mPos = new Point(0, 0);
-            mnuResultList.Show(sender as LinkLabel, mPos);
+            Point pos = new Point(0, 0);
+            mnuResultList.Show(sender as LinkLabel, pos);
         }
 
         /// <summary>
         /// 置換リストクリック時の実行内容
         /// </summary>
         private void lstResultList_MouseClick(object sender, MouseEventArgs e) {
-            ListViewItem mItem = null;
+            ListViewItem item;
             if (e.Button == MouseButtons.Right) {
-                Point mPos = e.Location;
+                Point pos = e.Location;
                 // The row under the pointer is selected before the menu opens, because the menu
                 // handlers act on SelectedItems[0] of the visible tab.
-                mItem = ((ListView)sender).GetItemAt(e.Location.X, e.Location.Y);
-                if (mItem != null) {
-                    mItem.Selected = true;
-                    mPos = e.Location;
-                    mnuCurrentItem.Show((ListView)sender, mPos);
+                item = ((ListView)sender).GetItemAt(pos.X, pos.Y);
+                if (item != null) {
+                    item.Selected = true;
+                    mnuCurrentItem.Show((ListView)sender, pos);
                 }
             }
         }
@@ -106,17 +105,16 @@ namespace Repl_Ace {
         /// 置換リストダブルクリック時の実行内容
         /// </summary>
         private void lstResultList_MouseDoubleClick(object sender, MouseEventArgs e) {
-            ListViewItem mItem = null;
+            ListViewItem item = ((ListView)sender).GetItemAt(e.Location.X, e.Location.Y);
 
-            mItem = ((ListView)sender).GetItemAt(e.Location.X, e.Location.Y);
-            if (mItem != null) {
-                mItem.Selected = true;
+            if (item != null) {
+                item.Selected = true;
                 // Double-clicking a row flips its checked state and opens the file, whose full
                 // path is the item's Name, in the configured editor. The path is quoted so that a
                 // path with spaces reaches the editor as one argument.
-                mItem.Checked = mItem.Checked ? false : true;
+                item.Checked = !item.Checked;
                 try {
-                    System.Diagnostics.Process p = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
+                    System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + item.Name + "\"");
                 } catch (Exception ex) {
                     MessageBox.Show("エディタを起動できません。\n\n" + ex.Message, this.Text);
                 }
@@ -134,32 +132,31 @@ namespace Repl_Ace {
         /// バックグラウンド処理進捗状況に応じたメッセージ、進捗状況の表示
         /// </summary>
         private void bwRestoreBackup_ProgressChanged(object sender, ProgressChangedEventArgs e) {
-            ProgressState  mProgressState = null;
+            ProgressState state = (ProgressState)e.UserState;
 
-            mProgressState = (ProgressState)e.UserState;
-            switch (mProgressState.State) {
+            switch (state.State) {
                 //処理開始
                 case ProgressState.MODE_START_VALUE:
-                    mWD.Message = mProgressState.Message;
+                    mWD.Message = state.Message;
                     // The list to restore follows the visible tab. Each row is cloned because an
                     // item cannot belong to two ListViews, and Name is copied by hand since it
                     // holds the full path that later lookups and Process.Start rely on.
                     if (tabResultList.SelectedIndex == 0) {
-                        foreach (ListViewItem mItemOri in this.lstResultListSummary.Items) {
-                            ListViewItem mItemClone = (ListViewItem)mItemOri.Clone();
-                            mItemClone.Name = mItemOri.Name;
-                            mTempSet.FileList.Items.Add(mItemClone);
+                        foreach (ListViewItem original in this.lstResultListSummary.Items) {
+                            ListViewItem copy = (ListViewItem)original.Clone();
+                            copy.Name = original.Name;
+                            mTempSet.FileList.Items.Add(copy);
                         }
                     }
                     else {
-                        foreach (ListViewItem mItemOri in this.lstResultListDetail.Items) {
-                            ListViewItem mItemClone = (ListViewItem)mItemOri.Clone();
-                            mItemClone.Name = mItemOri.Name;
+                        foreach (ListViewItem original in this.lstResultListDetail.Items) {
+                            ListViewItem copy = (ListViewItem)original.Clone();
+                            copy.Name = original.Name;
                             // The detail tab can hold several rows for one file, so rows are added
                             // only once per path; Find matches on Name, the full path.
-                            ListViewItem[] mItems = mTempSet.FileList.Items.Find(mItemClone.Name, false);
-                            if (mItems.Length == 0) {
-                                mTempSet.FileList.Items.Add(mItemClone);
+                            ListViewItem[] found = mTempSet.FileList.Items.Find(copy.Name, false);
+                            if (found.Length == 0) {
+                                mTempSet.FileList.Items.Add(copy);
                             }
                         }
                     }
@@ -177,36 +174,36 @@ namespace Repl_Ace {
                 //エラー終了
                 case ProgressState.MODE_END_SHOW_VALUE:
                     ReplAceUtility.CloseChildWindow(this, mWD);
-                    MessageBox.Show(mProgressState.Message, this.Text);
+                    MessageBox.Show(state.Message, this.Text);
                     break;
             }
 
             // Marks the report as handled on the UI thread; this is set after every state,
             // including ones the switch does not match, so the worker side can see the handler
             // ran.
-            *mProgressState.ProgressEnd = 0x01;
+            *state.ProgressEnd = 0x01;
         }
 
         /// <summary>
         /// バックグラウンド処理終了時のメッセージ
         /// </summary>
         private void bwRestoreBackup_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            string  mErrFileList = null;
-            CompleteState mCompleteState = null;
-            ListMessageDialog mLMD = null;
+            string errFileList;
+            CompleteState complete;
+            ListMessageDialog lmd;
             // A completion that is neither cancelled nor reports State true shows no message, but
             // the shared file list is still released below either way.
             if (e.Cancelled || ((CompleteState)e.Result).State) {
                 ReplAceUtility.CloseChildWindow(this, mWD);
-                mCompleteState = (CompleteState)e.Result;
+                complete = (CompleteState)e.Result;
                 // An empty string means every file came back; otherwise the text lists the files
                 // that failed and is shown in a list dialog.
-                mErrFileList = (String)mCompleteState.Argument;
-                if (mErrFileList == "") {
+                errFileList = (String)complete.Argument;
+                if (errFileList == "") {
                     MessageBox.Show("バックアップから戻しました。", this.Text);
                 } else {
-                    mLMD = new ListMessageDialog();
-                    mLMD.ShowListMessage(this, "バックアップから戻せないファイルがありました。", mErrFileList, this.Text);
+                    lmd = new ListMessageDialog();
+                    lmd.ShowListMessage(this, "バックアップから戻せないファイルがありました。", errFileList, this.Text);
                 }
             }
             // The file list is disposed and cleared after every run, so the next restore starts
@@ -221,46 +218,46 @@ namespace Repl_Ace {
         /// 処理結果を保存メニューをクリックしたときの実行内容
         /// </summary>
         private void mnuResultList_Save_Click(object sender, EventArgs e) {
-            ListView  mRL = null;
-            String mOutStr = null;
+            ListView list;
+            String line;
             int i;
             
             saveFileDialog1.InitialDirectory = mFolderConf.ResultTSVFolder;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK) {
-                StreamWriter mSW = null;
+                StreamWriter sw;
                 // The wait cursor is turned off after the catch, so it also clears when saving
                 // fails.
                 this.UseWaitCursor = true;
 
                 try {
                     // 書き込みオブジェクトはエラーのときも閉じる
-                    using (mSW = File.CreateText(saveFileDialog1.FileName)) {
+                    using (sw = File.CreateText(saveFileDialog1.FileName)) {
                         if (tabResultList.SelectedIndex == 0) {
-                            mRL = lstResultListSummary;
+                            list = lstResultListSummary;
                         } else {
-                            mRL = lstResultListDetail;
+                            list = lstResultListDetail;
                         }
 
                         // The first line holds the column headers, then one line per row, with cells
                         // joined by tabs and no quoting, so a tab inside a cell shifts the columns.
-                        mOutStr = "";
+                        line = "";
                         i = 0;
-                        foreach (ColumnHeader mColumn in mRL.Columns) {
-                            mOutStr = mOutStr + (i == 0 ? "" : "\t") + mColumn.Text;
+                        foreach (ColumnHeader column in list.Columns) {
+                            line = line + (i == 0 ? "" : "\t") + column.Text;
                             ++i;
                         }
-                        mSW.WriteLine(mOutStr);
-                        foreach (ListViewItem mItem in mRL.Items) {
-                            mOutStr = "";
+                        sw.WriteLine(line);
+                        foreach (ListViewItem item in list.Items) {
+                            line = "";
                             i = 0;
-                            foreach (ListViewItem.ListViewSubItem mSubItem in mItem.SubItems) {
-                                mOutStr = mOutStr + (i == 0 ? "" : "\t") + mSubItem.Text;
+                            foreach (ListViewItem.ListViewSubItem subItem in item.SubItems) {
+                                line = line + (i == 0 ? "" : "\t") + subItem.Text;
                                 ++i;
                             }
-                            mSW.WriteLine(mOutStr);
+                            sw.WriteLine(line);
                         }
-                        mSW.Flush();
-                        mSW.Close();
+                        sw.Flush();
+                        sw.Close();
                     }
                     // The folder is remembered only after a successful write, so the next save
                     // opens where the last one went.
@@ -276,7 +273,7 @@ namespace Repl_Ace {
         /// すべてバックアップから戻すメニューをクリックしたときの実行内容
         /// </summary>
         private void mnuReplaceList_Restore_Click(object sender, EventArgs e) {
-            ListView  mRL = null;
+            ListView list;
 
             // The default button is Cancel, so pressing Enter does not restore files by accident.
             if (MessageBox.Show("バックアップから戻します。", this.Text
@@ -285,13 +282,13 @@ namespace Repl_Ace {
             }
 
             if (tabResultList.SelectedIndex == 0) {
-                mRL = lstResultListSummary;
+                list = lstResultListSummary;
             } else {
-                mRL = lstResultListDetail;
+                list = lstResultListDetail;
             }
             
             // An empty list is refused here so the worker never starts with nothing to restore.
-            if (mRL.Items.Count == 0) {
+            if (list.Items.Count == 0) {
                 MessageBox.Show("バックアップから戻すファイルがありません。", this.Text);
                 return;
             }
@@ -312,29 +309,27 @@ namespace Repl_Ace {
         /// エディタで開くメニューをクリックしたときの実行内容
         /// </summary>
         private void mnuCurrentItem_Editor_Click(object sender, EventArgs e) {
-            ListView  mRL = null;
-            Exception mEx = null;
-            ListViewItem mItem = null;
+            ListView list;
+            ListViewItem item;
 
             if (tabResultList.SelectedIndex == 0) {
-                mRL = lstResultListSummary;
+                list = lstResultListSummary;
             } else {
-                mRL = lstResultListDetail;
+                list = lstResultListDetail;
             }
 
-            if (mRL.SelectedItems.Count == 0) {
+            if (list.SelectedItems.Count == 0) {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
                 return;
             }
 
-            mItem = mRL.SelectedItems[0];
+            item = list.SelectedItems[0];
             try {
                 // The item's Name is quoted, so a path containing spaces reaches the editor as one
                 // argument.
-                System.Diagnostics.Process mP = System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + mItem.Name + "\"");
+                System.Diagnostics.Process.Start(mBasicConf.Editor, "\"" + item.Name + "\"");
             } catch (Exception ex) {
-                mEx = ex;
-                MessageBox.Show("エディタを起動できません。\n\n" + mEx.Message, this.Text);
+                MessageBox.Show("エディタを起動できません。\n\n" + ex.Message, this.Text);
             }
         }
 
@@ -342,29 +337,27 @@ namespace Repl_Ace {
         /// 既定のアプリケーションで開くメニューをクリックしたときの実行内容
         /// </summary>
         private void mnuCurrentItem_Application_Click(object sender, EventArgs e) {
-            ListView  mRL = null;
-            Exception mEx = null;
-            ListViewItem mItem = null;
+            ListView list;
+            ListViewItem item;
 
             if (tabResultList.SelectedIndex == 0) {
-                mRL = lstResultListSummary;
+                list = lstResultListSummary;
             } else {
-                mRL = lstResultListDetail;
+                list = lstResultListDetail;
             }
 
-            if (mRL.SelectedItems.Count == 0) {
+            if (list.SelectedItems.Count == 0) {
                 MessageBox.Show("ファイルが選択されていません。", this.Text);
                 return;
             }
 
-            mItem = mRL.SelectedItems[0];
+            item = list.SelectedItems[0];
             try {
                 // Starting the path itself opens it with the application the shell associates with
                 // it.
-                System.Diagnostics.Process mP = System.Diagnostics.Process.Start(mItem.Name);
+                System.Diagnostics.Process.Start(item.Name);
             } catch (Exception ex) {
-                mEx = ex;
-                MessageBox.Show("アプリケーションを起動できません。\n\n" + mEx.Message, this.Text);
+                MessageBox.Show("アプリケーションを起動できません。\n\n" + ex.Message, this.Text);
             }
         }
 
