@@ -206,7 +206,6 @@ public class BasicConfig
 		RegulateConfig();
 		// 基本設定ファイルにオブジェクトの状態を書き込む
 		StreamWriter sw = null;		// 書き込みオブジェクト
-		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
 			// 書き込みオブジェクトはエラーのときも閉じる
@@ -237,12 +236,10 @@ public class BasicConfig
 				sw.Close();
 			}
 		}catch(Exception E){
-			// 発生した例外をとっておく
-			ExpObj = E;
 			// エラー情報を格納、戻り値もfalse
 			// ここでは親プロセスにイベントを伝搬するだけ。
 			// エラーダイアログは親プロセスで表示する
-			pErrMsg = "基本設定ファイルに書き込めませんでした。\n\n" + ExpObj.Message;
+			pErrMsg = "基本設定ファイルに書き込めませんでした。\n\n" + E.Message;
 			// The caller receives false plus a message and is expected to show the dialog itself.
 			return false;
 		}
@@ -287,7 +284,6 @@ public class CharsetConfig
 		RegulateConfig();
 		// 文字セット設定ファイルにオブジェクトの状態を書き込む
 		StreamWriter sw = null;		// 書き込みオブジェクト
-		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
 			// 書き込みオブジェクトはエラーのときも閉じる
@@ -298,12 +294,10 @@ public class CharsetConfig
 				sw.Close();
 			}
 		}catch(Exception E){
-			// 発生した例外をとっておく
-			ExpObj = E;
 			// エラー情報を格納、戻り値もfalse
 			// ここでは親プロセスにイベントを伝搬するだけ。
 			// エラーダイアログは親プロセスで表示する
-			pErrMsg = "文字セット設定ファイルに書き込めませんでした。\n\n" + ExpObj.Message;
+			pErrMsg = "文字セット設定ファイルに書き込めませんでした。\n\n" + E.Message;
 			return false;
 		}
 		return true;
@@ -434,7 +428,6 @@ public class FolderConfig
 		RegulateConfig();
 		// フォルダ設定ファイルにオブジェクトの状態を書き込む
 		StreamWriter sw = null;		// 書き込みオブジェクト
-		Exception ExpObj = null;	// 発生した例外をとっておく
 		try {
 			// 書き込みオブジェクトを作る
 			// 書き込みオブジェクトはエラーのときも閉じる
@@ -445,12 +438,10 @@ public class FolderConfig
 				sw.Close();
 			}
 		}catch(Exception E){
-			// 発生した例外をとっておく
-			ExpObj = E;
 			// エラー情報を格納、戻り値もfalse
 			// ここでは親プロセスにイベントを伝搬するだけ。
 			// エラーダイアログは親プロセスで表示する
-			pErrMsg = "フォルダ設定ファイルに書き込めませんでした。\n\n" + ExpObj.Message;
+			pErrMsg = "フォルダ設定ファイルに書き込めませんでした。\n\n" + E.Message;
 			return false;
 		}
 		return true;
@@ -563,8 +554,6 @@ public class MultiLineDialogConfig : ChildDialogConfig
 	}
 	public MultiLineDialogConfig()
 	{
-		// とりあえずコンストラクタは呼んでおく
-		ChildDialogConfig CDC = new ChildDialogConfig();
 		mCRLF = 3;
 		mQuot = true;
 	}
@@ -579,8 +568,6 @@ public class ResultDialogConfig : ChildDialogConfig
 	}
 	public ResultDialogConfig()
 	{
-		// とりあえずコンストラクタは呼んでおく
-		ChildDialogConfig CDC = new ChildDialogConfig();
 		mTab = 0;
 	}
 }
@@ -594,8 +581,6 @@ public class SelectionDialogConfig : ChildDialogConfig
 	}
 	public SelectionDialogConfig()
 	{
-		// とりあえずコンストラクタは呼んでおく
-		ChildDialogConfig CDC = new ChildDialogConfig();
 		mQuot = true;
 	}
 }
@@ -619,8 +604,6 @@ public class SimulationDialogConfig : ChildDialogConfig
 	}
 	public SimulationDialogConfig()
 	{
-		// とりあえずコンストラクタは呼んでおく
-		ChildDialogConfig CDC = new ChildDialogConfig();
 		mVertical = true;
 		mHorizontal = false;
 		mSyncScroll = true;
@@ -643,8 +626,6 @@ public class ZoomDialogConfig : ChildDialogConfig
 	}
 	public ZoomDialogConfig()
 	{
-		// とりあえずコンストラクタは呼んでおく
-		ChildDialogConfig CDC = new ChildDialogConfig();
 		mContentFont = null;
 	}
 }
@@ -663,14 +644,9 @@ public class ListViewItemComparer : IComparer
 		int result = 0;				// 比較結果を保持する
 		ListViewItem itemX = null;	// 比較対象①
 		ListViewItem itemY = null;	// 比較対象②
-		itemX = null;
-		itemY = null;
 		string xStr = null;			// 比較対象①(文字列型)
 		string yStr = null;			// 比較対象②(文字列型)
-		xStr = null;
-		yStr = null;
 		int pathRes = 0;			// パス(同じならファイル名)比較結果
-		pathRes = 0;
 
 		// ソート対象を取り出す
 		itemX = x as ListViewItem;

@@ -48,11 +48,10 @@ namespace Repl_Ace
         {
             set
             {
-                string ll_content = null;
                 // The escapes that OK writes (\r, \n, \t, \f, \v, \x00) are turned back into
                 // characters first, so "a\\r\\nb" is analysed as "a", CR, LF, "b"; any other escape,
                 // such as \w or \\, stays as it is.
-                ll_content = Regex.Replace(value, @"\\([rntfv]|x00)|\\.", pMatch => pMatch.Groups[1].Success ? Regex.Unescape(pMatch.Value) : pMatch.Value);
+                string ll_content = Regex.Replace(value, @"\\([rntfv]|x00)|\\.", pMatch => pMatch.Groups[1].Success ? Regex.Unescape(pMatch.Value) : pMatch.Value);
 
                 // A lone CR is one with no LF after it and a lone LF one with no CR before it, so
                 // one at the very start or end of the text counts too.
