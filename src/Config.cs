@@ -271,7 +271,7 @@ public class CharsetConfig
 	{
 		// コンストラクタ
 		mDefaultCodePage = 0;
-		mDefaultCRLF = 3;
+		mDefaultCRLF = (int)CRLF_PATTERN.CRLF;
 	}
 
 	public void RegulateConfig()

@@ -244,8 +244,7 @@ namespace Repl_Ace
         {
             ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            // Line-ending codes used here: 1 is CR, 2 is LF, 3 is CRLF.
-            mCharsetConf.DefaultCRLF = 3;
+            mCharsetConf.DefaultCRLF = (int)CRLF_PATTERN.CRLF;
             foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
                 if (mi2.GetType().Name == "ToolStripMenuItem")
@@ -258,7 +257,7 @@ namespace Repl_Ace
         {
             ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mCharsetConf.DefaultCRLF = 1;
+            mCharsetConf.DefaultCRLF = (int)CRLF_PATTERN.CR;
             foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
                 if (mi2.GetType().Name == "ToolStripMenuItem")
@@ -272,7 +271,7 @@ namespace Repl_Ace
         {
             ToolStripMenuItem mi = (ToolStripMenuItem)sender;
 
-            mCharsetConf.DefaultCRLF = 2;
+            mCharsetConf.DefaultCRLF = (int)CRLF_PATTERN.LF;
             foreach (ToolStripItem mi2 in mnuFileList_DefaultCRLF.DropDownItems)
             {
                 if (mi2.GetType().Name == "ToolStripMenuItem")

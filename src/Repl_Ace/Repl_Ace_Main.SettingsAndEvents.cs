@@ -401,15 +401,14 @@ namespace Repl_Ace
 
             li_Reader = null;
             li_Cnt = 0;
-            // DefaultCRLF codes: 3 = CRLF, 1 = CR, 2 = LF. Any other value leaves all three
-            // line-ending items unchecked.
-            if (mCharsetConf.DefaultCRLF == 3) {
+            // Any other value of DefaultCRLF leaves all three line-ending items unchecked.
+            if (mCharsetConf.DefaultCRLF == (int)CRLF_PATTERN.CRLF) {
                 this.mnuFileList_DefaultCRLF_CRLF.Checked = true;
             }
-            else if (mCharsetConf.DefaultCRLF == 1) {
+            else if (mCharsetConf.DefaultCRLF == (int)CRLF_PATTERN.CR) {
                 this.mnuFileList_DefaultCRLF_CR.Checked = true;
             }
-            else if (mCharsetConf.DefaultCRLF == 2) {
+            else if (mCharsetConf.DefaultCRLF == (int)CRLF_PATTERN.LF) {
                 this.mnuFileList_DefaultCRLF_LF.Checked = true;
             }
             try {

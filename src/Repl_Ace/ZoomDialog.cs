@@ -950,15 +950,15 @@ namespace Repl_Ace {
 		}
 
 		/// <summary>
-		/// 1, 2 and 3 choose \r, \n or \r\n. Any other value of DefaultCRLF (including the default
-		/// 0) inserts nothing.
+		/// CR, LF and CRLF choose \r, \n or \r\n. Any other value of DefaultCRLF (including the
+		/// default NOCHANGE) inserts nothing.
 		/// </summary>
 		private void mnuMetaChar_CRLF_Click(object sender, System.EventArgs e) {
-			if(this.mDefaultCRLF == 1) {
+			if(this.mDefaultCRLF == (int)CRLF_PATTERN.CR) {
 				InsertExtendReplace(@"\r", -1);
-			} else if(this.mDefaultCRLF == 2) {
+			} else if(this.mDefaultCRLF == (int)CRLF_PATTERN.LF) {
 				InsertExtendReplace(@"\n", -1);
-			} else if(this.mDefaultCRLF == 3) {
+			} else if(this.mDefaultCRLF == (int)CRLF_PATTERN.CRLF) {
 				InsertExtendReplace(@"\r\n", -1);
 			}
 		}
