@@ -233,7 +233,6 @@ public class BasicConfig
 				if(mResultFolderCustom){ sw.WriteLine("ResultFolder=" + mResultFolder); }
 				if(mEditorCustom){ sw.WriteLine("Editor=" + mEditor); }
 				if(mSimulationFolderCustom){ sw.WriteLine("SimulationFolder=" + mSimulationFolder); }
-				sw.Close();
 			}
 		}catch(Exception E){
 			// エラー情報を格納、戻り値もfalse
@@ -291,7 +290,6 @@ public class CharsetConfig
 				// 書き込む
 				sw.WriteLine("DefaultCodePage=" + mDefaultCodePage);
 				sw.WriteLine("DefaultCRLF=" + mDefaultCRLF);
-				sw.Close();
 			}
 		}catch(Exception E){
 			// エラー情報を格納、戻り値もfalse
@@ -435,7 +433,6 @@ public class FolderConfig
 				// 書き込む
 				sw.WriteLine("ResultTSVFolder=" + mResultTSVFolder);
 				sw.WriteLine("LastPlanFolder=" + mLastPlanFolder);
-				sw.Close();
 			}
 		}catch(Exception E){
 			// エラー情報を格納、戻り値もfalse

@@ -1241,7 +1241,6 @@ unsafe partial class ReplAceUtility
                 using (vXW = XmlWriter.Create(pPath))
                 {
                     vXD.Save(vXW);
-                    vXW.Close();
                 }
             }
             else
@@ -1271,9 +1270,6 @@ unsafe partial class ReplAceUtility
 
                         vSW.WriteLine(sTmp);
                     }
-
-                    vSW.Flush();
-                    vSW.Close();
                 }
             }
         }

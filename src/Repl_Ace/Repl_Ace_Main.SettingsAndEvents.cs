@@ -396,7 +396,7 @@ namespace Repl_Ace
             StreamReader li_Reader;
             string[] lsa_Temp;
             ToolStripMenuItem li_MItem, li_MItem2, li_MItem3, li_MItem4, li_MItem5, li_MItem6, li_MItem7;
-            int li_U, li_Cnt;
+            int li_Cnt;
             string ls_Work;
 
             li_Reader = null;
@@ -493,14 +493,15 @@ namespace Repl_Ace
                         }
                     }
                 }
-                li_Reader.Close();
             }
             catch (Exception li_This) {
+                MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_This.Message, this.Text);
+            }
+            finally {
                 // 読み込み途中のエラーでもファイルを閉じる
                 if (li_Reader != null) {
                     li_Reader.Close();
                 }
-                MessageBox.Show("文字セット定義 読み込み中にエラーが発生しました。\n" + li_This.Message, this.Text);
             }
         }
         private void PreparePresetMenu()

@@ -256,8 +256,6 @@ namespace Repl_Ace {
                             }
                             sw.WriteLine(line);
                         }
-                        sw.Flush();
-                        sw.Close();
                     }
                     // The folder is remembered only after a successful write, so the next save
                     // opens where the last one went.
